@@ -1,0 +1,164 @@
+using System.Collections;
+using System.Collections.Generic;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PrathaStove : Stove        
+{
+    public GameObject cover;
+    // Start is called before the first frame update
+
+    void Start()
+    {
+        
+    }
+
+    public override void upgradeItems()                           // For else all other things lockOfStove is set to not active.and its stove will be unlocked
+    {
+        if (PlayerPrefs.GetInt(GameConstants.unlockPrathaStove + unlockedNumber, 0) == 1)
+        {
+            isLocked = false;
+            isFree = true;
+            lockOfStove.SetActive(false);
+        }
+
+        if (stoveManager.gameManager.levelNumber == 21)
+        {
+            isTutorialLevel = true;
+        }
+        else
+        {
+            isTutorialLevel = false;
+        }
+
+    }
+
+    public override void getItem(GameObject item)                                  // Put item on the stove, and co-routine is started of touching the icons and that
+    {
+        setCookingTime();
+        SoundManager._instance.grillingSound(0.3f);
+        isFree = false;
+        itemOnStove = item;
+        itemOnStove.GetComponent<CookingItem>().occupiesStove = this;            // gets all information of occupying stove.
+        itemOnStove.transform.position = positionOfItem.position;
+        itemOnStove.transform.SetParent(transform);
+        timer.transform.SetAsLastSibling();
+        cover.transform.SetAsLastSibling();
+        timer.GetComponent<Image>().sprite = counterImages[0];
+        timer.transform.GetChild(0).GetComponent<Image>().sprite = counterChildImages[0];
+        itemOnStove.transform.DOScale(new Vector3(1.1f, 1.1f, 1.1f), 0.1f).OnComplete(() =>
+        {
+            timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0;
+            itemOnStove.transform.DOScale(new Vector3(scaleOfItem, scaleOfItem, scaleOfItem), 0.1f).OnComplete(() =>          // co-routine started.
+            {
+                timer.SetActive(true);
+                timer.transform.DOScale(new Vector3(1.7f, 1.7f, 1.7f), 0.2f).OnComplete(() =>
+                {
+                    timer.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f), 0.2f);
+                });
+
+                itemOnStove.GetComponent<Image>().DOFade(0, timeOfStoveForCook);
+                itemOnStove.transform.GetChild(0).GetComponent<Image>().DOFade(1, timeOfStoveForCook - 1);
+                StartCoroutine(waitTillItemCooked());
+            });
+        });
+
+    }
+
+    private void setCookingTime()
+    {
+        if (!isInstantCook)
+        {
+            timeOfStoveForCook = ItemsEconomy.instance.TIMER_OF_COOKING_PRATHA_STOVE;
+        }
+        else
+        {
+            timeOfStoveForCook = 0;
+        }
+    }
+    IEnumerator waitTillItemCooked()                                                   // About stove will be cooked, item burnt(if required), smoke and all burning things will be controlled by co-routine of timer.
+    {
+        for (int i = 0; i < smoke.Length; i++)
+        {
+            if (i == 0)
+            {
+                smoke[i].SetActive(true);
+            }
+            else
+            {
+                smoke[i].SetActive(false);
+            }
+        }
+
+        timer.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1, timeOfStoveForCook).OnComplete( () =>
+         {
+             timer.SetActive(false);
+         });
+        yield return new WaitForSeconds(timeOfStoveForCook);
+        hasDoneCook = true;
+        Tutorial.instance.sendIDForTutorial("B1_2");
+        SoundManager._instance.itemCookSound(0.3f);
+        itemOnStove.GetComponent<CookingItem>().isCooked = true;
+
+        if (!isTutorialLevel && !isAutoOn)
+        {
+            if (burnCorutine != null)
+            {
+                StopCoroutine(burnCorutine);
+            }
+            burnCorutine = StartCoroutine(waitTillItemBurnt());
+        }
+
+        
+
+    }
+
+    public override void stopBurnCoroutine()
+    {
+        if (burnCorutine != null)
+        {
+            StopCoroutine(burnCorutine);
+        }
+    }
+
+    IEnumerator waitTillItemBurnt()
+    {
+        timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0;
+        timer.GetComponent<Image>().sprite = counterImages[1];
+        timer.transform.GetChild(0).GetComponent<Image>().sprite = counterChildImages[1];
+        timer.SetActive(true);
+        timer.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1, ItemsEconomy.instance.TIMER_OF_BURNING_PRATHA_STOVE).OnComplete(()=> {
+            timer.transform.DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(() =>
+            {
+                timer.SetActive(false);
+            });
+        });
+        yield return new WaitForSeconds(ItemsEconomy.instance.TIMER_OF_BURNING_PRATHA_STOVE);
+
+        for (int i = 0; i < smoke.Length; i++)
+        {
+            if (i == 1)
+            {
+                smoke[i].SetActive(true);
+            }
+            else
+            {
+                smoke[i].SetActive(false);
+            }
+        }
+        itemOnStove.GetComponent<CookingItem>().isCooked = false;
+        itemOnStove.GetComponent<CookingItem>().isBurnt = true;
+        Tutorial.instance.BurnTutorial();
+        stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);               // For animation burnt status number is valid. 
+        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
+    }
+
+    public override void disableSmoke()                                                  // if stove is off,then disable the smoke.
+    {
+        for (int i = 0; i < smoke.Length; i++)
+        {
+            smoke[i].SetActive(false);
+        }
+    }
+}

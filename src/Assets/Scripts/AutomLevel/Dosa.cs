@@ -1,0 +1,53 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Dosa : CookingItem
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    public override void upgradeItem()
+    {
+        for (int i = 0; i < imagesTransforamtion.Length; i++)
+        {
+            imagesTransforamtion[i] = Upgraded0mages[i];
+        }
+        transform.GetComponent<Image>().sprite = cookingItemRawImages[0];
+        plateCookingItemImage = cookingItemPlate[0];
+        if(PlayerPrefs.GetInt(GameConstants.dosaUpgraded+"1",0)==1)
+        {
+            for (int i = 0; i < imagesTransforamtion.Length; i++)
+            {
+                imagesTransforamtion[i] = Upgraded1Images[i];
+            }
+            transform.GetComponent<Image>().sprite = cookingItemRawImages[1];
+            plateCookingItemImage = cookingItemPlate[1];
+        }
+        if (PlayerPrefs.GetInt(GameConstants.dosaUpgraded + "2", 0) == 1)
+        {
+            for (int i = 0; i < imagesTransforamtion.Length; i++)
+            {
+                imagesTransforamtion[i] = upgraded2Images[i];
+            }
+            transform.GetComponent<Image>().sprite = cookingItemRawImages[2];
+            plateCookingItemImage = cookingItemPlate[2];
+
+        }
+    }
+
+    public override void setPriceOfItem(GameObject meat)
+    {
+        meat.GetComponent<Dosa>().priceOfItem = ItemsEconomy.instance.PRICE_OF_DOSA;
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

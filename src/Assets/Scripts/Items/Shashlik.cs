@@ -1,0 +1,47 @@
+using UnityEngine;
+using DG.Tweening;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public class Shashlik : CookingItem
+{
+    public override void upgradeItem()
+    {
+        for(int i=0;i < imagesTransforamtion.Length;i++)
+        {
+            imagesTransforamtion[i] = Upgraded0mages[i];
+        }
+        GetComponent<Image>().sprite = cookingItemRawImages[0];
+        plateCookingItemImage = cookingItemPlate[0];
+        if(PlayerPrefs.GetInt(GameConstants.meatShashlikUpgraded + "1",0) == 1){
+            
+             for(int i=0;i < imagesTransforamtion.Length;i++)
+            {
+                imagesTransforamtion[i] = Upgraded1Images[i];
+             }
+
+            GetComponent<Image>().sprite = cookingItemRawImages[1];
+            plateCookingItemImage = cookingItemPlate[1];
+        }
+
+        if(PlayerPrefs.GetInt(GameConstants.meatShashlikUpgraded + "2",0) == 1){
+
+            for(int i=0;i < imagesTransforamtion.Length;i++)
+            {
+                imagesTransforamtion[i] = upgraded2Images[i];
+            }
+
+             GetComponent<Image>().sprite = cookingItemRawImages[2];
+             plateCookingItemImage = cookingItemPlate[2];
+       }
+    }
+    public override  void setPriceOfItem(GameObject meat){
+        meat.GetComponent<Shashlik>().priceOfItem = ItemsEconomy.instance.PRICE_OF_SHASHLIK;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

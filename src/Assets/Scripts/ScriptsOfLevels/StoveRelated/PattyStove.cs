@@ -1,0 +1,182 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+public class PattyStove : Stove
+{
+    #region UnityMethod
+    private void Start()
+    {
+
+    }
+    #endregion
+    public override void upgradeItems()
+    {
+        if(PlayerPrefs.GetInt(GameConstants.unlockPattyStoves+unlockedNumber,0) == 1)
+        {
+            isLocked = false;
+            isFree = true;
+            lockOfStove.SetActive(false);
+        }
+        if(stoveManager.gameManager.levelNumber == 1)
+        {
+            isTutorialLevel = true;
+        }
+		else
+        {
+            isTutorialLevel = false;
+        }
+    }
+    public override void getItem(GameObject item)
+    {
+        setCookingTime();
+        SoundManager._instance.grillingSound(0.3f);
+		isFree = false;
+        itemOnStove = item;
+       
+        itemOnStove.GetComponent<CookingItem>().occupiesStove = this;
+        itemOnStove.transform.position = positionOfItem.position;
+        itemOnStove.transform.SetParent(gameObject.transform);
+        timer.transform.SetAsLastSibling();
+        timer.GetComponent<Image>().sprite = counterImages[0];
+        timer.transform.GetChild(0).GetComponent<Image>().sprite = counterChildImages[0];
+        itemOnStove.transform.DOScale(new Vector3(1.1f, 1.1f, 1.1f), 0.1f).OnComplete(delegate
+        {
+            timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0;
+            itemOnStove.transform.DOScale(new Vector3(scaleOfItem, scaleOfItem, scaleOfItem), 0.1f).OnComplete(delegate
+            {
+                timer.SetActive(true);
+                timer.transform.DOScale(new Vector3(1.7f, 1.7f, 1.7f), 0.2f).OnComplete(delegate
+                {
+                    timer.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f), 0.2f);
+                });
+                itemOnStove.GetComponent<Image>().DOFade(0, timeOfStoveForCook);
+                itemOnStove.transform.GetChild(0).GetComponent<Image>().DOFade(1, timeOfStoveForCook - 1);
+                if (cookCorutine != null)
+                {
+                    StopCoroutine(cookCorutine);
+                }
+                cookCorutine = StartCoroutine(waitTillItemCooked());
+            });
+      
+        });
+        
+       
+
+    }
+
+    void setCookingTime()
+    {
+        if(!isInstantCook)
+        {
+            timeOfStoveForCook = ItemsEconomy.instance.TIMER_OF_COOKING_PATTY_STOVE;
+        }
+		else
+        {
+            timeOfStoveForCook = 0;
+            
+        }
+        
+    }
+
+    IEnumerator waitTillItemCooked()
+    {
+        for (int i = 0; i < smoke.Length; i++)
+        {
+            if(i == 0)
+            {
+                smoke[i].SetActive(true);
+            }
+			else
+            {
+                smoke[i].SetActive(false);
+            }
+        }
+        timer.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1, timeOfStoveForCook).OnComplete(delegate
+        {
+            timer.SetActive(false);
+        });
+
+        yield return new WaitForSeconds(timeOfStoveForCook);
+        hasDoneCook = true;
+        Tutorial.instance.sendIDForTutorial("A1");
+        SoundManager._instance.itemCookSound(0.3f);
+        if (itemOnStove != null)
+        {
+            itemOnStove.GetComponent<CookingItem>().isCooked = true;
+            itemOnStove.GetComponent<Animation>().Play();
+        }
+        if(!isTutorialLevel && !isAutoOn)
+        {
+            if (burnCorutine != null)
+            {
+                StopCoroutine(burnCorutine);
+            }
+            burnCorutine = StartCoroutine(waitTillItemBurnt());
+        }
+
+    }
+
+    public override void stopBurnCoroutine()
+    {
+        if (burnCorutine != null)
+        {
+            StopCoroutine(burnCorutine);
+        }
+    }
+
+    IEnumerator waitTillItemBurnt()
+    {
+        timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0;
+        timer.GetComponent<Image>().sprite = counterImages[1];
+        timer.transform.GetChild(0).GetComponent<Image>().sprite = counterChildImages[1];
+        timer.SetActive(true);
+
+        timer.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1, ItemsEconomy.instance.TIMER_OF_BURNING_PATTY_STOVE).OnComplete(delegate
+         {
+             timer.transform.DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(delegate
+              {
+                  timer.SetActive(false);
+              });
+         });
+        yield return new WaitForSeconds(ItemsEconomy.instance.TIMER_OF_BURNING_PATTY_STOVE);
+        for (int i = 0; i < smoke.Length; i++)
+        {
+            if (i == 1)
+            {
+                smoke[i].SetActive(true);
+            }
+            else
+            {
+                smoke[i].SetActive(false);
+            }
+        }
+        itemOnStove.GetComponent<CookingItem>().isCooked = false;
+        itemOnStove.GetComponent<CookingItem>().isBurnt = true;
+        Tutorial.instance.BurnTutorial();
+        stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);
+        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
+    }
+
+    public override void disableSmoke()
+    {
+        for (int i = 0; i < smoke.Length; i++)
+        {
+            smoke[i].SetActive(false);
+        }
+    }
+
+    public override void doFreeStoves()
+    {
+        base.doFreeStoves();
+    }
+    public override void stopCookCoroutine()
+    {
+        if (cookCorutine != null)
+        {
+            StopCoroutine(cookCorutine);
+        }
+        base.stopCookCoroutine();
+    }
+}

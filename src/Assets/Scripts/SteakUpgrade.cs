@@ -1,0 +1,76 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class SteakUpgrade : UpgradeItems {
+	
+	public Sprite[] upgradeOrderImages;
+
+	
+	void Start () { 
+		updateStatusOfUpgrade();
+	}
+	
+	public override void updateStatusOfUpgrade(){
+		if (PlayerPrefs.GetInt(GameConstants.levelNumber+1) == 0) {
+			unlockLevelNumber = 1;
+			priceInfo.SetActive(false);
+			GetComponent<Image>().sprite = boxImage;
+			isUnlocked = false;
+		}
+		else {
+			isUnlocked = true;
+				if(PlayerPrefs.GetInt(GameConstants.meatPattyUpgraded+"0",0) == 0){
+					unlockedNumber = 1;
+					priceOfUpgrade = 300;
+					advantageFrom = ItemsEconomy.instance.PRICE_OF_PATTY;
+					advantageTo = ItemsEconomy.instance.PRICE_OF_PATTY + 2;
+					quantityFrom = 1;
+					quantityTo = 1;
+					effectFactor = 2;
+					changeStatusOfUpgradeItem(false);
+				}
+				if(PlayerPrefs.GetInt(GameConstants.meatPattyUpgraded+"1",0)==1){
+					unlockedNumber = 2;
+					priceOfUpgrade = 800;
+					advantageFrom = ItemsEconomy.instance.PRICE_OF_PATTY;
+					advantageTo = ItemsEconomy.instance.PRICE_OF_PATTY + 2;
+					quantityFrom = 1;
+					quantityTo = 1;
+					effectFactor = 2;
+					changeStatusOfUpgradeItem(false);
+				}
+				if(PlayerPrefs.GetInt(GameConstants.meatPattyUpgraded+"2",0)==1){
+					unlockedNumber = 3;
+					priceOfUpgrade = 1100;
+					changeStatusOfUpgradeItem(true);
+				}
+			}
+	}
+	
+	private void changeStatusOfUpgradeItem(bool status){
+		if (isUnlocked) {
+			transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+			ProductsGame.instance.SteakSprite = upgradeOrderImages[unlockedNumber - 1];
+			ProductsGame.instance.loadSprites();
+			if (status) {
+				priceInfo.SetActive(false);
+				finishUpgradeImage.gameObject.SetActive(true);
+				coinsInfoText.gameObject.SetActive(false);
+				GetComponent<Button>().enabled = false;
+				isUpgradedComplete = true;
+			} else {
+				priceInfo.SetActive(true);
+				finishUpgradeImage.gameObject.SetActive(false);
+				coinsInfoText.gameObject.SetActive(true);
+				coinsInfoText.text = priceOfUpgrade.ToString();
+				isUpgradedComplete = false;
+			}
+			upgradeItemsManager.recommendOption(this);
+		}
+	}
+	
+	public override void upgradeClickedItem(){
+		PlayerPrefs.SetInt(GameConstants.meatPattyUpgraded + unlockedNumber.ToString(),1);
+		ItemsEconomy.instance.PRICE_OF_PATTY += effectFactor;
+		updateStatusOfUpgrade();
+	}
+}

@@ -1,0 +1,102 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GulabJamanUpgrade : UpgradeItems
+{
+    public Sprite[] upgradeOrderImages;
+    // Use this for initialization
+    void Start()
+    {
+
+        updateStatusOfUpgrade();
+    }
+
+
+
+    public override void updateStatusOfUpgrade()
+    {
+        if (PlayerPrefs.GetInt(GameConstants.levelNumber + 50, 0) == 0)
+        {
+            unlockLevelNumber = 50;
+            priceInfo.SetActive(false);
+            GetComponent<Image>().sprite = boxImage;
+            isUnlocked = false;
+        }
+        else
+        {
+            isUnlocked = true;
+            if (PlayerPrefs.GetInt(GameConstants.unlockGulabJaman + "0", 0) == 0)
+            {
+
+                unlockedNumber = 1;
+                priceOfUpgrade = 3300;
+                advantageFrom = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN + 8;
+                effectFactor = 4;
+                quantityFrom = 1;
+                quantityTo = 1;
+                changeStatusOfUpgradeItem(false);
+
+            }
+            if (PlayerPrefs.GetInt(GameConstants.unlockGulabJaman + "1", 0) == 1)
+            {
+                unlockedNumber = 2;
+                priceOfUpgrade = 10000;
+                advantageFrom = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN + 4;
+                effectFactor = 2;
+                quantityFrom = 1;
+                quantityTo = 1;
+                changeStatusOfUpgradeItem(false);
+            }
+            if (PlayerPrefs.GetInt(GameConstants.unlockGulabJaman + "2", 0) == 1)
+            {
+
+                unlockedNumber = 3;
+                priceOfUpgrade = 1100;
+                changeStatusOfUpgradeItem(true);
+            }
+
+        }
+    }
+
+    void changeStatusOfUpgradeItem(bool status)
+    {
+        if (isUnlocked)
+        {
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            ProductsGame.instance.gulabJaman = upgradeOrderImages[unlockedNumber - 1];
+            ProductsGame.instance.loadSprites();
+            if (status)
+            {
+                priceInfo.SetActive(false);
+                finishUpgradeImage.gameObject.SetActive(true);
+                coinsInfoText.gameObject.SetActive(false);
+                GetComponent<Button>().enabled = false;
+                isUpgradedComplete = true;
+            }
+            else
+            {
+                priceInfo.SetActive(true);
+                finishUpgradeImage.gameObject.SetActive(false);
+                coinsInfoText.gameObject.SetActive(true);
+                coinsInfoText.text = priceOfUpgrade.ToString();
+                isUpgradedComplete = false;
+            }
+
+            upgradeItemsManager.recommendOption(this);
+        }
+
+
+
+
+    }
+
+    public override void upgradeClickedItem()
+    {
+        PlayerPrefs.SetInt(GameConstants.unlockGulabJaman + unlockedNumber, 1);
+        ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN += effectFactor;
+        updateStatusOfUpgrade();
+
+    }
+}

@@ -1,0 +1,107 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PooriUpgrade : UpgradeItems
+{
+
+    public Sprite[] upgradeOrderImages;
+
+
+    private void Start()
+    {
+
+        updateStatusOfUpgrade();
+    }
+
+
+
+    public override void updateStatusOfUpgrade()
+    {
+        if (PlayerPrefs.GetInt(GameConstants.levelNumber + 1, 0) == 0)
+        {
+            unlockLevelNumber = 1;
+            priceInfo.SetActive(false);
+            GetComponent<Image>().sprite = boxImage;
+            isUnlocked = false;
+        }
+        else
+        {
+            isUnlocked = true;
+            if (PlayerPrefs.GetInt(GameConstants.pooriUpgraded + "0", 0) == 0)
+            {
+
+                unlockedNumber = 1;
+                priceOfUpgrade = 2000;
+                advantageFrom = ItemsEconomy.instance.PRICE_OF_POORI;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_POORI + 4;
+                quantityFrom = 1;
+                quantityTo = 1;
+                effectFactor = 4;
+                changeStatusOfUpgradeItem(false);
+
+            }
+            if (PlayerPrefs.GetInt(GameConstants.pooriUpgraded + "1", 0) == 1)
+            {
+
+                unlockedNumber = 2;
+                priceOfUpgrade = 3000;
+                advantageFrom = ItemsEconomy.instance.PRICE_OF_POORI;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_POORI + 4;
+                quantityFrom = 1;
+                quantityTo = 1;
+                effectFactor = 4;
+                changeStatusOfUpgradeItem(false);
+            }
+            if (PlayerPrefs.GetInt(GameConstants.pooriUpgraded + "2", 0) == 1)
+            {
+
+                unlockedNumber = 3;
+                priceOfUpgrade = 1100;
+                changeStatusOfUpgradeItem(true);
+            }
+
+        }
+    }
+
+    void changeStatusOfUpgradeItem(bool status)
+    {
+        if (isUnlocked)
+        {
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            ProductsGame.instance.poori = upgradeOrderImages[unlockedNumber - 1];
+            ProductsGame.instance.loadSprites();
+            if (status)
+            {
+                priceInfo.SetActive(false);
+                finishUpgradeImage.gameObject.SetActive(true);
+                coinsInfoText.gameObject.SetActive(false);
+                GetComponent<Button>().enabled = false;
+                isUpgradedComplete = true;
+            }
+            else
+            {
+                priceInfo.SetActive(true);
+                finishUpgradeImage.gameObject.SetActive(false);
+                coinsInfoText.gameObject.SetActive(true);
+                coinsInfoText.text = priceOfUpgrade.ToString();
+                isUpgradedComplete = false;
+            }
+
+            upgradeItemsManager.recommendOption(this);
+        }
+
+        
+       
+
+
+
+    }
+
+    public override void upgradeClickedItem() 
+    {
+        PlayerPrefs.SetInt(GameConstants.pooriUpgraded + unlockedNumber, 1);
+        ItemsEconomy.instance.PRICE_OF_POORI += effectFactor;
+        updateStatusOfUpgrade();
+
+    }
+}

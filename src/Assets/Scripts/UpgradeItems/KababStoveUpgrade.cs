@@ -1,0 +1,88 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class KababStoveUpgrade : UpgradeItems
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        updateStatusOfUpgrade();
+    }
+
+    public override void updateStatusOfUpgrade()
+    {
+        if (PlayerPrefs.GetInt(GameConstants.levelNumber + "41", 0) == 0)
+        {
+            unlockLevelNumber = 41;
+            priceInfo.SetActive(false);
+            GetComponent<Image>().sprite = boxImage;
+            isUnlocked = false;
+        }
+        else
+        {
+            isUnlocked = true;
+            if (PlayerPrefs.GetInt(GameConstants.unlockKababStoves + "0", 0) == 0)
+            {
+                unlockedNumber = 1;
+                priceOfUpgrade = 4900;
+                advantageFrom = ItemsEconomy.instance.TIMER_OF_COOKING_KABAB_STOVE;
+                advantageTo = ItemsEconomy.instance.TIMER_OF_COOKING_KABAB_STOVE - 1;
+                effectFactor = 1;
+                quantityFrom = 1;
+                quantityTo = 2;
+                changeStatusOfUpgradeItem(false);
+            }
+            if (PlayerPrefs.GetInt(GameConstants.unlockKababStoves + "1", 0) == 1)
+            {
+                unlockedNumber = 2;
+                priceOfUpgrade = 12500;
+                advantageFrom = ItemsEconomy.instance.TIMER_OF_COOKING_KABAB_STOVE;
+                advantageTo = ItemsEconomy.instance.TIMER_OF_COOKING_KABAB_STOVE - 1; 
+                effectFactor = 1;
+                quantityFrom = 2;
+                quantityTo = 3;
+                changeStatusOfUpgradeItem(false);
+            }
+            if (PlayerPrefs.GetInt(GameConstants.unlockKababStoves + "2", 0) == 1)
+            {
+                unlockedNumber = 3;
+                priceOfUpgrade = 300;
+                changeStatusOfUpgradeItem(true);
+            }
+        }
+
+    }
+
+    void changeStatusOfUpgradeItem(bool status)
+    {
+        if (isUnlocked)
+        {
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            if (status)
+            {
+                priceInfo.SetActive(false);
+                finishUpgradeImage.gameObject.SetActive(true);
+                coinsInfoText.gameObject.SetActive(false);
+                gameObject.GetComponent<Button>().enabled = false;
+                isUpgradedComplete = true;
+            }
+            else
+            {
+                priceInfo.SetActive(true);
+                finishUpgradeImage.gameObject.SetActive(false);
+                coinsInfoText.gameObject.SetActive(true);
+                coinsInfoText.text = priceOfUpgrade +"";
+                isUpgradedComplete = false;
+            }
+            upgradeItemsManager.recommendOption(this);
+        }
+    }
+
+    public override void upgradeClickedItem()
+    {
+        PlayerPrefs.SetInt(GameConstants.unlockKababStoves + unlockedNumber, 1);
+        ItemsEconomy.instance.TIMER_OF_COOKING_KABAB_STOVE -= effectFactor;
+        ItemsEconomy.instance.TIMER_OF_BURNING_KABAB_STOVE += effectFactor + 2;
+        updateStatusOfUpgrade();
+    }
+}

@@ -1,0 +1,101 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Chinies_Rice_Upgrade : UpgradeItems
+{
+    public Sprite[] upgradeOrderImages;
+
+    // Use this for initialization
+    void Start()
+    {
+        updateStatusOfUpgrade();
+    }
+
+    public override void updateStatusOfUpgrade()
+    {
+        if (PlayerPrefs.GetInt(GameConstants.levelNumber + 21, 0) == 0)
+        {
+            unlockLevelNumber = 21;
+
+            priceInfo.SetActive(false);
+            GetComponent<Image>().sprite = boxImage;
+            isUnlocked = false;
+        }
+        else
+        {
+            isUnlocked = true;
+
+            if (PlayerPrefs.GetInt(GameConstants.chiniesRiceUpgraded + "0", 0) == 0)
+            {
+                unlockedNumber = 1;
+                priceOfUpgrade = 350;
+                advantageFrom = ItemsEconomy.instance.PRICE_OF_CHINIES_RICE;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_CHINIES_RICE + 2;
+                quantityFrom = 1;
+                quantityTo = 1;
+                effectFactor = 2;
+
+                changeStatusOfUpgradeItem(false);
+            }
+
+            if (PlayerPrefs.GetInt(GameConstants.chiniesRiceUpgraded + "1", 0) == 1)
+            {
+                unlockedNumber = 2;
+                priceOfUpgrade = 750;
+                advantageFrom = ItemsEconomy.instance.PRICE_OF_CHINIES_RICE;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_CHINIES_RICE + 2;
+                quantityFrom = 1;
+                quantityTo = 1;
+                effectFactor = 2;
+
+                changeStatusOfUpgradeItem(false);
+            }
+
+            if (PlayerPrefs.GetInt(GameConstants.chiniesRiceUpgraded + "2", 0) == 1)
+            {
+                unlockedNumber = 3;
+                priceOfUpgrade = 1100;
+
+                changeStatusOfUpgradeItem(true);
+            }
+        }
+    }
+
+    void changeStatusOfUpgradeItem(bool status)
+    {
+        if (isUnlocked)
+        {
+            base.transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            ProductsGame.instance.chinies_Rice_Sprite = upgradeOrderImages[unlockedNumber - 1];
+            ProductsGame.instance.loadSprites();
+
+            if (status)
+            {
+                priceInfo.SetActive(false);
+                finishUpgradeImage.gameObject.SetActive(true);
+                coinsInfoText.gameObject.SetActive(false);
+                GetComponent<Button>().enabled = false;
+                isUpgradedComplete = true;
+            }
+            else
+            {
+                priceInfo.SetActive(true);
+                finishUpgradeImage.gameObject.SetActive(false);
+                coinsInfoText.gameObject.SetActive(true);
+                coinsInfoText.text = priceOfUpgrade.ToString();
+                isUpgradedComplete = false;
+            }
+
+            upgradeItemsManager.recommendOption(this);
+        }
+    }
+
+    public override void upgradeClickedItem()
+    {
+        PlayerPrefs.SetInt(GameConstants.chiniesRiceUpgraded + unlockedNumber, 1);
+
+        ItemsEconomy.instance.PRICE_OF_CHINIES_RICE += effectFactor;
+
+        updateStatusOfUpgrade();
+    }
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+public class Fish : CookingItem
+{
+
+    void Start()
+    {
+        
+    }
+
+    public override void upgradeItem()
+    {
+        for (int i = 0; i < imagesTransforamtion.Length; i++)
+        {
+            imagesTransforamtion[i] = Upgraded0mages[i];
+        }
+        transform.GetComponent<Image>().sprite = cookingItemRawImages[0];
+        plateCookingItemImage = cookingItemPlate[0];
+        if (PlayerPrefs.GetInt(GameConstants.meatFishUpgraded + "1", 0) == 1)
+        {
+            for (int i = 0; i < imagesTransforamtion.Length; i++)
+            {
+                imagesTransforamtion[i] = Upgraded1Images[i];
+            }
+            transform.GetComponent<Image>().sprite = cookingItemRawImages[1];
+            plateCookingItemImage = cookingItemPlate[1];
+        }
+        if (PlayerPrefs.GetInt(GameConstants.meatFishUpgraded + "2", 0) == 1)
+        {
+            for (int i = 0; i < imagesTransforamtion.Length; i++)
+            {
+                imagesTransforamtion[i] = upgraded2Images[i];
+            }
+            transform.GetComponent<Image>().sprite = cookingItemRawImages[2];
+            plateCookingItemImage = cookingItemPlate[2];
+            cookingItemManager.changePLateImage();
+        }
+    }
+
+
+    public override void setPriceOfItem(GameObject meat)
+    {
+        meat.GetComponent<Fish>().priceOfItem = ItemsEconomy.instance.PRICE_OF_FISH;
+    }
+
+    public override void disableTouch()
+    {
+        base.disableTouch();
+    }
+
+    public override void enaableTouch()
+    {
+        base.enaableTouch();
+    }
+
+    private void Update()
+    {
+    }
+}

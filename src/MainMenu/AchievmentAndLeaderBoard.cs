@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AchievmentAndLeaderBoard : MonoBehaviour
+{
+	public static AchievmentAndLeaderBoard instance;
+
+}

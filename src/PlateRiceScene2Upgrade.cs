@@ -1,0 +1,87 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PlateRiceScene2Upgrade : UpgradeItems
+{
+    void Start()
+    {
+        updateStatusOfUpgrade();
+    }
+
+    public override void updateStatusOfUpgrade()
+    {
+        if (PlayerPrefs.GetInt(GameConstants.levelNumber + 21, 0) == 0)
+        {
+            unlockLevelNumber = 21;
+
+            priceInfo.SetActive(false);
+            GetComponent<Image>().sprite = boxImage;
+            isUnlocked = false;
+        }
+        else
+        {
+            isUnlocked = true;
+
+            if (PlayerPrefs.GetInt(GameConstants.unlockScene2PlateRice + "0", 0) == 0)
+            {
+                unlockedNumber = 1;
+                priceOfUpgrade = 300;
+                quantityFrom = 1;
+                quantityTo = 2;
+
+                changeStatusOfUpgradeItem(false);
+            }
+
+            if (PlayerPrefs.GetInt(GameConstants.unlockScene2PlateRice + "1", 0) == 1)
+            {
+                unlockedNumber = 2;
+                priceOfUpgrade = 650;
+                quantityFrom = 2;
+                quantityTo = 3;
+
+                changeStatusOfUpgradeItem(false);
+            }
+
+            if (PlayerPrefs.GetInt(GameConstants.unlockScene2PlateRice + "2", 0) == 1)
+            {
+                unlockedNumber = 3;
+                priceOfUpgrade = 300;
+                changeStatusOfUpgradeItem(true);
+            }
+        }
+    }
+
+    void changeStatusOfUpgradeItem(bool status)
+    {
+        if (isUnlocked)
+        {
+            base.transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+
+            if (status)
+            {
+                priceInfo.SetActive(false);
+                finishUpgradeImage.gameObject.SetActive(true);
+                coinsInfoText.gameObject.SetActive(false);
+                GetComponent<Button>().enabled = false;
+                isUpgradedComplete = true;
+            }
+            else
+            {
+                priceInfo.SetActive(true);
+                finishUpgradeImage.gameObject.SetActive(false);
+                coinsInfoText.gameObject.SetActive(true);
+                coinsInfoText.text = priceOfUpgrade.ToString();
+                isUpgradedComplete = false;
+            }
+
+            upgradeItemsManager.recommendOption(this);
+        }
+    }
+
+    public override void upgradeClickedItem()
+    {
+        PlayerPrefs.SetInt(GameConstants.unlockScene2PlateRice + unlockedNumber, 1);
+
+        updateStatusOfUpgrade();
+    }
+}

@@ -1,0 +1,63 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+public class AdOn1_2 : Vegitables
+{   
+
+    public override void upgradeItem()
+    {
+        DoActiveItems();
+
+        
+        if(PlayerPrefs.GetInt(GameConstants.upgradeDosaSalad + "2",0) == 1){
+            vegiPlateImage = vegiUpgrade2PlateImage[2];
+            GetComponent<Image>().sprite = vegiRawImage[2];
+        }else if(PlayerPrefs.GetInt(GameConstants.upgradeDosaSalad +"1",0) == 1){
+            vegiPlateImage = vegiUpgrade2PlateImage[1];
+            GetComponent<Image>().sprite = vegiRawImage[1];
+        }else
+        {
+            vegiPlateImage = vegiUpgrade2PlateImage[0];
+            GetComponent<Image>().sprite = vegiRawImage[0];
+        }
+
+        priceOfItem = ItemsEconomy.instance.PRICE_OF_DOSA_SALAD;
+        
+    }
+
+    public override void DoActiveItems(){
+         if(PlayerPrefs.GetInt(GameConstants.unlockItemsStatus + this.name,0) == 1 || byDefaultUnlock)
+        {
+             if(PlayerPrefs.GetInt(GameConstants.unlockItemsStatus + this.name + "Particles",0) == 0){
+                 PlayerPrefs.SetInt(GameConstants.unlockItemsStatus + this.name + "Particles", 1);
+                 unlockParticles.SetActive(true);
+                 SoundManager._instance.upgradeItemSound();
+             }
+             gameObject.SetActive(true);
+        }else
+        {
+            gameObject.SetActive(false);
+        }
+    }
+
+    public override void clickOnItem()
+    {
+       if(isClickable){ 
+           Tutorial.instance.offTutorial();
+          
+          cloneObject =  Instantiate(transform.gameObject, transform.position, Quaternion.identity);
+          cloneObject.GetComponent<Image>().sprite = vegiPlateImage;
+          cloneObject.GetComponent<Vegitables>().unlockParticles.SetActive(false);
+          cloneObject.transform.SetParent(transform);
+          cloneObject.transform.localScale = Vector3.one;
+          cloneObject.GetComponent<Image>().SetNativeSize();
+          cloneObject.GetComponent<Image>().raycastTarget = false;
+          
+          setPrice(cloneObject);
+          vegitableManager.clickeOnVegitable(cloneObject);
+         
+       }
+    }
+    
+}

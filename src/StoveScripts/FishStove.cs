@@ -1,0 +1,170 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+public class FishStove : Stove
+{
+    public GameObject byDelfaultStove;
+    // Start is called before the first frame update
+    void Start()
+    {
+    }
+    public override void upgradeItems()
+    {
+        if (PlayerPrefs.GetInt(GameConstants.unlockFishStoves + unlockedNumber, 0) == 1)
+        {
+            isLocked = false;
+            byDelfaultStove.SetActive(true);
+            isFree = true;
+            lockOfStove.SetActive(false);
+        }
+        if (stoveManager.gameManager.levelNumber == 1)
+        {
+            isTutorialLevel = true;
+        }
+        else
+        {
+            isTutorialLevel = false;
+        }
+    }
+    public override void getItem(GameObject item)
+    {
+        setCookingTime();
+        SoundManager._instance.fryingSound(0.2f);
+        isFree = false;
+        itemOnStove = item;
+        itemOnStove.GetComponent<CookingItem>().occupiesStove = this;
+        itemOnStove.transform.position = positionOfItem.position;
+        itemOnStove.transform.SetParent(transform);
+        timer.transform.SetAsLastSibling();
+        timer.GetComponent<Image>().sprite = counterImages[0];
+        timer.transform.GetChild(0).GetComponent<Image>().sprite = counterChildImages[0];
+        itemOnStove.transform.DOScale(new Vector3(1.1f, 1.1f, 1.1f), 0.1f).OnComplete(delegate
+        {
+            timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0;
+            itemOnStove.transform.DOScale(new Vector3(scaleOfItem, scaleOfItem, scaleOfItem), 0.1f).OnComplete(delegate
+              {
+                  timer.SetActive(true);
+                  timer.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f), 0.2f).OnComplete(delegate
+                  {
+                      timer.transform.DOScale(new Vector3(1.3f, 1.3f, 1.3f), 0.2f);
+                  });
+                  itemOnStove.GetComponent<Image>().DOFade(0, timeOfStoveForCook);
+                  itemOnStove.transform.GetChild(0).GetComponent<Image>().DOFade(1, timeOfStoveForCook - 1f);
+                  if (cookCorutine != null)
+                  {
+                      StopCoroutine(cookCorutine);
+                  }
+                  cookCorutine = StartCoroutine(waitTillItemCooked());
+              });
+        });
+    }
+    void setCookingTime()
+    {
+        if (!isInstantCook)
+        {
+            timeOfStoveForCook = ItemsEconomy.instance.TIMER_OF_COOKING_FISH_STOVE;
+        }
+        else
+        {
+            timeOfStoveForCook = 0f;
+        }
+    }
+    IEnumerator waitTillItemCooked()
+    {
+        for (int i = 0; i < smoke.Length; i++)
+        {
+            if (i == 0)
+            {
+                smoke[i].SetActive(true);
+            }
+            else
+            {
+                smoke[i].SetActive(false);
+            }
+        }
+        timer.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1, timeOfStoveForCook).OnComplete(delegate
+          {
+              timer.SetActive(false);
+          });
+        yield return new WaitForSeconds(timeOfStoveForCook);
+        hasDoneCook = true;
+        Tutorial.instance.sendIDForTutorial("B1");//tutorial
+        SoundManager._instance.itemCookSound(0.3f);
+        if (itemOnStove != null)
+        {
+            itemOnStove.GetComponent<CookingItem>().isCooked = true;
+            itemOnStove.GetComponent<Animation>().Play();
+        }
+        if (!isTutorialLevel && !isAutoOn)
+        {
+            if (burnCorutine != null)
+            {
+                StopCoroutine(burnCorutine);
+            }
+            burnCorutine = StartCoroutine(waitTillItemBurnt());
+        }
+    }
+    public override void stopBurnCoroutine()
+    {
+        if (burnCorutine != null)
+        {
+            StopCoroutine(burnCorutine);
+        }
+    }
+    IEnumerator waitTillItemBurnt()
+    {
+
+        timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0;
+        timer.GetComponent<Image>().sprite = counterImages[1];
+        timer.transform.GetChild(0).GetComponent<Image>().sprite = counterChildImages[1];
+        timer.SetActive(true);
+        timer.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1, ItemsEconomy.instance.TIMER_OF_BURNING_FISH_STOVE).OnComplete(delegate
+          {
+              timer.transform.DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(delegate
+                {
+                    timer.SetActive(false);
+                });
+          });
+        yield return new WaitForSeconds(ItemsEconomy.instance.TIMER_OF_BURNING_FISH_STOVE);
+        for (int i = 0; i < smoke.Length; i++)
+        {
+            if (i == 1)
+            {
+                smoke[i].SetActive(true);
+            }
+            else
+            {
+                smoke[i].SetActive(false);
+            }
+        }
+        itemOnStove.GetComponent<CookingItem>().isCooked = false;
+        itemOnStove.GetComponent<CookingItem>().isBurnt = true;
+        Tutorial.instance.BurnTutorial();//tutorial
+        stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);
+        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
+    }
+    public override void disableSmoke()
+    {
+        for (int i = 0; i < smoke.Length; i++)
+        {
+            smoke[i].SetActive(false);
+        }
+    }
+    public override void doFreeStoves()
+    {
+
+        base.doFreeStoves();
+    }
+
+    public override void stopCookCoroutine()
+    {
+        if (cookCorutine != null)
+        {
+            StopCoroutine(cookCorutine);
+        }
+        base.stopCookCoroutine();
+    }
+}

@@ -1,0 +1,95 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class DosaStoveUpgrade : UpgradeItems
+{
+
+
+
+    // Use this for initialization
+    void Start()
+    {
+        updateStatusOfUpgrade();
+    }
+
+    public override void updateStatusOfUpgrade()
+    {
+
+        if (PlayerPrefs.GetInt(GameConstants.levelNumber + 1) == 0)
+        {
+            unlockLevelNumber = 1;
+            priceInfo.SetActive(false);
+            transform.GetComponent<Image>().sprite = boxImage;
+            isUnlocked = false;
+
+        }
+        else
+        {
+            isUnlocked = true;
+
+            if (PlayerPrefs.GetInt(GameConstants.unlockDosaStoves + 0) == 0)
+            {
+                unlockedNumber = 1;
+                priceOfUpgrade = 2000;
+                advantageFrom = ItemsEconomy.instance.TIMER_OF_COOKING_DOSA_STOVE;
+                advantageTo = ItemsEconomy.instance.TIMER_OF_COOKING_DOSA_STOVE - 1;
+                effectFactor = 1;
+                quantityFrom = 1;
+                quantityTo = 2;
+                changeStatusOfUpgradeItem(false);
+            }
+            if (PlayerPrefs.GetInt(GameConstants.unlockDosaStoves + 1) == 1)
+            {
+                unlockedNumber = 2;
+                priceOfUpgrade = 3000;
+                advantageFrom = ItemsEconomy.instance.TIMER_OF_COOKING_DOSA_STOVE;
+                advantageTo = ItemsEconomy.instance.TIMER_OF_COOKING_DOSA_STOVE - 1;
+                effectFactor = 1;
+                quantityFrom = 2;
+                quantityTo = 3;
+                changeStatusOfUpgradeItem(false);
+            }
+            if (PlayerPrefs.GetInt(GameConstants.unlockDosaStoves + 2) == 1)
+            {
+
+                unlockedNumber = 3;
+                priceOfUpgrade = 300;
+                changeStatusOfUpgradeItem(true);
+            }
+        }
+    }
+    void changeStatusOfUpgradeItem(bool status)
+    {
+
+        if (isUnlocked)
+        {
+            (transform).GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+
+            if (status)
+            {
+                priceInfo.SetActive(false);
+                finishUpgradeImage.gameObject.SetActive(true);
+                coinsInfoText.gameObject.SetActive(false);
+                GetComponent<Button>().enabled = false;
+                isUpgradedComplete = true;
+            }
+            else
+            {
+                priceInfo.SetActive(true);
+                finishUpgradeImage.gameObject.SetActive(false);
+                coinsInfoText.gameObject.SetActive(true);
+                coinsInfoText.text = priceOfUpgrade.ToString();
+                isUpgradedComplete = false;
+            }
+            upgradeItemsManager.recommendOption(this);
+        }
+
+    }
+    public override void upgradeClickedItem()
+    {
+        PlayerPrefs.SetInt(GameConstants.unlockDosaStoves + unlockedNumber.ToString(), 1);
+        ItemsEconomy.instance.TIMER_OF_COOKING_DOSA_STOVE = ItemsEconomy.instance.TIMER_OF_COOKING_DOSA_STOVE - effectFactor;
+        ItemsEconomy.instance.TIMER_OF_BURNING_DOSA_STOVE = ItemsEconomy.instance.TIMER_OF_BURNING_DOSA_STOVE + effectFactor+2;
+        updateStatusOfUpgrade();
+    }
+}
