@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class Bun : TappingItems
 {
     [Header("Managers")]
-    public BunManager bunManager;
+    public GameManager bunManager;
 
     [Header("GameObjects")]
     public GameObject bunObjects;

@@ -213,7 +213,7 @@ public void popUpSound(float volume){
 			}
 		}
 	}
-	public void PlayThis(AudioClip audio, float volume){
+	public void PlayThis(AudioClip audio, float volume = 1f){
 		if (PlayerPrefs.GetInt (GameConstants.soundStatus, 1) == 1) {
 			     tutorialSource.PlayOneShot(audio, volume);
 		}
@@ -383,7 +383,7 @@ public void maleWaitingSound(float volume){
 		}
 	}
 
-public void itemCookSound(float volume){
+public void itemCookSound(float volume = 0.3f){
 
 		if (PlayerPrefs.GetInt (GameConstants.soundStatus, 1) == 1) {
 			int randonSound = Random.Range (0, itemCook.Length);
@@ -391,14 +391,14 @@ public void itemCookSound(float volume){
 		}
 	}
 
-public void cakeOrPiePlaceSound(float volume){
+public void cakeOrPiePlaceSound(float volume = 0.3f){
 
 		if (PlayerPrefs.GetInt (GameConstants.soundStatus, 1) == 1) {
 			soundAudioSource.PlayOneShot (cakeOrPiePlace, volume);
 		}
 	}
 
-public void upgradeItemSound(float volume){
+public void upgradeItemSound(float volume = 0.3f){
 
 		if (PlayerPrefs.GetInt (GameConstants.soundStatus, 1) == 1) {
 			soundAudioSource.PlayOneShot (upgradeItem, volume);
@@ -407,7 +407,7 @@ public void upgradeItemSound(float volume){
 
 
 
-public void grillingSound(float volume){
+public void grillingSound(float volume = 0.3f){
 
 		if (PlayerPrefs.GetInt (GameConstants.soundStatus, 1) == 1) {
 			soundAudioSource.PlayOneShot (grilling, volume);
@@ -477,14 +477,14 @@ public void iceCreamSound(float volume){
 		}
 	}
 
-	public void itemTapSound(float volume){
+	public void itemTapSound(float volume = 0.3f){
 
 		if (PlayerPrefs.GetInt (GameConstants.soundStatus, 1) == 1) {
 			soundAudioSource.PlayOneShot (itemTap, volume);
 		}
 	}
 
-public void trashSound(float volume){
+public void trashSound(float volume = 0.3f){
 
 		if (PlayerPrefs.GetInt (GameConstants.soundStatus, 1) == 1) {
 			int randomSound = Random.Range (0, trash.Length);
@@ -506,21 +506,21 @@ public void pouringSound(float volume){
 		}
 	}
 
-public void ovenDoorOpenSound(float volume){
+public void ovenDoorOpenSound(float volume = 0.3f){
 
 		if (PlayerPrefs.GetInt (GameConstants.soundStatus, 1) == 1) {
 			soundAudioSource.PlayOneShot (ovenDoorOpen, volume);
 		}
 	}
 
-public void ovenDoorCloseSound(float volume){
+public void ovenDoorCloseSound(float volume = 0.3f){
 
 		if (PlayerPrefs.GetInt (GameConstants.soundStatus, 1) == 1) {
 			soundAudioSource.PlayOneShot (ovenDoorClose, volume);
 		}
 	}
 
-public void ovenSound(float volume){
+public void ovenSound(float volume = 0.3f){
 
 		if (PlayerPrefs.GetInt (GameConstants.soundStatus, 1) == 1) {
 			soundAudioSource.PlayOneShot (oven, volume);
@@ -605,7 +605,7 @@ public void dosaMakingSound(float volume){
 		}
 	}
 
-public void placePlateSound(float volume){
+public void placePlateSound(float volume = 0.3f){
 
 		if (PlayerPrefs.GetInt (GameConstants.soundStatus, 1) == 1) {
 			soundAudioSource.PlayOneShot (placePlate, volume);
