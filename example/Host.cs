@@ -40,7 +40,7 @@ public static class Host
         for (Transform t = target.transform; t != null; t = t.parent)
         {
             Button button = t.GetComponent<Button>();
-            if (button != null && button.interactable)
+            if (button != null && button.enabled && button.interactable)
             {
                 button.onClick.Invoke();
                 EngineHost.Step();
