@@ -501,9 +501,9 @@ public class GameManager : MonoBehaviour
         if (doubleCoinsOn)
             rewardOfItems = 2 * rewardOfItems;
         currentCoins += rewardOfItems;
+        ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = rewardOfItems;
         showCoins();
         showGems();
-        ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = rewardOfItems;
         if (currentTask == 0)
         {
             uiManager.updateTargetedBar(currentCoins);

@@ -80,7 +80,7 @@ namespace DG.Tweening
             tweens.Clear();
         }
 
-        // Host member: the engine calls it once a frame, after coroutines. The game never asks for
+        // Host member: the engine calls it once a frame, after the Updates and before coroutines resume. The game never asks for
         // unscaled tweens (no SetUpdate), so every tween runs on deltaTime.
         public static void Update(float deltaTime, float unscaledDeltaTime)
         {

@@ -95,12 +95,13 @@ namespace UnityEngine
                 if (b.live && b.started && !b.destroyed)
                     Send(b, Message.Update);
 
+            // DOTween advances in an Update of its own; coroutines resume after every Update, as in Unity.
+            DG.Tweening.DOTween.Update(Time.deltaTime, Time.unscaledDeltaTime);
+
             foreach (Coroutine c in coroutines.ToArray())
                 if (!c.done && c.lastFrame != frame && c.ready)
                     c.Advance();
             coroutines.RemoveAll(c => c.done);
-
-            DG.Tweening.DOTween.Update(Time.deltaTime, Time.unscaledDeltaTime);
 
             for (int i = 0; i < pendingDestroys.Count; i++)
                 DestroyNow(pendingDestroys[i]);
@@ -116,6 +117,10 @@ namespace UnityEngine
 
         public static void Reset()
         {
+            // The objects go as when the app closes (OnDisable, OnDestroy): nothing they subscribed to stays behind.
+            foreach (GameObject go in objects.ToArray())
+                if (go.transform.m_Parent is null)
+                    DestroyNow(go);
             foreach (GameObject go in objects)
             {
                 go.destroyed = true;
