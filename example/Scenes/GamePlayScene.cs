@@ -53,8 +53,8 @@ partial class GamePlayScene
 
         popups = Kit.Img("Popups", null, false).transform;
         shop = ShopDialogue();
-        Tutorial();
         Kitchens(managers);
+        Tutorial();
         Customers();
         Hud();
         Dialogues();
@@ -383,49 +383,6 @@ partial class GamePlayScene
             offers.offerPacks[i] = pack;
             offers.offerPackLength.Add(i);
         }
-    }
-
-    // The tutorial's pieces: the hand, the dialogue bars and the backgrounds it lights (world 0 uses 0-12 and 25).
-    void Tutorial()
-    {
-        tutorial = Part<Tutorial>("Tutorial", null);
-        tutorial.gameManager = gm;
-        tutorial.hand = Kit.Img("Hand", tutorial.transform, false).gameObject;
-        tutorial.bgsForTutorial = new GameObject[26];
-        for (int i = 0; i < tutorial.bgsForTutorial.Length; i++)
-            tutorial.bgsForTutorial[i] = Kit.Img("TutorialBg" + i, tutorial.transform, false).gameObject;
-        tutorial.dialogueBar = new GameObject[3];
-        tutorial.textOfCharecter = new Text[3];
-        for (int i = 0; i < tutorial.dialogueBar.Length; i++)
-        {
-            tutorial.dialogueBar[i] = Kit.Img("TutorialBar" + (i + 1), tutorial.transform, false).gameObject;
-            tutorial.textOfCharecter[i] = Kit.Label("TutorialText", tutorial.dialogueBar[i].transform);
-        }
-        tutorial.dialogueBarPositions = new Transform[5];
-        for (int i = 0; i < tutorial.dialogueBarPositions.Length; i++)
-            tutorial.dialogueBarPositions[i] = Kit.Obj("TutorialBarPlace" + (i + 1), tutorial.transform).transform;
-
-        // The trash and burn hints stay until tapped away.
-        TutorialHint("Trash", "Tap a burnt item or double-tap a wrong plate to throw it away.", out GameObject trashBg, out GameObject trashBar, out Transform trashPlace);
-        tutorial.BGTrash = new[] { trashBg };
-        tutorial.dialogueBarTrash = new[] { trashBar };
-        tutorial.dialogueBarPositionsTrash = new[] { trashPlace };
-        TutorialHint("Burn", "Serve cooked food before it burns!", out tutorial.BGBurn, out tutorial.dialogueBarBurn, out tutorial.dialogueBarPositionsBurn);
-    }
-
-    void TutorialHint(string name, string text, out GameObject bg, out GameObject bar, out Transform place)
-    {
-        GameObject hint = Kit.Img(name + "TutorialBar", tutorial.transform, false).gameObject;
-        Kit.Label("TutorialText", hint.transform, text);
-        GameObject backdrop = null;
-        backdrop = Kit.Btn(name + "TutorialBg", tutorial.transform, () =>
-        {
-            tutorial.clickOnOnButton(hint);
-            tutorial.clickOnOnButton(backdrop);
-        }, false).gameObject;
-        bg = backdrop;
-        bar = hint;
-        place = Kit.Obj(name + "TutorialBarPlace", tutorial.transform).transform;
     }
 
     // A component as the Unity editor leaves it: arrays and lists empty (never null), sprites blank placeholders.
