@@ -58,7 +58,7 @@ partial class GamePlayScene
         Customers();
         Hud();
         Dialogues();
-        OfferPacks();
+        Scenes.OfferPacks(null, gm.offerPackMAnager);
         Transform loading = Kit.Img("Loading", null, false).transform;
         ui.loading = loading.gameObject;
         ui.fillLoadingImage = Kit.Img("LoadingBar", loading);
@@ -361,28 +361,6 @@ partial class GamePlayScene
         Kit.Btn("Gems1000Button", s.transform, s.clickonBuyLargePackGemsButton);
         Kit.Btn("CloseButton", s.transform, gm.clickOnCrossButtonOfShop);
         return s.gameObject;
-    }
-
-    // The offer packs that pop up at the level's end, as on the main menu.
-    void OfferPacks()
-    {
-        OfferPackManager offers = gm.offerPackMAnager;
-        Transform packs = Kit.Img("OfferPacks", null, false).transform;
-        string[] ids = { GameConstants.gameAnalyticsIdofferPack1, GameConstants.gameAnalyticsIdofferPack2,
-            GameConstants.gameAnalyticsIdofferPack3, GameConstants.gameAnalyticsIdofferPack4, GameConstants.gameAnalyticsIdofferPack5 };
-        offers.offerPacks = new OfferPack[ids.Length];
-        offers.offerPackLength = new List<int>();
-        for (int i = 0; i < ids.Length; i++)
-        {
-            OfferPack pack = Kit.Img("OfferPack" + (i + 1), packs, false).gameObject.AddComponent<OfferPack>();
-            pack.offerPackManager = offers;
-            pack.offerId = ids[i];
-            pack.offerPackNumber = i + 1;
-            Kit.Label("OfferText", pack.transform, "Offer: " + ids[i]);
-            Kit.Btn("CloseButton", pack.transform, pack.clickOnCrossButton);
-            offers.offerPacks[i] = pack;
-            offers.offerPackLength.Add(i);
-        }
     }
 
     // A component as the Unity editor leaves it: arrays and lists empty (never null), sprites blank placeholders.

@@ -32,7 +32,8 @@ public static partial class Scenes
         WalletBar(canvas, ui, energy, candies);
         GameObject about = Dialogues(canvas, ui, energy, candies);
         MainScreen(mainMenu.transform, mainMenu, ui, about);
-        OfferPacks(canvas, offers, mainMenu.transform);
+        offers.offerButton = Kit.Img("OfferButton", mainMenu.transform).gameObject.AddComponent<Button>();
+        OfferPacks(canvas, offers);
         ComingUpPages(canvas, mainMenu.transform);
     }
 
@@ -139,10 +140,9 @@ public static partial class Scenes
         return about;
     }
 
-    // The five offer packs; the offer button on the main screen opens one the manager picks.
-    static void OfferPacks(Transform canvas, OfferPackManager offers, Transform screen)
+    // The five offer packs (on the main menu and at a level's end); the offer button opens one the manager picks.
+    internal static void OfferPacks(Transform canvas, OfferPackManager offers)
     {
-        offers.offerButton = Kit.Img("OfferButton", screen).gameObject.AddComponent<Button>();
         Transform packs = Kit.Img("OfferPacks", canvas, false).transform;
         string[] ids = { GameConstants.gameAnalyticsIdofferPack1, GameConstants.gameAnalyticsIdofferPack2,
             GameConstants.gameAnalyticsIdofferPack3, GameConstants.gameAnalyticsIdofferPack4, GameConstants.gameAnalyticsIdofferPack5 };
