@@ -5,6 +5,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Screen;
 
 [Collection("engine")]
 public class GamePlayTests
@@ -12,12 +13,7 @@ public class GamePlayTests
     // A saved game with the levels before this one done, then Play, the level on the map and its target screen's play.
     static GameManager PlayFromMap(int level, int keys = 0)
     {
-        Host.Start(null);
-        for (int n = 1; n <= level; n++)
-            PlayerPrefs.SetInt(GameConstants.levelNumber + n, 1);
-        for (int n = 1; n < level; n++)
-            PlayerPrefs.SetInt(GameConstants.levelNumber + GameConstants.subLevels + n, 1);
-        PlayerPrefs.SetInt(GameConstants.keyValue, keys);
+        SavedGame(level, keys);
         Assert.True(Host.Tap("PlayButton"));
         Assert.True(Host.Tap("Level" + level));
         Assert.True(Host.Tap("PlayLevelButton"));
@@ -37,34 +33,12 @@ public class GamePlayTests
         return Host.Find("GameManager").GetComponent<GameManager>();
     }
 
-    static string TextOf(string name)
-    {
-        return Host.Find(name).GetComponent<Text>().text;
-    }
-
-    static string SpriteOf(string name)
-    {
-        return Host.Find(name).GetComponent<Image>().sprite.name;
-    }
-
     // The items the order bubble shows, orders apart.
     static string Bubble(string customer)
     {
         return string.Join(" | ", Enumerable.Range(1, 3).Select(i => Host.Find(customer + "/OrderBox/Order" + i)).Where(o => o != null)
             .Select(o => string.Join(" ", Enumerable.Range(1, 4).Select(k => Host.Find(customer + "/OrderBox/" + o.name + "/Item" + k)).Where(k => k != null)
                 .Select(k => k.GetComponent<Image>().sprite.name))));
-    }
-
-    // Asks the condition once every 0.1 s (it may be a tap) until it holds or the time is up.
-    static bool WaitFor(Func<bool> condition, float seconds)
-    {
-        for (float t = 0f; !condition(); t += 0.1f)
-        {
-            if (t >= seconds)
-                return false;
-            Host.Wait(0.1f);
-        }
-        return true;
     }
 
     // Raw food to the first stove, cooked, then onto a plate.

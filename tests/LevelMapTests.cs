@@ -4,32 +4,11 @@ using SimpleLocalNotifications;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Screen;
 
 [Collection("engine")]
 public class LevelMapTests
 {
-    // A saved game: levels 1..reached reached, the ones before done once; then the main screen.
-    static void SavedGame(int reached, int keys, int energy = 5)
-    {
-        Host.Start(null);
-        for (int n = 1; n <= reached; n++)
-            PlayerPrefs.SetInt(GameConstants.levelNumber + n, 1);
-        for (int n = 1; n < reached; n++)
-            PlayerPrefs.SetInt(GameConstants.levelNumber + GameConstants.subLevels + n, 1);
-        PlayerPrefs.SetInt(GameConstants.keyValue, keys);
-        ItemsEconomy.instance.SUBTRACT_TOTAL_ENERGY_OF_GAME(5 - energy);
-    }
-
-    static string TextOf(string name)
-    {
-        return Host.Find(name).GetComponent<Text>().text;
-    }
-
-    static string SpriteOf(string name)
-    {
-        return Host.Find(name).GetComponent<Image>().sprite.name;
-    }
-
     static int StarsOf(string level)
     {
         return new[] { 1, 2, 3 }.Count(i => Host.Find(level + "/Stars/Star" + i).GetComponent<Image>().enabled);

@@ -4,6 +4,7 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Screen;
 
 [Collection("engine")]
 public class StartTests : IDisposable
@@ -13,11 +14,6 @@ public class StartTests : IDisposable
     public void Dispose()
     {
         File.Delete(prefsFile);
-    }
-
-    static string TextOf(string name)
-    {
-        return Host.Find(name).GetComponent<Text>().text;
     }
 
     static void StartGame(string prefs)

@@ -4,22 +4,11 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Screen;
 
 [Collection("engine")]
 public class TutorialTests
 {
-    // Asks the condition once every 0.1 s until it holds or the time is up.
-    static bool WaitFor(Func<bool> condition, float seconds)
-    {
-        for (float t = 0f; !condition(); t += 0.1f)
-        {
-            if (t >= seconds)
-                return false;
-            Host.Wait(0.1f);
-        }
-        return true;
-    }
-
     // The lit spotlight of the tutorial (its art names what it lights), or null.
     static GameObject Spotlight()
     {
