@@ -35,6 +35,8 @@ public static partial class Scenes
         offers.offerButton = Kit.Img("OfferButton", mainMenu.transform).gameObject.AddComponent<Button>();
         OfferPacks(canvas, offers);
         ComingUpPages(canvas, mainMenu.transform);
+        SpinWheel(canvas, ui, mainMenu.transform);
+        GameCenter(canvas, ui);
     }
 
     static void MainScreen(Transform screen, MainMenu mainMenu, MainMenuUI ui, GameObject about)
@@ -53,6 +55,7 @@ public static partial class Scenes
         Kit.Btn("AboutButton", fan, () => ui.clickOnAboutUsOrShop(about), false);
         Kit.Btn("FacebookButton", fan, () => ui.clickOnLinkButtons("https://www.example.com/kitchengame/facebook"), false);
         Kit.Btn("MoreAppsButton", fan, ui.clickOnMoreApp, false);
+        Kit.Btn("GameCenterButton", fan, ui.clinkOnGameCenter, false);
 
         Transform places = Kit.Obj("SettingsFanPlaces", screen).transform;
         ui.buttonsPosition = new GameObject[fan.childCount];

@@ -90,6 +90,7 @@ public class MainMenuUI : MonoBehaviour
         showCoins();
         showGems();
         showTrophies();
+        SpinWheel.spinWheel.initializeSpin();
     }
 
     void OnDisable()
