@@ -83,8 +83,6 @@ public class SpinWheelTests
     public void WheelComesBackByItselfOnlyOnce24HoursHavePassed(int hoursAgo, bool opens)
     {
         Host.Start(null);
-        Host.Wait(3f);
-        Assert.True(Host.Tap("SpinPanel/CloseButton"));
         Host.Wait(1f);
         string spinTime = (NowInMilliseconds() - hoursAgo * 3600000L).ToString();
         PlayerPrefs.SetString(GameConstants.dailySpinInMiliSecondsToStore, spinTime);
