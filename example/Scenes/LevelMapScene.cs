@@ -15,9 +15,6 @@ public static partial class Scenes
         levels.mainMenu = mainMenu;
         levels.mainMenuUi = menuUI;
         worlds.mainMenuUI = menuUI;
-        levels.upgradeItemManager = levels.gameObject.AddComponent<UpgradeItemsManager>();
-        levels.upgradeItemManager.levelManager = levels;
-        levels.upgradeItemManager.upgradeItems = new UpgradeItems[0];   // the upgrade racks come with the shop
         Kit.Btn("HomeButton", levels.transform, menuUI.clickOnHomeButton);
         Transform keys = Kit.Img("Keys", levels.transform).transform;    // where a new key flies to
 

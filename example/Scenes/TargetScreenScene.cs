@@ -25,6 +25,9 @@ public static partial class Scenes
         levels.keysOnLevelTarget = new[] { Kit.Img("TargetKey", screen) };
         levels.notificationText = Kit.Label("TargetInfoText", screen);
         levels.playButton = Kit.Btn("PlayLevelButton", screen, levels.clickOnPlayButtonOfTargetScreen).gameObject;
+        levels.upgradeButton = Kit.Btn("UpgradeButton", screen, levels.clickOnUpgradeButton, false).gameObject;
+        levels.placeOfPlayButton = Kit.Obj("PlaceOfPlayButton", screen, false);
+        levels.targetContent = Kit.Obj("TargetContent", screen, false);   // the target's details (LevelManager.clickOnShowTargetContent)
         Kit.Btn("CloseButton", screen, levels.hideTargetScreen);
 
         // The bonus levels (levels 20 and 40 of the table against the clock, customers without end) and their objective screen.
