@@ -32,6 +32,7 @@ public static partial class Scenes
         WalletBar(canvas, ui, energy, candies);
         GameObject about = Dialogues(canvas, ui, energy, candies);
         MainScreen(mainMenu.transform, mainMenu, ui, about);
+        Shop shop = MenuShop(about.transform.parent, ui, levelSelection.GetComponent<LevelManager>(), energy, candies);
         offers.offerButton = Kit.Img("OfferButton", mainMenu.transform).gameObject.AddComponent<Button>();
         OfferPacks(canvas, offers);
         ComingUpPages(canvas, mainMenu.transform);
@@ -121,12 +122,13 @@ public static partial class Scenes
         Kit.Btn("PlayOnButton", exit.transform, ui.clickOnPlayOn);
         Kit.Btn("QuitButton", exit.transform, ui.clickOnQuitButton);
 
-        // Energy and candies: the refill timer, "full", and the gems a refill costs (the shop comes later).
+        // Energy and candies: the refill timer, "full", and the gems a refill costs (Buy: the gems, or the shop when they are short).
         Transform energyDialogue = Kit.Img("EnergyDialogue", popups, false).transform;
         energy.energyBuyDialogue = energyDialogue.gameObject;
         energy.textForEnergyRefillTimer = Kit.Label("RefillTimerText", energyDialogue);
         energy.fullEnergyText = Kit.Label("FullText", energyDialogue, "Your energy is full");
-        energy.buyButtonOfBuyEnergy = Kit.Img("BuyButton", energyDialogue).gameObject;
+        energy.buyButtonOfBuyEnergy = Kit.Btn("BuyButton", energyDialogue, ui.clickOnBuyEnergyButton).gameObject;
+        energy.buyButtonOfBuyEnergy.GetComponent<Button>().onClick.AddListener(ui.showGems);   // EnergyHandler leaves the bar's gems to the scene
         energy.energyBuyInfo = Kit.Label("PriceText", energy.buyButtonOfBuyEnergy.transform);
         Kit.Btn("CloseButton", energyDialogue, () => ui.closeEnergyDialogue(0));
 
@@ -134,7 +136,7 @@ public static partial class Scenes
         candies.candiesBuyDialogue = candiesDialogue.gameObject;
         candies.textForcandiesRefillTimer = Kit.Label("RefillTimerText", candiesDialogue);
         candies.fullcandiesText = Kit.Label("FullText", candiesDialogue, "Your candies storage is full.");
-        candies.buyButtonOfBuycandies = Kit.Img("BuyButton", candiesDialogue).gameObject;
+        candies.buyButtonOfBuycandies = Kit.Btn("BuyButton", candiesDialogue, ui.clickOnBuyCandiesButton).gameObject;
         candies.candiesBuyInfo = Kit.Label("PriceText", candies.buyButtonOfBuycandies.transform);
         Kit.Btn("CloseButton", candiesDialogue, () => ui.closeCandiesDialogue(0));
         return about;

@@ -57,9 +57,6 @@ public static partial class Scenes
         levels.playButtonEnergy = Kit.Art("PlayForEnergy");
         levels.playButtonGems = Kit.Art("PlayForGems");
         CloseButton(levels.ObjectiveScreen, ui);
-        levels.shopDialog = Kit.Img("ShopDialog", bonus, false).gameObject;
-        Kit.Label("ShopText", levels.shopDialog.transform, "A bonus level costs 5 gems: get some gems");
-        CloseButton(levels.shopDialog, ui);
 
         // Why a level or a world can't open, and "no job available".
         Transform popups = Kit.Img("LevelPopups", levels.transform, false).transform;

@@ -190,6 +190,7 @@ public class LevelManager : MonoBehaviour
 		{
 			if (ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME < 5 && PlayerPrefs.GetInt(GameConstants.gemsForBunusLevelPlay, 0) == 1)
 			{
+				this.shopDialog.transform.parent.gameObject.SetActive(true);
 				this.shopDialog.SetActive(true);
 				ShortcutExtensions.DOScale(this.shopDialog.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
 				{

@@ -1,0 +1,168 @@
+// The shop and energy and candies bought with gems, from the main menu; then the rules they rest on:
+// what each paid pack gives, remove ads, gems spent on energy and candies.
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Screen;
+
+[Collection("engine")]
+public class ShopTests : IDisposable
+{
+    public void Dispose()
+    {
+        GSSInAppPurchases.answerPaid = false;
+    }
+
+    // A saved game with level 1 reached and this wallet, started again: the main menu as the player finds it.
+    static void Menu(int gems, int energy = 5, int candies = 5)
+    {
+        SavedGame(1, 0, energy);
+        ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = gems;
+        ItemsEconomy.instance.SET_GET_TOTAL_CANDIES_OF_GAME = candies;
+        EngineHost.LoadScene("Main Menu");
+        Host.Wait(0.5f);
+    }
+
+    static string Wallet()
+    {
+        return TextOf("CoinsText") + " coins, " + TextOf("GemsText") + " gems";
+    }
+
+    [Fact]
+    public void ShopOpensFromAPlusButtonItsPurchasesFailAndAVideoGivesFreeCoins()
+    {
+        Menu(gems: 20);
+        Assert.True(Host.Tap("CoinsPlusButton"));
+        Host.Wait(0.5f);
+        Assert.NotNull(Host.Find("Popups/ShopDialogue/CoinPacks"));
+        Assert.Null(Host.Find("GemPacks"));
+
+        Assert.True(Host.Tap("GemsTab"));
+        Assert.Equal("TabOn", SpriteOf("GemsTab"));
+        Assert.Null(Host.Find("CoinPacks"));
+        Assert.True(Host.Tap("Gems100Button"));
+        Assert.True(Host.Tap("CoinsTab"));
+        Assert.True(Host.Tap("Coins1000Button"));
+        Assert.True(Host.Tap("RemoveAdsButton"));
+        Assert.Equal("5000 coins, 20 gems", Wallet());
+        Assert.Equal(0, PlayerPrefs.GetInt(GameConstants.isRemoveAds));
+
+        Assert.True(Host.Tap("FreeCoinsButton"));
+        Host.Wait(0.2f);
+        Assert.Equal("5100 coins, 20 gems", Wallet());
+        Assert.Null(Host.Find("FreeCoinsButton"));
+        Assert.True(Host.Tap("ShopDialogue/CloseButton"));
+        Host.Wait(0.5f);
+        Assert.Null(Host.Find("Popups"));
+
+        Assert.True(Host.Tap("VideoCoinsButton"));
+        Host.Wait(0.2f);
+        Assert.Equal("5110 coins, 20 gems", Wallet());
+    }
+
+    [Fact]
+    public void GemsFillTheEnergyThenTooFewForCandiesOpenTheShop()
+    {
+        Menu(gems: 20, energy: 2, candies: 3);
+        Assert.True(Host.Tap("Energy"));
+        Assert.Equal("15", TextOf("EnergyDialogue/BuyButton/PriceText"));
+        Assert.True(Host.Tap("EnergyDialogue/BuyButton"));
+        Host.Wait(0.7f);
+        Assert.Equal("5", TextOf("EnergyText"));
+        Assert.Equal("5", TextOf("GemsText"));
+        Assert.Null(Host.Find("Popups"));
+
+        Assert.True(Host.Tap("Candies"));
+        Assert.Equal("10", TextOf("CandiesDialogue/BuyButton/PriceText"));
+        Assert.True(Host.Tap("CandiesDialogue/BuyButton"));
+        Host.Wait(0.7f);
+        Assert.NotNull(Host.Find("Popups/ShopDialogue"));
+        Assert.Null(Host.Find("CandiesDialogue"));
+        Assert.Equal("3", TextOf("CandiesText"));
+        Assert.Equal("5", TextOf("GemsText"));
+    }
+
+    [Theory]
+    [InlineData("CoinPacks/Coins1000Button", 1000, 0, 0)]
+    [InlineData("CoinPacks/Coins3000Button", 3000, 0, 0)]
+    [InlineData("CoinPacks/Coins5000Button", 5000, 0, 0)]
+    [InlineData("GemPacks/Gems100Button", 0, 100, 0)]
+    [InlineData("GemPacks/Gems500Button", 0, 500, 0)]
+    [InlineData("GemPacks/Gems1000Button", 0, 1000, 0)]
+    public void APaidPackGivesItsCoinsOrGemsAndRemovesAds(string button, int coins, int gems, int boosts)
+    {
+        Menu(gems: 20);
+        Assert.True(Host.Tap(button.StartsWith("Coin") ? "CoinsPlusButton" : "GemsPlusButton"));
+        Host.Wait(0.5f);
+
+        GSSInAppPurchases.answerPaid = true;
+        Assert.True(Host.Tap(button));
+        Host.Wait(1f);
+
+        Assert.Equal((5000 + coins) + " coins, " + (20 + gems) + " gems", Wallet());
+        ItemsEconomy economy = ItemsEconomy.instance;
+        Assert.Equal(new[] { boosts, boosts, boosts, boosts, 0 }, new[] { economy.SET_GET_TOTAL_BOOST_NO_BURN, economy.SET_GET_TOTAL_BOOST_NO_CUSTOMER_ANGRY,
+            economy.SET_GET_TOTAL_BOOST_DOUBLE_COINS, economy.SET_GET_TOTAL_BOOST_INSTANT_COOK, economy.SET_GET_TOTAL_BOOST_AUTO_SERVE_CUSTOMER });
+        Assert.Equal(1, PlayerPrefs.GetInt(GameConstants.isRemoveAds));
+    }
+
+    [Fact]
+    public void RemoveAdsPaidGreysItsButtonAndTheNextStartKeepsItOff()
+    {
+        Menu(gems: 0);
+        Assert.True(Host.Tap("CoinsPlusButton"));
+        ConsoliGSSUtills.calls.Clear();
+        GSSInAppPurchases.answerPaid = true;
+        Assert.True(Host.Tap("RemoveAdsButton"));
+        GSSInAppPurchases.answerPaid = false;
+        Assert.Equal(Color.gray, Host.Find("RemoveAdsButton").GetComponent<Image>().color);
+        Assert.False(Host.Find("RemoveAdsButton").GetComponent<Button>().enabled);
+        Assert.Null(Host.Find("LoadingText"));
+        Assert.Contains("removeAds", ConsoliGSSUtills.calls);
+
+        EngineHost.LoadScene("Main Menu");
+        Host.Wait(0.5f);
+        Assert.True(Host.Tap("GemsPlusButton"));
+        Assert.Equal(Color.gray, Host.Find("RemoveAdsButton").GetComponent<Image>().color);
+        Assert.False(Host.Tap("RemoveAdsButton"));
+    }
+
+    // The gems a refill costs: (full - count) x 5; exactly enough buys it, one short opens the shop and spends nothing.
+    [Theory]
+    [InlineData("Energy", "EnergyText", 3, 10, "10", "5", 0)]
+    [InlineData("Energy", "EnergyText", 3, 9, "Buy", "3", 9)]
+    [InlineData("Candies", "CandiesText", 1, 20, "20", "5", 0)]
+    [InlineData("Candies", "CandiesText", 1, 19, "20", "1", 19)]
+    public void GemsBuyAFullRefillOrTheShopOpens(string bar, string count, int have, int gems, string price, string after, int gemsAfter)
+    {
+        Menu(gems, energy: bar == "Energy" ? have : 5, candies: bar == "Candies" ? have : 5);
+        Assert.True(Host.Tap(bar));
+        Assert.Equal(price, TextOf(bar + "Dialogue/BuyButton/PriceText"));
+        Assert.True(Host.Tap(bar + "Dialogue/BuyButton"));
+        Host.Wait(0.7f);
+
+        Assert.Equal(after, TextOf(count));
+        Assert.Equal(gemsAfter.ToString(), TextOf("GemsText"));
+        Assert.Equal(gemsAfter < gems ? null : "ShopDialogue", Host.Find("ShopDialogue")?.name);
+    }
+
+    [Fact]
+    public void ABonusLevelShortOfGemsOpensTheShop()
+    {
+        SavedGame(41, 8);
+        PlayerPrefs.SetInt(GameConstants.gemsForBunusLevelPlay, 1);
+        Assert.True(Host.Tap("PlayButton"));
+        Assert.True(Host.Tap("NewWorldButton1"));
+        Host.Wait(6f);
+        Assert.True(Host.Tap("BonusButton"));
+        Assert.True(Host.Tap("BonusLevel1"));
+        Assert.True(Host.Tap("BonusPlayButton"));
+        Host.Wait(0.5f);
+
+        Assert.Equal("Main Menu", EngineHost.currentScene);
+        Assert.NotNull(Host.Find("Popups/ShopDialogue"));
+        Assert.Null(Host.Find("ObjectiveScreen"));
+    }
+}
