@@ -1,5 +1,5 @@
-// The shop and energy and candies bought with gems, from the main menu; then the rules they rest on:
-// what each paid pack gives, remove ads, gems spent on energy and candies.
+// The shop, energy and candies bought with gems, and the offer packs, from the main menu; then the rules they rest on:
+// what each paid pack gives, remove ads, gems spent on energy and candies, and which packs are on offer.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -28,6 +28,12 @@ public class ShopTests : IDisposable
     static string Wallet()
     {
         return TextOf("CoinsText") + " coins, " + TextOf("GemsText") + " gems";
+    }
+
+    static OfferPack ShownPack()
+    {
+        Transform packs = Host.Find("OfferPacks").transform;
+        return Enumerable.Range(0, packs.childCount).Select(i => packs.GetChild(i)).Single(p => p.gameObject.activeSelf).GetComponent<OfferPack>();
     }
 
     [Fact]
@@ -84,6 +90,43 @@ public class ShopTests : IDisposable
         Assert.Equal("5", TextOf("GemsText"));
     }
 
+    [Fact]
+    public void OfferPacksOnTheMenuDuringALevelAndAtItsEndShowContentsAndPriceAndBuyingFails()
+    {
+        Menu(gems: 20);
+        Assert.True(Host.Tap("OfferButton"));
+        OfferPack pack = ShownPack();
+        Assert.NotEmpty(TextOf("OfferPack" + pack.offerPackNumber + "/OfferText"));
+        Assert.StartsWith("$", TextOf("OfferPack" + pack.offerPackNumber + "/BuyButton/PriceText"));
+        Assert.True(Host.Tap("OfferPack" + pack.offerPackNumber + "/BuyButton"));
+        Assert.Equal("5000 coins, 20 gems", Wallet());
+        Assert.NotNull(Host.Find("OfferPack" + pack.offerPackNumber));
+        Assert.True(Host.Tap("OfferPack" + pack.offerPackNumber + "/CloseButton"));
+        Host.Wait(0.5f);
+        Assert.Null(Host.Find("OfferPacks"));
+
+        PlayerPrefs.SetInt(GameConstants.levelNumber + 2, 1);
+        PlayerPrefs.SetInt(GameConstants.levelNumber + GameConstants.subLevels + 1, 1);
+        Assert.True(Host.Tap("PlayButton"));
+        Assert.True(Host.Tap("Level2"));
+        Assert.True(Host.Tap("PlayLevelButton"));
+        Host.Wait(4f);
+        Assert.True(Host.Tap("GamePlayUI/OfferButton"));
+        Assert.True(Host.Tap("OfferPack" + ShownPack().offerPackNumber + "/CloseButton"));
+        Host.Wait(0.5f);
+        Assert.Null(Host.Find("OfferPacks"));
+
+        Assert.True(WaitFor(() => Host.Find("WarningDialogue") != null, 60f));
+        Host.Wait(2f);
+        Assert.True(Host.Tap("WarningDialogue/NoButton"));
+        Host.Wait(1f);
+        Assert.NotNull(Host.Find("LevelFailed"));
+        pack = ShownPack();
+        Assert.True(Host.Tap("OfferPack" + pack.offerPackNumber + "/BuyButton"));
+        Assert.Equal((5000, 20), (ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME, ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME));
+        Assert.NotNull(Host.Find("OfferPack" + pack.offerPackNumber));
+    }
+
     [Theory]
     [InlineData("CoinPacks/Coins1000Button", 1000, 0, 0)]
     [InlineData("CoinPacks/Coins3000Button", 3000, 0, 0)]
@@ -91,10 +134,20 @@ public class ShopTests : IDisposable
     [InlineData("GemPacks/Gems100Button", 0, 100, 0)]
     [InlineData("GemPacks/Gems500Button", 0, 500, 0)]
     [InlineData("GemPacks/Gems1000Button", 0, 1000, 0)]
-    public void APaidPackGivesItsCoinsOrGemsAndRemovesAds(string button, int coins, int gems, int boosts)
+    [InlineData("OfferPack1/BuyButton", 500, 100, 0)]
+    [InlineData("OfferPack2/BuyButton", 1500, 500, 0)]
+    [InlineData("OfferPack3/BuyButton", 0, 0, 4)]
+    [InlineData("OfferPack4/BuyButton", 0, 0, 6)]
+    [InlineData("OfferPack5/BuyButton", 0, 0, 8)]
+    public void APaidPackGivesItsCoinsGemsOrBoostsRemovesAdsAndASoldOfferCloses(string button, int coins, int gems, int boosts)
     {
         Menu(gems: 20);
-        Assert.True(Host.Tap(button.StartsWith("Coin") ? "CoinsPlusButton" : "GemsPlusButton"));
+        OfferPackManager offers = Host.Find("MainMenuUI").GetComponent<OfferPackManager>();
+        int number = button.StartsWith("OfferPack") ? button[9] - '0' : 0;
+        if (number > 0)
+            offers.offerPacks[number - 1].showOfferPack();
+        else
+            Assert.True(Host.Tap(button.StartsWith("Coin") ? "CoinsPlusButton" : "GemsPlusButton"));
         Host.Wait(0.5f);
 
         GSSInAppPurchases.answerPaid = true;
@@ -106,6 +159,11 @@ public class ShopTests : IDisposable
         Assert.Equal(new[] { boosts, boosts, boosts, boosts, 0 }, new[] { economy.SET_GET_TOTAL_BOOST_NO_BURN, economy.SET_GET_TOTAL_BOOST_NO_CUSTOMER_ANGRY,
             economy.SET_GET_TOTAL_BOOST_DOUBLE_COINS, economy.SET_GET_TOTAL_BOOST_INSTANT_COOK, economy.SET_GET_TOTAL_BOOST_AUTO_SERVE_CUSTOMER });
         Assert.Equal(1, PlayerPrefs.GetInt(GameConstants.isRemoveAds));
+        if (number > 0)
+        {
+            Assert.Null(Host.Find("OfferPacks"));
+            Assert.DoesNotContain(number - 1, offers.offerPackLength);
+        }
     }
 
     [Fact]
@@ -164,5 +222,34 @@ public class ShopTests : IDisposable
         Assert.Equal("Main Menu", EngineHost.currentScene);
         Assert.NotNull(Host.Find("Popups/ShopDialogue"));
         Assert.Null(Host.Find("ObjectiveScreen"));
+    }
+
+    // Packs are on offer from level 1 until sold; with none left the offer button goes.
+    [Fact]
+    public void OnlyUnsoldPacksAreOfferedAndTheButtonGoesWhenNoneIs()
+    {
+        Host.Start(null);
+        Host.Wait(0.5f);
+        Assert.Null(Host.Find("OfferButton"));
+
+        Menu(gems: 0);
+        foreach (string sold in new[] { GameConstants.offerPack1Sell, GameConstants.offerPack3Sell, GameConstants.offerPack4Sell, GameConstants.offerPack5Sell })
+            PlayerPrefs.SetInt(sold, 1);
+        EngineHost.LoadScene("Main Menu");
+        Host.Wait(0.5f);
+        for (int i = 0; i < 5; i++)
+        {
+            Assert.True(Host.Tap("OfferButton"));
+            Assert.Equal(2, ShownPack().offerPackNumber);
+            Assert.True(Host.Tap("OfferPack2/CloseButton"));
+            Host.Wait(0.5f);
+        }
+
+        GSSInAppPurchases.answerPaid = true;
+        Assert.True(Host.Tap("OfferButton"));
+        Assert.True(Host.Tap("OfferPack2/BuyButton"));
+        Host.Wait(1f);
+        Assert.Null(Host.Find("OfferPacks"));
+        Assert.Null(Host.Find("OfferButton"));
     }
 }

@@ -155,14 +155,4 @@ public class StartTests : IDisposable
         Host.Wait(0.5f);
         Assert.Null(Host.Find("ComingUpPages"));
     }
-
-    [Fact]
-    public void OfferButtonOpensAnOfferPack()
-    {
-        StartGame(null);
-
-        Assert.True(Host.Tap("OfferButton"));
-
-        Assert.NotNull(Host.Find("OfferPacks"));
-    }
 }

@@ -58,7 +58,7 @@ partial class GamePlayScene
         Customers();
         Hud();
         Dialogues();
-        Scenes.OfferPacks(null, gm.offerPackMAnager);
+        Scenes.OfferPacks(null, gm.offerPackMAnager, shop.GetComponent<Shop>());
         Transform loading = Kit.Img("Loading", null, false).transform;
         ui.loading = loading.gameObject;
         ui.fillLoadingImage = Kit.Img("LoadingBar", loading);

@@ -34,7 +34,7 @@ public static partial class Scenes
         MainScreen(mainMenu.transform, mainMenu, ui, about);
         Shop shop = MenuShop(about.transform.parent, ui, levelSelection.GetComponent<LevelManager>(), energy, candies);
         offers.offerButton = Kit.Img("OfferButton", mainMenu.transform).gameObject.AddComponent<Button>();
-        OfferPacks(canvas, offers);
+        OfferPacks(canvas, offers, shop);
         ComingUpPages(canvas, mainMenu.transform);
     }
 
@@ -142,12 +142,16 @@ public static partial class Scenes
         return about;
     }
 
-    // The five offer packs (on the main menu and at a level's end); the offer button opens one the manager picks.
-    internal static void OfferPacks(Transform canvas, OfferPackManager offers)
+    // The five offer packs (on the main menu and at a level's end), on offer from level 1 until sold: what each holds
+    // (what Shop.PurchaseSuccessful gives), its price, and Buy through the shop. The offer button opens one the manager picks.
+    internal static void OfferPacks(Transform canvas, OfferPackManager offers, Shop shop)
     {
         Transform packs = Kit.Img("OfferPacks", canvas, false).transform;
         string[] ids = { GameConstants.gameAnalyticsIdofferPack1, GameConstants.gameAnalyticsIdofferPack2,
             GameConstants.gameAnalyticsIdofferPack3, GameConstants.gameAnalyticsIdofferPack4, GameConstants.gameAnalyticsIdofferPack5 };
+        string[] contents = { "100 gems and 500 coins", "500 gems and 1500 coins", "4 of each boost: no burn, happy customers, double coins, instant cook",
+            "6 of each boost: no burn, happy customers, double coins, instant cook", "8 of each boost: no burn, happy customers, double coins, instant cook" };
+        string[] prices = { "$0.99", "$2.99", "$1.99", "$2.99", "$3.99" };
         offers.offerPacks = new OfferPack[ids.Length];
         offers.offerPackLength = new List<int>();
         for (int i = 0; i < ids.Length; i++)
@@ -156,11 +160,16 @@ public static partial class Scenes
             pack.offerPackManager = offers;
             pack.offerId = ids[i];
             pack.offerPackNumber = i + 1;
-            Kit.Label("OfferText", pack.transform, "Offer: " + ids[i]);
+            pack.availabeOnLevel = 1;
+            Kit.Label("OfferText", pack.transform, contents[i]);
+            int number = i + 1;
+            Kit.Label("PriceText", Kit.Btn("BuyButton", pack.transform, () => shop.clickOnPacks(number)).transform, prices[i]);
             Kit.Btn("CloseButton", pack.transform, pack.clickOnCrossButton);
             offers.offerPacks[i] = pack;
             offers.offerPackLength.Add(i);
         }
+        // Before the manager has picked (during a level), the button asks it for one.
+        offers.offerButton.onClick.AddListener(() => offers.showAvailabeOfferPack(true));
     }
 
     // What comes next in the game: a button on the main screen opens its page.

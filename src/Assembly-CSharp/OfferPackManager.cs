@@ -14,7 +14,10 @@ public class OfferPackManager : MonoBehaviour
 		for (int i = 0; i < this.offerPacks.Length; i++)
 		{
 			this.offerPacks[i].makeAvailableIfConditionMeet();
+			if (!this.offerPacks[i].isAvailabe) this.offerPackLength.Remove(i);
 		}
+		this.offerButton.gameObject.SetActive(this.offerPackLength.Count > 0);
+		if (this.offerPackLength.Count == 0) return;
 		int index = UnityEngine.Random.Range(0, this.offerPackLength.Count);
 		this.offerButton.onClick.RemoveAllListeners();
 		if (isComingFromGamePlay)

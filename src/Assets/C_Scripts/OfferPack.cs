@@ -21,7 +21,7 @@ public class OfferPack : MonoBehaviour
 
     public void makeAvailableIfConditionMeet()
     {
-        
+        isAvailabe = false;
         if (PlayerPrefs.GetInt(GameConstants.levelNumber + availabeOnLevel, 0) == 1)
         {
             switch (offerPackNumber)
