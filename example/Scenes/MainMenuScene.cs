@@ -34,8 +34,9 @@ public static partial class Scenes
         GameObject shop = Kit.Img("ShopDialogue", about.transform.parent, false).gameObject;   // placeholder until the shop (issue 13)
         UpgradeScreen(levelSelection.GetComponent<LevelManager>(), ui, shop);
         MainScreen(mainMenu.transform, mainMenu, ui, about);
+        Shop shop = MenuShop(about.transform.parent, ui, levelSelection.GetComponent<LevelManager>(), energy, candies);
         offers.offerButton = Kit.Img("OfferButton", mainMenu.transform).gameObject.AddComponent<Button>();
-        OfferPacks(canvas, offers);
+        OfferPacks(canvas, offers, shop);
         ComingUpPages(canvas, mainMenu.transform);
         SpinWheel(canvas, ui, mainMenu.transform);
         GameCenter(canvas, ui);
@@ -127,12 +128,13 @@ public static partial class Scenes
         Kit.Btn("PlayOnButton", exit.transform, ui.clickOnPlayOn);
         Kit.Btn("QuitButton", exit.transform, ui.clickOnQuitButton);
 
-        // Energy and candies: the refill timer, "full", and the gems a refill costs (the shop comes later).
+        // Energy and candies: the refill timer, "full", and the gems a refill costs (Buy: the gems, or the shop when they are short).
         Transform energyDialogue = Kit.Img("EnergyDialogue", popups, false).transform;
         energy.energyBuyDialogue = energyDialogue.gameObject;
         energy.textForEnergyRefillTimer = Kit.Label("RefillTimerText", energyDialogue);
         energy.fullEnergyText = Kit.Label("FullText", energyDialogue, "Your energy is full");
-        energy.buyButtonOfBuyEnergy = Kit.Img("BuyButton", energyDialogue).gameObject;
+        energy.buyButtonOfBuyEnergy = Kit.Btn("BuyButton", energyDialogue, ui.clickOnBuyEnergyButton).gameObject;
+        energy.buyButtonOfBuyEnergy.GetComponent<Button>().onClick.AddListener(ui.showGems);   // EnergyHandler leaves the bar's gems to the scene
         energy.energyBuyInfo = Kit.Label("PriceText", energy.buyButtonOfBuyEnergy.transform);
         Kit.Btn("CloseButton", energyDialogue, () => ui.closeEnergyDialogue(0));
 
@@ -140,18 +142,22 @@ public static partial class Scenes
         candies.candiesBuyDialogue = candiesDialogue.gameObject;
         candies.textForcandiesRefillTimer = Kit.Label("RefillTimerText", candiesDialogue);
         candies.fullcandiesText = Kit.Label("FullText", candiesDialogue, "Your candies storage is full.");
-        candies.buyButtonOfBuycandies = Kit.Img("BuyButton", candiesDialogue).gameObject;
+        candies.buyButtonOfBuycandies = Kit.Btn("BuyButton", candiesDialogue, ui.clickOnBuyCandiesButton).gameObject;
         candies.candiesBuyInfo = Kit.Label("PriceText", candies.buyButtonOfBuycandies.transform);
         Kit.Btn("CloseButton", candiesDialogue, () => ui.closeCandiesDialogue(0));
         return about;
     }
 
-    // The five offer packs (on the main menu and at a level's end); the offer button opens one the manager picks.
-    internal static void OfferPacks(Transform canvas, OfferPackManager offers)
+    // The five offer packs (on the main menu and at a level's end), on offer from level 1 until sold: what each holds
+    // (what Shop.PurchaseSuccessful gives), its price, and Buy through the shop. The offer button opens one the manager picks.
+    internal static void OfferPacks(Transform canvas, OfferPackManager offers, Shop shop)
     {
         Transform packs = Kit.Img("OfferPacks", canvas, false).transform;
         string[] ids = { GameConstants.gameAnalyticsIdofferPack1, GameConstants.gameAnalyticsIdofferPack2,
             GameConstants.gameAnalyticsIdofferPack3, GameConstants.gameAnalyticsIdofferPack4, GameConstants.gameAnalyticsIdofferPack5 };
+        string[] contents = { "100 gems and 500 coins", "500 gems and 1500 coins", "4 of each boost: no burn, happy customers, double coins, instant cook",
+            "6 of each boost: no burn, happy customers, double coins, instant cook", "8 of each boost: no burn, happy customers, double coins, instant cook" };
+        string[] prices = { "$0.99", "$2.99", "$1.99", "$2.99", "$3.99" };
         offers.offerPacks = new OfferPack[ids.Length];
         offers.offerPackLength = new List<int>();
         for (int i = 0; i < ids.Length; i++)
@@ -160,11 +166,16 @@ public static partial class Scenes
             pack.offerPackManager = offers;
             pack.offerId = ids[i];
             pack.offerPackNumber = i + 1;
-            Kit.Label("OfferText", pack.transform, "Offer: " + ids[i]);
+            pack.availabeOnLevel = 1;
+            Kit.Label("OfferText", pack.transform, contents[i]);
+            int number = i + 1;
+            Kit.Label("PriceText", Kit.Btn("BuyButton", pack.transform, () => shop.clickOnPacks(number)).transform, prices[i]);
             Kit.Btn("CloseButton", pack.transform, pack.clickOnCrossButton);
             offers.offerPacks[i] = pack;
             offers.offerPackLength.Add(i);
         }
+        // Before the manager has picked (during a level), the button asks it for one.
+        offers.offerButton.onClick.AddListener(() => offers.showAvailabeOfferPack(true));
     }
 
     // What comes next in the game: a button on the main screen opens its page.
