@@ -31,10 +31,9 @@ public static partial class Scenes
 
         WalletBar(canvas, ui, energy, candies);
         GameObject about = Dialogues(canvas, ui, energy, candies);
-        GameObject shop = Kit.Img("ShopDialogue", about.transform.parent, false).gameObject;   // placeholder until the shop (issue 13)
-        UpgradeScreen(levelSelection.GetComponent<LevelManager>(), ui, shop);
-        MainScreen(mainMenu.transform, mainMenu, ui, about);
         Shop shop = MenuShop(about.transform.parent, ui, levelSelection.GetComponent<LevelManager>(), energy, candies);
+        UpgradeScreen(levelSelection.GetComponent<LevelManager>(), ui, shop.gameObject);
+        MainScreen(mainMenu.transform, mainMenu, ui, about);
         offers.offerButton = Kit.Img("OfferButton", mainMenu.transform).gameObject.AddComponent<Button>();
         OfferPacks(canvas, offers, shop);
         ComingUpPages(canvas, mainMenu.transform);
