@@ -592,7 +592,7 @@ public class GameManager : MonoBehaviour
 
     public void setSideTargetStatus(int sideTargetNumber)
     {
-        if (!isGameCompleted && !isSucceeded)
+        if (!isGameCompleted && !isSucceeded && !sideTargetStatus)
         {
             if (sideTargetNumber == sideTarget)
             {
