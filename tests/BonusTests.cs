@@ -1,5 +1,5 @@
-// Side targets (no burn, no dispose, no angry customer) that fail a level once; played from the main menu, then the rules
-// they rest on.
+// Bonus levels (the map's bonus button, the objective screen, the level that counts until three marks end it) and side
+// targets that fail a level once; played from the main menu, then the rules they rest on.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,7 +8,17 @@ using static Screen;
 [Collection("engine")]
 public class BonusTests
 {
+    static int Gems => ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME;
     static int Energy => ItemsEconomy.instance.SET_GET_TOTAL_ENERGY_OF_GAME;
+
+    static void OpenBonusLevel1()
+    {
+        Assert.True(Host.Tap("PlayButton"));
+        Assert.True(Host.Tap("NewWorldButton1"));
+        Host.Wait(6f);
+        Assert.True(Host.Tap("BonusButton"));
+        Assert.True(Host.Tap("BonusLevel1"));
+    }
 
     // A level loaded straight away, for the rules.
     static GameManager Load(int level, int bonus)
@@ -20,6 +30,74 @@ public class BonusTests
         Host.Wait(4f);
         CustomAnalytics.events.Clear();
         return Host.Find("GameManager").GetComponent<GameManager>();
+    }
+
+    static string Marks(string name)
+    {
+        return string.Join(" ", Enumerable.Range(1, 3).Select(i => SpriteOf(name + "Marks/" + name + i)));
+    }
+
+    static void Burn(string food, string stove)
+    {
+        Assert.True(Host.Tap(food));
+        Host.Wait(11f);
+        Assert.True(Host.Tap(stove + "/" + food + "(Clone)"));
+        Host.Wait(1f);
+    }
+
+    [Fact]
+    public void ABonusLevelCountsUntilThreeItemsInTheTrashThenItsLevelOverGoesToTheMapAndTheNextPlayCostsGems()
+    {
+        SavedGame(42, 8);
+        ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = 10;
+        OpenBonusLevel1();
+        Assert.Equal("PlayForEnergy", SpriteOf("BonusPlayButton"));
+        Assert.True(Host.Tap("BonusPlayButton"));
+        Host.Wait(4f);
+        Assert.Equal((4, 10), (Energy, Gems));
+        Assert.Equal("Bonus Level", TextOf("BonusLevelHeader/BonusLevelText"));
+        Assert.Equal("0", TextOf("TargetBar/BonusTargetText"));
+        Assert.Null(Host.Find("TargetBar/TargetText"));
+        Assert.Equal("--", TextOf("TaskText"));
+
+        Burn("Patty", "PattyStove1");
+        Burn("Fish", "FishStove1");
+        Assert.Equal("iconTrash_off iconTrash_off TrashOn", Marks("Trash"));
+        Assert.Null(Host.Find("LevelOver"));
+        Burn("Patty", "PattyStove1");
+        Assert.Equal("0", TextOf("LevelOver/TargetText"));
+        Assert.Equal("0", TextOf("LevelOver/GemsText"));
+
+        Assert.True(Host.Tap("LevelOver/NextButton"));
+        Host.Wait(1f);
+        Assert.Equal("Main Menu", EngineHost.currentScene);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(Host.Tap("NewWorldButton1"));
+        Host.Wait(6f);
+        Assert.True(Host.Tap("BonusButton"));
+        Assert.True(Host.Tap("BonusLevel1"));
+        Assert.Equal("PlayForGems", SpriteOf("BonusPlayButton"));
+        Assert.True(Host.Tap("BonusPlayButton"));
+        Host.Wait(4f);
+        Assert.Equal((4, 5), (Energy, Gems));
+        Assert.NotNull(Host.Find("BonusLevelHeader"));
+    }
+
+    [Fact]
+    public void WithoutFiveGemsTheBonusLevelsPlayButtonOpensItsShop()
+    {
+        SavedGame(42, 8);
+        PlayerPrefs.SetInt(GameConstants.gemsForBunusLevelPlay, 1);
+        ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = 3;
+        OpenBonusLevel1();
+        Assert.Equal("PlayForGems", SpriteOf("BonusPlayButton"));
+        Assert.True(Host.Tap("BonusPlayButton"));
+        Host.Wait(1f);
+
+        Assert.NotNull(Host.Find("ShopDialog"));
+        Assert.Null(Host.Find("ObjectiveScreen"));
+        Assert.Equal("Main Menu", EngineHost.currentScene);
+        Assert.Equal(3, Gems);
     }
 
     [Fact]
@@ -40,6 +118,33 @@ public class BonusTests
         Assert.Equal("NoBurn", SpriteOf("LevelFailed/SideTarget"));
         Assert.Single(CustomAnalytics.events, "level_failed 18 0");
         Assert.Equal(4, Energy);
+    }
+
+    [Theory]
+    [InlineData("Trash", 2500, 10)]
+    [InlineData("AngryCustomer", 999, 0)]
+    public void ThreeMarksOfAKindEndTheBonusLevelWithFiveGemsForEach1000Coins(string mark, int coins, int gems)
+    {
+        GameManager gm = Load(20, 1);
+        gm.currentCoins = coins;
+        gm.thumbsUp = 7;
+        int wallet = Gems;
+        for (int i = 1; i <= 3; i++)
+        {
+            Assert.Null(Host.Find("LevelOver"));
+            if (mark == "Trash")
+                gm.cookingItemManager.itemIsInBin(ItemsEconomy.instance.binStatusNumber);
+            else
+                gm.customerManager.customerIsAngry(ItemsEconomy.instance.customerAngryStatusNumber);
+        }
+        Assert.Equal("iconTrash_off iconTrash_off iconTrash_off".Replace("Trash", mark), Marks(mark));
+        Host.Wait(120f);
+
+        Assert.Equal("7", TextOf("LevelOver/TargetText"));
+        Assert.Equal(gems.ToString(), TextOf("LevelOver/GemsText"));
+        Assert.Equal(wallet + gems, Gems);
+        Assert.Single(CustomAnalytics.events, e => e.StartsWith("level_failed"));
+        Assert.Null(Host.Find("WarningDialogue"));
     }
 
     [Theory]

@@ -223,6 +223,7 @@ partial class GamePlayScene
         AutoServe(hud, powerUps);
 
         gm.offerPackMAnager.offerButton = Kit.Img("OfferButton", hud).gameObject.AddComponent<Button>();
+        BonusHud(hud);
     }
 
     // The auto-serve boost: locked until level 18, then bought with gems (or taken from the player's stock).
@@ -298,6 +299,7 @@ partial class GamePlayScene
 
         LevelComplete();
         LevelFailed();
+        LevelOver();
     }
 
     // Gems, key, trophies and combo coins count in one after the other; then Next, Replay and Home appear.

@@ -17,7 +17,7 @@ public static partial class Scenes
     static void Boot()
     {
         Kit.Add<VideoSplash>("Splash");
-        SoundManager sound = Kit.Blank(Kit.Add<SoundManager>("SoundManager"));
+        SoundManager sound = Kit.Blank(Kit.Add<SoundManager>("SoundManager"), 4);   // BurnSound plays burnSounds[0..3] in turn
         sound.soundAudioSource = Kit.Add<AudioSource>("SoundSource", sound.transform);
         sound.musicAudioSource = Kit.Add<AudioSource>("MusicSource", sound.transform);
         sound.voiceOversSource = Kit.Add<AudioSource>("VoiceOversSource", sound.transform);

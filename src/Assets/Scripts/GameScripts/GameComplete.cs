@@ -256,6 +256,7 @@ public class GameComplete : MonoBehaviour {
 		levelOverDialogue.transform.DOScale(new Vector3(1.2f, 1.2f, 1.2f), 0.3f).OnComplete(() => {
 			levelOverDialogue.transform.DOScale(new Vector3(1, 1, 1), 0.3f).OnComplete(() => {
 				iTween.Stop();
+				Time.timeScale = 0;
 			});
 
 		});
