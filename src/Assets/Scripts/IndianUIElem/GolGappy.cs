@@ -45,7 +45,7 @@ public class GolGappy : OrderServingScript
     {
         if(golGappyHolder != null && isClickable)
         {
-            
+            idOfProduct = ProductsGame.instance.golGappy_ID();
             PRICE_OF_SERVING_ITEM = ItemsEconomy.instance.PRICE_OF_GOL_GAPPY;
             gameManager.clickedOnItemForServing(gameObject);
         }
