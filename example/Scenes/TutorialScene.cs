@@ -16,7 +16,7 @@ partial class GamePlayScene
         tutorial = Part<Tutorial>("Tutorial", null);
         tutorial.gameManager = gm;
         tutorial.hand = Kit.Img("Hand", tutorial.transform, false).gameObject;
-        tutorial.bgsForTutorial = new GameObject[26];
+        tutorial.bgsForTutorial = new GameObject[43];
         for (int i = 0; i < tutorial.bgsForTutorial.Length; i++)
             tutorial.bgsForTutorial[i] = Kit.Img("TutorialBg" + i, tutorial.transform, false).gameObject;
         tutorial.bgsForTutorial[12].GetComponent<Image>().sprite = Kit.Art("Spotlight on SideTarget");
@@ -32,6 +32,7 @@ partial class GamePlayScene
                 station = station.parent;
             Place(station, new Vector3(100f * (s + 1), -500f, 0f));
         }
+        SpotlightsOfWorld2();
 
         tutorial.dialogueBar = new GameObject[3];
         tutorial.textOfCharecter = new Text[3];
