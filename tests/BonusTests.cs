@@ -94,7 +94,7 @@ public class BonusTests
         Assert.True(Host.Tap("BonusPlayButton"));
         Host.Wait(1f);
 
-        Assert.NotNull(Host.Find("ShopDialog"));
+        Assert.NotNull(Host.Find("Popups/ShopDialogue"));
         Assert.Null(Host.Find("ObjectiveScreen"));
         Assert.Equal("Main Menu", EngineHost.currentScene);
         Assert.Equal(3, Gems);

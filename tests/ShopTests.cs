@@ -206,24 +206,6 @@ public class ShopTests : IDisposable
         Assert.Equal(gemsAfter < gems ? null : "ShopDialogue", Host.Find("ShopDialogue")?.name);
     }
 
-    [Fact]
-    public void ABonusLevelShortOfGemsOpensTheShop()
-    {
-        SavedGame(41, 8);
-        PlayerPrefs.SetInt(GameConstants.gemsForBunusLevelPlay, 1);
-        Assert.True(Host.Tap("PlayButton"));
-        Assert.True(Host.Tap("NewWorldButton1"));
-        Host.Wait(6f);
-        Assert.True(Host.Tap("BonusButton"));
-        Assert.True(Host.Tap("BonusLevel1"));
-        Assert.True(Host.Tap("BonusPlayButton"));
-        Host.Wait(0.5f);
-
-        Assert.Equal("Main Menu", EngineHost.currentScene);
-        Assert.NotNull(Host.Find("Popups/ShopDialogue"));
-        Assert.Null(Host.Find("ObjectiveScreen"));
-    }
-
     // Packs are on offer from level 1 until sold; with none left the offer button goes.
     [Fact]
     public void OnlyUnsoldPacksAreOfferedAndTheButtonGoesWhenNoneIs()
