@@ -31,10 +31,13 @@ public static partial class Scenes
 
         WalletBar(canvas, ui, energy, candies);
         GameObject about = Dialogues(canvas, ui, energy, candies);
+        GameObject shop = Kit.Img("ShopDialogue", about.transform.parent, false).gameObject;   // placeholder until the shop (issue 13)
+        TargetScreenBoosts(levelSelection.GetComponent<LevelManager>(), shop);
         MainScreen(mainMenu.transform, mainMenu, ui, about);
         offers.offerButton = Kit.Img("OfferButton", mainMenu.transform).gameObject.AddComponent<Button>();
         OfferPacks(canvas, offers);
         ComingUpPages(canvas, mainMenu.transform);
+        MenuTutorial(canvas);
     }
 
     static void MainScreen(Transform screen, MainMenu mainMenu, MainMenuUI ui, GameObject about)
