@@ -821,7 +821,7 @@ public class GameManager : MonoBehaviour
             {
                 shopDialogue.SetActive(false);
                 shopDialogue.transform.parent.gameObject.SetActive(false);
-                showWarningDialogue();
+                if (isGameCompleted) showWarningDialogue();
             });
         });
     }

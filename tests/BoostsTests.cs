@@ -88,6 +88,28 @@ public class BoostsTests
     }
 
     [Fact]
+    public void WithoutGemsTheAutoServeBuyOpensTheShopAndClosingItGoesBackToTheLevel()
+    {
+        SavedGame(19, keys: 3);
+        TargetScreen(19);
+        Assert.True(Host.Tap("PlayLevelButton"));
+        Host.Wait(4f);
+        string customersLeft = TextOf("TaskText");
+
+        Assert.True(Host.Tap("AutoServeBoost"));
+        Assert.Equal("Need 10", TextOf("BoostBuyDialogue/InformationPart/InformationText"));
+        Assert.True(Host.Tap("BuyGemsButton"));
+        Host.Wait(1f);
+        Assert.True(Host.Tap("ShopDialogue/CloseButton"));
+        Host.Wait(1f);
+        Assert.Null(Host.Find("Popups"));
+        Assert.Equal(1f, Time.timeScale);
+        Assert.NotNull(Host.Find("GamePlayUI"));
+        Assert.Equal(customersLeft, TextOf("TaskText"));
+        Assert.True(WaitFor(() => TextOf("TaskText") != customersLeft, 20f));   // the customers keep coming
+    }
+
+    [Fact]
     public void EachBoostUnlocksAtItsLevelAndTheTutorialPointsAtItTheFirstTime()
     {
         SavedGame(10, keys: 1);
