@@ -33,6 +33,7 @@ public static partial class Scenes
         GameObject about = Dialogues(canvas, ui, energy, candies);
         Shop shop = MenuShop(about.transform.parent, ui, levelSelection.GetComponent<LevelManager>(), energy, candies);
         UpgradeScreen(levelSelection.GetComponent<LevelManager>(), ui, shop.gameObject);
+        TargetScreenBoosts(levelSelection.GetComponent<LevelManager>(), shop.gameObject);
         MainScreen(mainMenu.transform, mainMenu, ui, about);
         offers.offerButton = Kit.Img("OfferButton", mainMenu.transform).gameObject.AddComponent<Button>();
         OfferPacks(canvas, offers, shop);

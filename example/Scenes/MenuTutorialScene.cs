@@ -1,5 +1,5 @@
 // The "Main Menu" scene's Tutorial: the hand that LevelManager.commonDataOfTargetScreen points at the target screen's
-// upgrade button on levels 3-8. It has no spotlights or dialogue bars there.
+// upgrade button on levels 3-8, and the boosts at a boost the first time it unlocks. It has no spotlights or dialogue bars there.
 using UnityEngine;
 using UnityEngine.UI;
 
