@@ -34,7 +34,7 @@ public class GamePlayTests
     }
 
     // The items the order bubble shows, orders apart.
-    static string Bubble(string customer)
+    internal static string Bubble(string customer)
     {
         return string.Join(" | ", Enumerable.Range(1, 3).Select(i => Host.Find(customer + "/OrderBox/Order" + i)).Where(o => o != null)
             .Select(o => string.Join(" ", Enumerable.Range(1, 4).Select(k => Host.Find(customer + "/OrderBox/" + o.name + "/Item" + k)).Where(k => k != null)
@@ -75,12 +75,12 @@ public class GamePlayTests
     }
 
     // Serves whoever waits, order by order, until the level ends.
-    static void PlayToTheEnd()
+    internal static void PlayToTheEnd(Action<string> serve = null)
     {
         CustomerManager customers = Host.Find("CustomerManager").GetComponent<CustomerManager>();
         Func<string> next = () => customers.customerOnTableList.Where(c => c.isWaiting).SelectMany(c => c.orderID).FirstOrDefault(o => o != "Garbage_Customer");
         while (WaitFor(() => Host.Find("Popups") != null || next() != null, 10f) && Host.Find("Popups") == null)
-            Serve(next());
+            (serve ?? Serve)(next());
         Host.Wait(1f);
     }
 

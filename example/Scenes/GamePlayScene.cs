@@ -65,8 +65,8 @@ partial class GamePlayScene
         ui.fillLoadingImage.fillAmount = 0f;
     }
 
-    // gplays[0..2]: one kitchen a world. Worlds 1 and 2 come with their own issues; until then their kitchens hold
-    // only the placeholders that GameManager's arrays need on world 0's path.
+    // gplays[0..2]: one kitchen a world (world 1's in Kitchen1Scene.cs). World 2 comes with its own issue; until then its
+    // kitchen holds only the placeholders that GameManager's arrays need on world 0's path.
     void Kitchens(Transform managers)
     {
         Transform kitchens = Kit.Obj("Kitchens").transform;
@@ -79,19 +79,9 @@ partial class GamePlayScene
         Kitchen0(kitchen0, managers);
 
         // unlockItemsbyLevel 4-7: world 1's add-ons, 8-11 world 2's, 12 the gol gappy maker (LevelsData's indexes).
-        GameObject[] addOns1 = new[] { "AdOn1_1", "AdOn2_1", "AdOn3_1", "AdOn4_1" }.Select(n => Kit.Img(n, kitchen1, false).gameObject).ToArray();
+        GameObject[] addOns1 = Kitchen1(kitchen1);
         GameObject[] addOns2 = new[] { "AdOn1_2", "AdOn4_2", "AdOn3_2", "AdOn2_2", "GolGappyMaker" }.Select(n => Kit.Obj(n, kitchen2, false)).ToArray();
         gm.unlockItemsbyLevel = gm.unlockItemsbyLevel.Concat(addOns1).Concat(addOns2).ToArray();
-
-        // objectsForTutorial 12-23: what the tutorial points at in world 1. On level 1 GameManager turns the clicks of
-        // every one of them off (doOffClicksOfObjectsForTutorial), so they need their images.
-        string[] world1 = { "Shashlik", "ShashlikStove1", "ShashlikPlate1", "ChiniesRice", "ChiniesRiceStove1", "ChiniesRicePlate1", "PieMaker", "SodaGlass1" };
-        for (int i = 0; i < world1.Length; i++)
-            gm.objectsForTutorial[12 + i] = Kit.Img(world1[i], kitchen1, false).gameObject;
-        gm.objectsForTutorial[20] = addOns1[0];   // A2_0's add-on
-        gm.objectsForTutorial[21] = addOns1[3];   // B3_0's
-        gm.objectsForTutorial[22] = addOns1[2];   // A3_0's
-        gm.objectsForTutorial[23] = addOns1[1];   // B2_0's
     }
 
     // Six customers walk in, one at a time, to four seats at the table; an order bubble holds up to three orders of four items.

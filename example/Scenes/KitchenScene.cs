@@ -80,7 +80,7 @@ partial class GamePlayScene
         Glass firstGlass = JuiceStation(kitchen);
 
         // What the tutorial points at, by the index Tutorial.sendIDForTutorial uses (12-23 and 25-41 are the other worlds').
-        gm.objectsForTutorial = new GameObject[25];
+        gm.objectsForTutorial = new GameObject[26];
         GameObject[] pointed = { patty.gameObject, stoves.pattyStove[0].gameObject, plates.pattyPlates[0].gameObject,
             fish.gameObject, stoves.fishStove[0].gameObject, plates.fishPlates[0].gameObject, cakeMaker.gameObject,
             firstGlass.gameObject, tomato.gameObject, lettuce.gameObject, ketchup.gameObject, sauce.gameObject };

@@ -1,4 +1,4 @@
-// The tutorial of the "GamePlay" scene (level 1 of world 0): the hand, the dialogue bars, the spotlights it lights
+// The tutorial of the "GamePlay" scene (level 1 of world 0, level 21 of world 1): the hand, the dialogue bars, the spotlights it lights
 // and the trash and burn hints. Built after the kitchens, so a spotlight's placeholder art names what it lights.
 using UnityEngine;
 using UnityEngine.UI;
@@ -16,22 +16,13 @@ partial class GamePlayScene
         tutorial = Part<Tutorial>("Tutorial", null);
         tutorial.gameManager = gm;
         tutorial.hand = Kit.Img("Hand", tutorial.transform, false).gameObject;
-        tutorial.bgsForTutorial = new GameObject[26];
+        tutorial.bgsForTutorial = new GameObject[27];
         for (int i = 0; i < tutorial.bgsForTutorial.Length; i++)
             tutorial.bgsForTutorial[i] = Kit.Img("TutorialBg" + i, tutorial.transform, false).gameObject;
         tutorial.bgsForTutorial[12].GetComponent<Image>().sprite = Kit.Art("Spotlight on SideTarget");
 
-        // Each station the hand points at has its own place on the screen (the hand goes to its position),
-        // and its spotlight is named after it.
-        for (int s = 0; s < spotlightsOfWorld0.GetLength(0); s++)
-        {
-            GameObject target = gm.objectsForTutorial[spotlightsOfWorld0[s, 1]];
-            tutorial.bgsForTutorial[spotlightsOfWorld0[s, 0]].GetComponent<Image>().sprite = Kit.Art("Spotlight on " + target.name);
-            Transform station = target.transform;
-            while (station.parent != gm.gplays[0].transform)
-                station = station.parent;
-            Place(station, new Vector3(100f * (s + 1), -500f, 0f));
-        }
+        Spotlights(spotlightsOfWorld0);
+        Spotlights(spotlightsOfWorld1);
 
         tutorial.dialogueBar = new GameObject[3];
         tutorial.textOfCharecter = new Text[3];
@@ -51,6 +42,21 @@ partial class GamePlayScene
         tutorial.dialogueBarTrash = new[] { trashBar };
         tutorial.dialogueBarPositionsTrash = new[] { trashPlace };
         TutorialHint("Burn", "Serve cooked food before it burns!", out tutorial.BGBurn, out tutorial.dialogueBarBurn, out tutorial.dialogueBarPositionsBurn);
+    }
+
+    // Each station the hand points at has its own place on the screen of its kitchen (the hand goes to its position),
+    // and its spotlight is named after it.
+    void Spotlights(int[,] spotlights)
+    {
+        for (int s = 0; s < spotlights.GetLength(0); s++)
+        {
+            GameObject target = gm.objectsForTutorial[spotlights[s, 1]];
+            tutorial.bgsForTutorial[spotlights[s, 0]].GetComponent<Image>().sprite = Kit.Art("Spotlight on " + target.name);
+            Transform station = target.transform;
+            while (System.Array.IndexOf(gm.gplays, station.parent.gameObject) < 0)
+                station = station.parent;
+            Place(station, new Vector3(100f * (s + 1), -500f, 0f));
+        }
     }
 
     void TutorialHint(string name, string text, out GameObject bg, out GameObject bar, out Transform place)
