@@ -68,7 +68,7 @@ partial class GamePlayScene
         oven.upgrade0OpenCloseDoor = new[] { Kit.Art("PieMakerOpen"), Kit.Art("PieMakerClosed") };
         oven.upgrade1OpenCloseDoor = new[] { Kit.Art("PieMakerUpgrade1Open"), Kit.Art("PieMakerUpgrade1Closed") };
         oven.upgrade2OpenCloseDoor = new[] { Kit.Art("PieMakerUpgrade2Open"), Kit.Art("PieMakerUpgrade2Closed") };
-        oven.openCloseDoor = (Sprite[])oven.upgrade0OpenCloseDoor.Clone();
+        oven.openCloseDoor = new Sprite[2];   // upgradeItem puts the doors of the oven's upgrade in
 
         // The pie the oven copies: it flies to a holder and can be tapped once there.
         Pie pie = ImgPart<Pie>("Pie", oven.transform, false);
