@@ -147,17 +147,6 @@ partial class GamePlayScene
         }
     }
 
-    // The level-81 tutorial's spotlights (bg = the pointed object's index + 1), each station at its own place.
-    void SpotlightsOfWorld2()
-    {
-        for (int i = 26; i <= 41; i++)
-        {
-            GameObject target = gm.objectsForTutorial[i];
-            tutorial.bgsForTutorial[i + 1].GetComponent<Image>().sprite = Kit.Art("Spotlight on " + target.name);
-            Transform station = target.transform;
-            while (station.parent != gm.gplays[2].transform)
-                station = station.parent;
-            Place(station, new Vector3(100f * (i - 25), -800f, 0f));
-        }
-    }
+    // The level-81 tutorial's spotlights (Tutorial.bgsForTutorial) and the objects they light: bg = the pointed object's index + 1.
+    static readonly int[,] spotlightsOfWorld2 = { { 27, 26 }, { 28, 27 }, { 29, 28 }, { 30, 29 }, { 31, 30 }, { 32, 31 }, { 33, 32 }, { 34, 33 }, { 35, 34 }, { 36, 35 }, { 37, 36 }, { 38, 37 }, { 39, 38 }, { 40, 39 }, { 41, 40 }, { 42, 41 } };
 }
