@@ -23,12 +23,12 @@ public class GamePlayTests
     }
 
     // The same level loaded straight away, for the rules.
-    static GameManager Load(int level)
+    internal static GameManager Load(int level, string scene = "GamePlay")
     {
         Host.Start(null);
         PlayerPrefs.SetInt(GameConstants.bunusLevelCheck, 0);
         ItemsEconomy.instance.initializeData(level, 1);
-        EngineHost.LoadScene("GamePlay");
+        EngineHost.LoadScene(scene);
         Host.Wait(4f);
         return Host.Find("GameManager").GetComponent<GameManager>();
     }

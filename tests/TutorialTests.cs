@@ -16,11 +16,11 @@ public class TutorialTests
     }
 
     // Waits for the hand on `pointed` with `text` on the dialogue bar, then taps `tap` there (once it has come): that step ends.
-    static void Follow(string text, string pointed, string tap)
+    internal static void Follow(string text, string pointed, string tap, int bar = 1)
     {
         Assert.True(WaitFor(() => Host.Find("Tutorial/Hand") != null && Spotlight() != null
             && Spotlight().GetComponent<Image>().sprite.name == "Spotlight on " + pointed, 10f), "the hand never pointed at " + pointed);
-        Assert.Equal(text, Host.Find("TutorialBar1/TutorialText").GetComponent<Text>().text);
+        Assert.Equal(text, Host.Find("TutorialBar" + bar + "/TutorialText").GetComponent<Text>().text);
         Assert.Equal(Host.Find(pointed).transform.position, Host.Find("Tutorial/Hand").transform.position);
         GameObject step = Spotlight();
 

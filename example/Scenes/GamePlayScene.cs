@@ -25,7 +25,7 @@ partial class GamePlayScene
     GameObject shop;
     GameObject trash;
 
-    public void Build()
+    public void Build(bool littleIndia = false)
     {
         // The GameManager is made first: its Start (the level's set-up) runs before the other Starts, which read it.
         Transform managers = Kit.Obj("Managers").transform;
@@ -42,7 +42,7 @@ partial class GamePlayScene
         complete.gameManager = gm;
 
         Transform backgrounds = Kit.Obj("Backgrounds").transform;
-        gm.bg = new Image[3];
+        gm.bg = new Image[littleIndia ? 4 : 3];
         for (int i = 0; i < gm.bg.Length; i++)
         {
             gm.bg[i] = Kit.Img("Background" + i, backgrounds);
@@ -53,7 +53,8 @@ partial class GamePlayScene
 
         popups = Kit.Img("Popups", null, false).transform;
         shop = ShopDialogue();
-        Kitchens(managers);
+        if (littleIndia) Kitchen3(managers);
+        else Kitchens(managers);
         Tutorial();
         Customers();
         Hud();

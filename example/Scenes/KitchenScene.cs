@@ -16,22 +16,7 @@ partial class GamePlayScene
     // unlock the second and third (their unlock numbers 1 and 2 are the keys the upgrades set).
     void Kitchen0(Transform kitchen, Transform managers)
     {
-        stoves = Part<StoveManager>("StoveManager", managers);
-        cookingItems = Part<CookingItemManager>("CookingItemManager", managers);
-        plates = Part<PlateManager>("PlateManager", managers);
-        vegetables = Part<VegitableManager>("VegitableManager", managers);
-        sauces = Part<SauceManager>("SauceManager", managers);
-        glassHolders = Part<GlassHolderManager>("GlassHolderManager", managers);
-        desserts = Part<DessertHolderManager>("DessertHolderManager", managers);
-        gm.stoveManager = stoves;
-        gm.cookingItemManager = cookingItems;
-        gm.plateManager = plates;
-        gm.vegitableManager = vegetables;
-        gm.sauceManager = sauces;
-        gm.glassHolderManager = glassHolders;
-        gm.dessertHolderManager = desserts;
-        stoves.gameManager = cookingItems.gameManager = plates.gameManager = vegetables.gameManager = gm;
-        sauces.gameManager = glassHolders.gameManager = desserts.gameManager = gm;
+        KitchenManagers(managers);
 
         // Dish A: patty, stove, plate (with a bun), tomato salad and ketchup.
         Patty patty = Food<Patty>("Patty", kitchen, ProductsGame.STEAK);
@@ -86,6 +71,27 @@ partial class GamePlayScene
             firstGlass.gameObject, tomato.gameObject, lettuce.gameObject, ketchup.gameObject, sauce.gameObject };
         pointed.CopyTo(gm.objectsForTutorial, 0);
         gm.objectsForTutorial[24] = desserts.cakeHolders[0].gameObject;
+    }
+
+    // The managers every kitchen hands its items to.
+    void KitchenManagers(Transform managers)
+    {
+        stoves = Part<StoveManager>("StoveManager", managers);
+        cookingItems = Part<CookingItemManager>("CookingItemManager", managers);
+        plates = Part<PlateManager>("PlateManager", managers);
+        vegetables = Part<VegitableManager>("VegitableManager", managers);
+        sauces = Part<SauceManager>("SauceManager", managers);
+        glassHolders = Part<GlassHolderManager>("GlassHolderManager", managers);
+        desserts = Part<DessertHolderManager>("DessertHolderManager", managers);
+        gm.stoveManager = stoves;
+        gm.cookingItemManager = cookingItems;
+        gm.plateManager = plates;
+        gm.vegitableManager = vegetables;
+        gm.sauceManager = sauces;
+        gm.glassHolderManager = glassHolders;
+        gm.dessertHolderManager = desserts;
+        stoves.gameManager = cookingItems.gameManager = plates.gameManager = vegetables.gameManager = gm;
+        sauces.gameManager = glassHolders.gameManager = desserts.gameManager = gm;
     }
 
     // A tray of raw food: a tap sends a copy to a free stove; the copy's "Look" child shows it cooked, then burnt.

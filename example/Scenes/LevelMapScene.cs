@@ -118,12 +118,4 @@ public static partial class Scenes
         Kit.Obj("Sparkle", Kit.Obj("Glow", door.transform).transform).AddComponent<Animator>().enabled = false;
         return door;
     }
-
-    // "GamePlay Little Inida", the kitchen of world 3 (levels 41-80), comes with a later issue: its load says what it was asked for.
-    static void LittleIndiaKitchen()
-    {
-        ItemsEconomy level = ItemsEconomy.instance;
-        Debug.Log("GamePlay Little Inida: the world-3 kitchen is not built yet (asked for level " + level.levelNumber + " - "
-            + (level.subLevelNumber + 1) + ", world " + level.gpNumber + ", " + level.totalCustomerOfLevel + " customers)");
-    }
 }

@@ -10,7 +10,7 @@ public static partial class Scenes
         EngineHost.RegisterScene(boot, Boot);
         EngineHost.RegisterScene("Main Menu", MainMenu);
         EngineHost.RegisterScene("GamePlay", GamePlay);
-        EngineHost.RegisterScene("GamePlay Little Inida", LittleIndiaKitchen);
+        EngineHost.RegisterScene("GamePlay Little Inida", GamePlayLittleIndia);
     }
 
     // The first scene: the splash, and the objects that live across scenes.

@@ -11,6 +11,10 @@ partial class GamePlayScene
     static readonly int[,] spotlightsOfWorld0 = { { 0, 0 }, { 1, 1 }, { 2, 2 }, { 3, 3 }, { 4, 4 }, { 5, 5 }, { 6, 24 },
         { 7, 7 }, { 8, 8 }, { 9, 9 }, { 10, 10 }, { 11, 11 }, { 25, 6 } };
 
+    // The spotlights of this scene's kitchen, gplays[spotlightsKitchen]: world 0's here, world 3's in "GamePlay Little Inida".
+    int[,] spotlights = spotlightsOfWorld0;
+    int spotlightsKitchen;
+
     void Tutorial()
     {
         tutorial = Part<Tutorial>("Tutorial", null);
@@ -23,12 +27,12 @@ partial class GamePlayScene
 
         // Each station the hand points at has its own place on the screen (the hand goes to its position),
         // and its spotlight is named after it.
-        for (int s = 0; s < spotlightsOfWorld0.GetLength(0); s++)
+        for (int s = 0; s < spotlights.GetLength(0); s++)
         {
-            GameObject target = gm.objectsForTutorial[spotlightsOfWorld0[s, 1]];
-            tutorial.bgsForTutorial[spotlightsOfWorld0[s, 0]].GetComponent<Image>().sprite = Kit.Art("Spotlight on " + target.name);
+            GameObject target = gm.objectsForTutorial[spotlights[s, 1]];
+            tutorial.bgsForTutorial[spotlights[s, 0]].GetComponent<Image>().sprite = Kit.Art("Spotlight on " + target.name);
             Transform station = target.transform;
-            while (station.parent != gm.gplays[0].transform)
+            while (station.parent != gm.gplays[spotlightsKitchen].transform)
                 station = station.parent;
             Place(station, new Vector3(100f * (s + 1), -500f, 0f));
         }
