@@ -142,6 +142,7 @@ public class World3Tests
         Follow("Tap on sugar syrup", "SheeraPlate1", "SheeraPlate1");
         Follow("Tap on plate", "JalaibiPlate1", "JalaibiPlate1");
         Follow("Tap to Cook", "Pratha", "Pratha", 2);
+        Host.Wait(12f);   // a slow new player: nothing burns on level 41
         Follow("Tap on cooked item", "PrathaStove1", "PrathaStove1/Pratha(Clone)", 2);
         Follow("Tap to Cook", "Kabab", "Kabab", 2);
         Follow("Tap on cooked item", "KababStove1", "KababStove1/Kabab(Clone)", 2);

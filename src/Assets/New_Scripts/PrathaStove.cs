@@ -23,7 +23,7 @@ public class PrathaStove : Stove
             lockOfStove.SetActive(false);
         }
 
-        if (stoveManager.gameManager.levelNumber == 21)
+        if (stoveManager.gameManager.levelNumber == 41)
         {
             isTutorialLevel = true;
         }
