@@ -79,6 +79,7 @@ partial class GamePlayScene
         raita.mixer = Kit.Img("Mixer", raita.transform, false).gameObject;
         raita.mixer.AddComponent<Animation>();
         raita.mixSauce = Kit.Img("MixSauce", raita.transform);
+        raita.mixSauce.color = new Color(1f, 1f, 1f, 0f);   // fades in while mixing
         AdOn2_3 salad = Vegetable<AdOn2_3>("PrathaSalad", kitchen, ProductsGame.PRATHA_SALAD);
 
         cookingItems.cookingItems = new CookingItem[] { jalebi, pratha, kabab };
