@@ -1,4 +1,4 @@
-// The tutorial of the "GamePlay" scene (level 1 of world 0, level 21 of world 1, level 81 of world 2): the hand, the dialogue bars, the spotlights it lights
+// The tutorial of the "GamePlay" scene (level 1 of world 0, 21 of world 1, 81 of world 2, 41 of world 3): the hand, the dialogue bars, the spotlights it lights
 // and the trash and burn hints. Built after the kitchens, so a spotlight's placeholder art names what it lights.
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,6 +11,9 @@ partial class GamePlayScene
     static readonly int[,] spotlightsOfWorld0 = { { 0, 0 }, { 1, 1 }, { 2, 2 }, { 3, 3 }, { 4, 4 }, { 5, 5 }, { 6, 24 },
         { 7, 7 }, { 8, 8 }, { 9, 9 }, { 10, 10 }, { 11, 11 }, { 25, 6 } };
 
+    // The spotlights of this scene's kitchens: worlds 0 to 2 here, world 3's in "GamePlay Little Inida".
+    int[][,] spotlightsOfKitchens = { spotlightsOfWorld0, spotlightsOfWorld1, spotlightsOfWorld2 };
+
     void Tutorial()
     {
         tutorial = Part<Tutorial>("Tutorial", null);
@@ -21,9 +24,8 @@ partial class GamePlayScene
             tutorial.bgsForTutorial[i] = Kit.Img("TutorialBg" + i, tutorial.transform, false).gameObject;
         tutorial.bgsForTutorial[12].GetComponent<Image>().sprite = Kit.Art("Spotlight on SideTarget");
 
-        Spotlights(spotlightsOfWorld0);
-        Spotlights(spotlightsOfWorld1);
-        Spotlights(spotlightsOfWorld2);
+        foreach (int[,] table in spotlightsOfKitchens)
+            Spotlights(table);
 
         tutorial.dialogueBar = new GameObject[3];
         tutorial.textOfCharecter = new Text[3];
