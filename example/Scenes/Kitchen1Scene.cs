@@ -19,23 +19,15 @@ partial class GamePlayScene
 
         // Dish A: shashlik, grill, plate, onion salad and BBQ sauce.
         Shashlik shashlik = Food<Shashlik>("Shashlik", kitchen, ProductsGame.SHASHLIK);
-        stoves.shashlikStove = new ShashlikStove[3];
-        for (int i = 0; i < 3; i++)
-            stoves.shashlikStove[i] = Stove<ShashlikStove>("ShashlikStove" + (i + 1), kitchen, i);
-        plates.shashlikPlates = new ShashlikPlate[3];
-        for (int i = 0; i < 3; i++)
-            plates.shashlikPlates[i] = Plate<ShashlikPlate>("ShashlikPlate", i, kitchen, "ShashlikPlate");
+        stoves.shashlikStove = Stoves<ShashlikStove>("ShashlikStove", kitchen);
+        plates.shashlikPlates = Plates<ShashlikPlate>("ShashlikPlate", kitchen, "ShashlikPlate");
         AdOn1_1 onionSalad = Vegetable<AdOn1_1>("AdOn1_1", kitchen, ProductsGame.ONION_SALAD);
         AdOn3_1 bbqSauce = SauceItem<AdOn3_1>("AdOn3_1", kitchen, ProductsGame.BBQ_SAUCE);
 
         // Dish B: Chinese rice, pan, plate, Manchurian sauce and rice salad.
         ChiniesRice rice = Food<ChiniesRice>("ChiniesRice", kitchen, ProductsGame.CHINIES_RICE);
-        stoves.chinies_Rice_Stove = new Chinies_Rice_Stove[3];
-        for (int i = 0; i < 3; i++)
-            stoves.chinies_Rice_Stove[i] = Stove<Chinies_Rice_Stove>("ChiniesRiceStove" + (i + 1), kitchen, i);
-        plates.chiniesRicePlates = new ChiniesRicePlate[3];
-        for (int i = 0; i < 3; i++)
-            plates.chiniesRicePlates[i] = Plate<ChiniesRicePlate>("ChiniesRicePlate", i, kitchen, "ChiniesRicePlate");
+        stoves.chinies_Rice_Stove = Stoves<Chinies_Rice_Stove>("ChiniesRiceStove", kitchen);
+        plates.chiniesRicePlates = Plates<ChiniesRicePlate>("ChiniesRicePlate", kitchen, "ChiniesRicePlate");
         AdOn2_1 manchurianSauce = SauceItem<AdOn2_1>("AdOn2_1", kitchen, ProductsGame.MANCHURIAN_SAUCE);
         AdOn4_1 riceSalad = Vegetable<AdOn4_1>("AdOn4_1", kitchen, ProductsGame.RICE_SALAD);
 

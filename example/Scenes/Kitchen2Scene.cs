@@ -13,12 +13,8 @@ partial class GamePlayScene
 
         // Dish A: dosa, stove, plate, the dosa salad and sauce.
         Dosa dosa = Food<Dosa>("Dosa", kitchen, ProductsGame.DOSA);
-        stoves.dosaStoves = new DosaStove[3];
-        for (int i = 0; i < 3; i++)
-            stoves.dosaStoves[i] = Stove<DosaStove>("DosaStove" + (i + 1), kitchen, i);
-        plates.dosaPlates = new DosaPlate[3];
-        for (int i = 0; i < 3; i++)
-            plates.dosaPlates[i] = Plate<DosaPlate>("DosaPlate", i, kitchen, "DosaPlate");
+        stoves.dosaStoves = Stoves<DosaStove>("DosaStove", kitchen);
+        plates.dosaPlates = Plates<DosaPlate>("DosaPlate", kitchen, "DosaPlate");
         AdOn1_2 dosaSalad = Vegetable<AdOn1_2>("DosaSalad", kitchen, ProductsGame.DOSA_SALAD);
         AdOn3_2 dosaSauce = SauceItem<AdOn3_2>("DosaSauce", kitchen, ProductsGame.DOSA_SAUCE);
 
@@ -33,12 +29,8 @@ partial class GamePlayScene
             stoves.pooriStoves[i] = stove;
         }
         Bhaji bhaji = Food<Bhaji>("Bhaji", kitchen, ProductsGame.BHAJI);
-        stoves.bhajiStoves = new BhajiStove[3];
-        for (int i = 0; i < 3; i++)
-            stoves.bhajiStoves[i] = Stove<BhajiStove>("BhajiStove" + (i + 1), kitchen, i);
-        plates.pooriPlates = new PooriPlate[3];
-        for (int i = 0; i < 3; i++)
-            plates.pooriPlates[i] = Plate<PooriPlate>("PooriPlate", i, kitchen, "PooriPlate");
+        stoves.bhajiStoves = Stoves<BhajiStove>("BhajiStove", kitchen);
+        plates.pooriPlates = Plates<PooriPlate>("PooriPlate", kitchen, "PooriPlate");
         AdOn4_2 onion = Vegetable<AdOn4_2>("Onion", kitchen, ProductsGame.POORI_SALAD);
         plates.onionPlates = new OnionPlate[3];
         onion.onionPlatesForUnlock = new GameObject[3];

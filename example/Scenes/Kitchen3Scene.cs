@@ -49,9 +49,7 @@ partial class GamePlayScene
         sheera.isClickable = false;
         sheera.timer = Timer(sheera.transform);
         plates.sheeraPlates = new[] { sheera };
-        plates.jalaibiPlates = new JalaibiPlate[3];
-        for (int i = 0; i < 3; i++)
-            plates.jalaibiPlates[i] = Plate<JalaibiPlate>("JalaibiPlate", i, kitchen, "JalaibiPlate");
+        plates.jalaibiPlates = Plates<JalaibiPlate>("JalaibiPlate", kitchen, "JalaibiPlate");
         AdOn1_3 kheer = Sweet<AdOn1_3>("Kheer", kitchen, ProductsGame.KHEER);
         AdOn3_3 gulabJaman = Sweet<AdOn3_3>("GulabJaman", kitchen, ProductsGame.GULAB_JAMAN);
 
@@ -72,9 +70,7 @@ partial class GamePlayScene
             stove.byDefaultSmoke = Kit.Obj("Coals", stove.transform, i == 0);
             stoves.kababStoves[i] = stove;
         }
-        plates.prathaPlates = new PrathaPlate[3];
-        for (int i = 0; i < 3; i++)
-            plates.prathaPlates[i] = Plate<PrathaPlate>("PrathaPlate", i, kitchen, "PrathaPlate");
+        plates.prathaPlates = Plates<PrathaPlate>("PrathaPlate", kitchen, "PrathaPlate");
         AdOn4_3 raita = SauceItem<AdOn4_3>("Raita", kitchen, ProductsGame.PRATHA_SAUCE);
         raita.mixer = Kit.Img("Mixer", raita.transform, false).gameObject;
         raita.mixer.AddComponent<Animation>();

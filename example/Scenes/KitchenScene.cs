@@ -20,12 +20,8 @@ partial class GamePlayScene
 
         // Dish A: patty, stove, plate (with a bun), tomato salad and ketchup.
         Patty patty = Food<Patty>("Patty", kitchen, ProductsGame.STEAK);
-        stoves.pattyStove = new PattyStove[3];
-        for (int i = 0; i < 3; i++)
-            stoves.pattyStove[i] = Stove<PattyStove>("PattyStove" + (i + 1), kitchen, i);
-        plates.pattyPlates = new PattyPlate[3];
-        for (int i = 0; i < 3; i++)
-            plates.pattyPlates[i] = Plate<PattyPlate>("BurgerPlate", i, kitchen, "BurgerPlate");
+        stoves.pattyStove = Stoves<PattyStove>("PattyStove", kitchen);
+        plates.pattyPlates = Plates<PattyPlate>("BurgerPlate", kitchen, "BurgerPlate");
         PattyBun bun = ImgPart<PattyBun>("Bun", kitchen);
         bun.gameObject.AddComponent<Animation>();
         bun.bunManager = gm;
@@ -136,6 +132,24 @@ partial class GamePlayScene
         stove.positionOfItem = Kit.Obj("ItemPlace", stove.transform).transform;
         stove.lockOfStove = Kit.Img("Lock", stove.transform, unlockedNumber > 0).gameObject;
         return stove;
+    }
+
+    // The three stoves of a dish: the first open, the others unlocked by the menu's upgrades.
+    T[] Stoves<T>(string name, Transform kitchen) where T : Stove
+    {
+        var row = new T[3];
+        for (int i = 0; i < row.Length; i++)
+            row[i] = Stove<T>(name + (i + 1), kitchen, i);
+        return row;
+    }
+
+    // Its three plates, likewise.
+    T[] Plates<T>(string name, Transform kitchen, string plateName) where T : Plate
+    {
+        var row = new T[3];
+        for (int i = 0; i < row.Length; i++)
+            row[i] = Plate<T>(name, i, kitchen, plateName);
+        return row;
     }
 
     // A plate in its slot (the slot shows once the plate is unlocked, the lock beside it until then).
