@@ -10,7 +10,7 @@ using static Screen;
 public class TutorialTests
 {
     // The lit spotlight of the tutorial (its art names what it lights), or null.
-    static GameObject Spotlight()
+    internal static GameObject Spotlight()
     {
         return Host.Find("Tutorial").GetComponent<Tutorial>().bgsForTutorial.FirstOrDefault(g => g.activeSelf);
     }

@@ -42,23 +42,6 @@ public class World2Tests
         return Host.Find("GameManager").GetComponent<GameManager>();
     }
 
-    static GameObject Spotlight()
-    {
-        return Host.Find("Tutorial").GetComponent<Tutorial>().bgsForTutorial.FirstOrDefault(g => g.activeSelf);
-    }
-
-    // Waits for the hand on `pointed` with `text` on the dialogue bar, then taps `tap`: that step ends.
-    static void Follow(string text, string pointed, string tap)
-    {
-        Assert.True(WaitFor(() => Spotlight() != null && Spotlight().GetComponent<Image>().sprite.name == "Spotlight on " + pointed, 10f),
-            "the hand never pointed at " + pointed);
-        Assert.Contains(new[] { "TutorialBar1", "TutorialBar2" }, bar => Host.Find(bar + "/TutorialText")?.GetComponent<Text>().text == text);
-        Assert.Equal(Host.Find(pointed).transform.position, Host.Find("Tutorial/Hand").transform.position);
-        GameObject step = Spotlight();
-        Assert.True(WaitFor(() => Host.Tap(tap), 1f));
-        Assert.False(step.activeSelf);
-    }
-
     // Once cooked, the food on the first stove of its kind goes onto its plate.
     static void Take(string food, string stove)
     {
@@ -114,22 +97,22 @@ public class World2Tests
         Assert.NotNull(Host.Find("Tables/IndianTable"));
         Assert.False(Host.Tap("Poori"));   // only what the hand points at
 
-        Follow("Tap to Cook.", "Dosa", "Dosa");
-        Follow("Tap on cooked item", "DosaStove1", "DosaStove1/Dosa(Clone)");
-        Follow("Tap on plate", "DosaPlate1", "DosaPlate1");
-        Follow("Tap to Cook", "Poori", "Poori");
-        Follow("Tap on cooked item", "PooriStove1", "PooriStove1/Poori(Clone)");
-        Follow("Tap to Cook", "Bhaji", "Bhaji");
-        Follow("Tap on cooked item", "BhajiStove1", "BhajiStove1/Bhaji(Clone)");
-        Follow("Tap on Plate", "PooriPlate1", "PooriPlate1");
-        Follow("Tap on Glass", "LassiHolder1", "LassiHolder1/LassiGlass(Clone)");
-        Follow("Tap on side order", "GolGappyMaker", "GolGappyMaker");
+        TutorialTests.Follow("Tap to Cook.", "Dosa", "Dosa");
+        TutorialTests.Follow("Tap on cooked item", "DosaStove1", "DosaStove1/Dosa(Clone)");
+        TutorialTests.Follow("Tap on plate", "DosaPlate1", "DosaPlate1");
+        TutorialTests.Follow("Tap to Cook", "Poori", "Poori", 2);
+        TutorialTests.Follow("Tap on cooked item", "PooriStove1", "PooriStove1/Poori(Clone)", 2);
+        TutorialTests.Follow("Tap to Cook", "Bhaji", "Bhaji", 2);
+        TutorialTests.Follow("Tap on cooked item", "BhajiStove1", "BhajiStove1/Bhaji(Clone)", 2);
+        TutorialTests.Follow("Tap on Plate", "PooriPlate1", "PooriPlate1", 2);
+        TutorialTests.Follow("Tap on Glass", "LassiHolder1", "LassiHolder1/LassiGlass(Clone)");
+        TutorialTests.Follow("Tap on side order", "GolGappyMaker", "GolGappyMaker");
         // The gol gappa's tap serves it; its spotlight goes with the level's end.
-        Assert.True(WaitFor(() => Spotlight()?.GetComponent<Image>().sprite.name == "Spotlight on GolGappyHolder1", 10f));
+        Assert.True(WaitFor(() => TutorialTests.Spotlight()?.GetComponent<Image>().sprite.name == "Spotlight on GolGappyHolder1", 10f));
         Assert.Equal("Tap on Plate", TextOf("TutorialBar1/TutorialText"));
         Assert.True(WaitFor(() => Host.Tap("GolGappyHolder1/GolGappy(Clone)"), 1f));
         Assert.True(WaitFor(() => Host.Find("LevelComplete") != null, 10f));
-        Assert.Null(Spotlight());
+        Assert.Null(TutorialTests.Spotlight());
         Assert.Equal("Level 81 - 1", TextOf("LevelComplete/LevelText"));
         Assert.Equal(1, PlayerPrefs.GetInt(GameConstants.levelNumber + 82));
         string[] played = { GameConstants.dosaToturial, GameConstants.dosaStoveToturial, GameConstants.dosaPlateToturial,
