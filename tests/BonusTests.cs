@@ -147,6 +147,24 @@ public class BonusTests
         Assert.Null(Host.Find("WarningDialogue"));
     }
 
+    // Seen in play: the third burnt item and the third angry customer came in the same second, and the level ended twice.
+    [Fact]
+    public void ThreeTrashMarksAndThreeAngryCustomersTogetherEndTheBonusLevelOnce()
+    {
+        GameManager gm = Load(20, 1);
+        gm.currentCoins = 1000;
+        int wallet = Gems;
+        for (int i = 1; i <= 3; i++)
+        {
+            gm.cookingItemManager.itemIsInBin(ItemsEconomy.instance.binStatusNumber);
+            gm.customerManager.customerIsAngry(ItemsEconomy.instance.customerAngryStatusNumber);
+        }
+        Host.Wait(1f);
+
+        Assert.Equal(wallet + 5, Gems);
+        Assert.Single(CustomAnalytics.events, e => e.StartsWith("level_failed"));
+    }
+
     [Theory]
     [InlineData(18, 1, 2, "NoBurn")]
     [InlineData(8, 2, 3, "NoDispose")]

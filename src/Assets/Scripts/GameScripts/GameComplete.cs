@@ -211,6 +211,7 @@ public class GameComplete : MonoBehaviour {
 	}
 
 	public void levelOver () {
+		if (levelOverDialogue.activeSelf) return;
 		addCoinsInLeaderBoard();
 		CustomAnalytics.logLevelFailed("bonus_level ", gameManager.gpNumber + "");
 		if(ItemsEconomy.instance.coinsForWatchVideo(gameManager.currentCoins) == 2) {
