@@ -72,19 +72,7 @@ partial class GamePlayScene
         oven.pie = pie.gameObject;
 
         desserts.pie = pie;
-        desserts.pieHolders = new PieHolder[3];
-        for (int i = 0; i < 3; i++)
-        {
-            PieHolder holder = ImgPart<PieHolder>("PieHolder" + (i + 1), kitchen);
-            holder.dessertHolderManager = desserts;
-            holder.movePosition = Kit.Obj("Way", holder.transform).transform;
-            holder.unlockedNumber = i;
-            holder.isLocked = i > 0;
-            holder.isFree = i == 0;
-            holder.scaleOfItem = 1f;
-            holder.timeToReach = 0.3f;
-            desserts.pieHolders[i] = holder;
-        }
+        desserts.pieHolders = Holders<PieHolder>("PieHolder", kitchen, desserts);
         gm.pieMaker = oven;
         return oven;
     }
@@ -130,18 +118,7 @@ partial class GamePlayScene
             glassHolders.glass_Sodas[i] = glass;
         }
 
-        glassHolders.sodaGlassHolders = new GlassHolder_Soda[3];
-        for (int i = 0; i < 3; i++)
-        {
-            GlassHolder_Soda holder = ImgPart<GlassHolder_Soda>("SodaHolder" + (i + 1), kitchen);
-            holder.glassHolderManager = glassHolders;
-            holder.movePosition = Kit.Obj("Way", holder.transform).transform;
-            holder.unlockedNumber = i;
-            holder.isLocked = i > 0;
-            holder.isFree = i == 0;
-            holder.timeToReach = 0.3f;
-            glassHolders.sodaGlassHolders[i] = holder;
-        }
+        glassHolders.sodaGlassHolders = Holders<GlassHolder_Soda>("SodaHolder", kitchen, glassHolders);
         gm.juicer_Soda_Mangaer = machine;
     }
 }

@@ -89,18 +89,7 @@ partial class GamePlayScene
 
         indian.chatti_Lassi = chatti;
         indian.glass_Lassi = glass;
-        indian.glassHolder_Lassi = new GlassHolder_Lassi[3];
-        for (int i = 0; i < 3; i++)
-        {
-            GlassHolder_Lassi holder = ImgPart<GlassHolder_Lassi>("LassiHolder" + (i + 1), kitchen);
-            holder.indianDishesHolderManager = indian;
-            holder.movePosition = Kit.Obj("Way", holder.transform).transform;
-            holder.unlockedNumber = i;
-            holder.isLocked = i > 0;
-            holder.isFree = i == 0;
-            holder.timeToReach = 0.3f;
-            indian.glassHolder_Lassi[i] = holder;
-        }
+        indian.glassHolder_Lassi = Holders<GlassHolder_Lassi>("LassiHolder", kitchen, indian);
     }
 
     void GolGappyStation(Transform kitchen, IndianDishesHolderManager indian)
@@ -124,19 +113,7 @@ partial class GamePlayScene
 
         indian.golGappyMaker = maker;
         indian.golGappy_Script = golGappy;
-        indian.golGappyHolders = new GolGappyHolder[3];
-        for (int i = 0; i < 3; i++)
-        {
-            GolGappyHolder holder = ImgPart<GolGappyHolder>("GolGappyHolder" + (i + 1), kitchen);
-            holder.indianDishesHolderManager = indian;
-            holder.movePosition = Kit.Obj("Way", holder.transform).transform;
-            holder.unlockedNumber = i;
-            holder.isLocked = i > 0;
-            holder.isFree = i == 0;
-            holder.scaleOfItem = 1f;
-            holder.timeToReach = 0.3f;
-            indian.golGappyHolders[i] = holder;
-        }
+        indian.golGappyHolders = Holders<GolGappyHolder>("GolGappyHolder", kitchen, indian);
     }
 
     // The level-81 tutorial's spotlights (Tutorial.bgsForTutorial) and the objects they light: bg = the pointed object's index + 1.

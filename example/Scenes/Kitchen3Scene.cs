@@ -146,18 +146,7 @@ partial class GamePlayScene
         indianDishes.sugerCaneMachine = machine;
         indianDishes.sugerCan_JuiceGlass = glass;
 
-        indianDishes.holder_SugerCanes = new GlassHolder_SugerCane[3];
-        for (int i = 0; i < 3; i++)
-        {
-            GlassHolder_SugerCane holder = ImgPart<GlassHolder_SugerCane>("SugerCaneGlassHolder" + (i + 1), kitchen);
-            holder.indianDishesHolderManager = indianDishes;
-            holder.movePosition = Kit.Obj("Way", holder.transform).transform;
-            holder.unlockedNumber = i;
-            holder.isLocked = i > 0;
-            holder.isFree = i == 0;
-            holder.timeToReach = 0.3f;
-            indianDishes.holder_SugerCanes[i] = holder;
-        }
+        indianDishes.holder_SugerCanes = Holders<GlassHolder_SugerCane>("SugerCaneGlassHolder", kitchen, indianDishes);
         return indianDishes.holder_SugerCanes[0];
     }
 
@@ -182,19 +171,7 @@ partial class GamePlayScene
         indianDishes.tandoor = tandoor;
         indianDishes.nan = nan;
 
-        indianDishes.nanHolder = new FruitHolder[3];
-        for (int i = 0; i < 3; i++)
-        {
-            FruitHolder holder = ImgPart<FruitHolder>("NanHolder" + (i + 1), kitchen);
-            holder.indianDishesHolderManager = indianDishes;
-            holder.movePosition = Kit.Obj("Way", holder.transform).transform;
-            holder.unlockedNumber = i;
-            holder.isLocked = i > 0;
-            holder.isFree = i == 0;
-            holder.scaleOfItem = 1f;
-            holder.timeToReach = 0.3f;
-            indianDishes.nanHolder[i] = holder;
-        }
+        indianDishes.nanHolder = Holders<FruitHolder>("NanHolder", kitchen, indianDishes);
         return tandoor;
     }
 }

@@ -1,4 +1,6 @@
 // World 0's kitchen (burgers) of the "GamePlay" scene: patty and fish stoves, plates, add-ons, the cake maker and the juicer.
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -152,6 +154,25 @@ partial class GamePlayScene
         return row;
     }
 
+    // The three holders a station hands what it makes to: the first free, the others unlocked by the menu's upgrades.
+    // The holder classes have these fields by the same names but no base class, so they are set by name, as a prefab's are.
+    T[] Holders<T>(string name, Transform kitchen, Component manager) where T : Component
+    {
+        var row = new T[3];
+        for (int i = 0; i < row.Length; i++)
+        {
+            row[i] = ImgPart<T>(name + (i + 1), kitchen);
+            var values = new Dictionary<string, object> { ["movePosition"] = Kit.Obj("Way", row[i].transform).transform,
+                ["unlockedNumber"] = i, ["isLocked"] = i > 0, ["isFree"] = i == 0, ["scaleOfItem"] = 1f, ["timeToReach"] = 0.3f };
+            foreach (FieldInfo f in typeof(T).GetFields())
+            {
+                if (values.TryGetValue(f.Name, out object value)) f.SetValue(row[i], value);
+                else if (f.FieldType == manager.GetType()) f.SetValue(row[i], manager);
+            }
+        }
+        return row;
+    }
+
     // A plate in its slot (the slot shows once the plate is unlocked, the lock beside it until then).
     T Plate<T>(string name, int index, Transform kitchen, string plateName) where T : Plate
     {
@@ -225,19 +246,7 @@ partial class GamePlayScene
 
         desserts.cake = cake;
         desserts.trash = trash.transform;
-        desserts.cakeHolders = new CakeHolder[3];
-        for (int i = 0; i < 3; i++)
-        {
-            CakeHolder holder = ImgPart<CakeHolder>("CakeHolder" + (i + 1), kitchen);
-            holder.cakeHolderManager = desserts;
-            holder.movePosition = Kit.Obj("Way", holder.transform).transform;
-            holder.unlockedNumber = i;
-            holder.isLocked = i > 0;
-            holder.isFree = i == 0;
-            holder.scaleOfItem = 1f;
-            holder.timeToReach = 0.3f;
-            desserts.cakeHolders[i] = holder;
-        }
+        desserts.cakeHolders = Holders<CakeHolder>("CakeHolder", kitchen, desserts);
         gm.cakeMaker = maker;
         return maker;
     }
