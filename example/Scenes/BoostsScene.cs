@@ -1,5 +1,5 @@
-// The boosts of the "Main Menu" scene: the four boosts on the target screen (used before a level), their manager's buy,
-// info and shop dialogues, and the scene's Tutorial, whose hand points at a boost the first time it unlocks.
+// The boosts of the "Main Menu" scene: the four boosts on the target screen (used before a level) and their manager's buy,
+// info and shop dialogues.
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,6 @@
-// The "GamePlay" scene: the managers, the kitchens of worlds 0 to 2 (world 0's is in KitchenScene.cs), the customers, the HUD and the dialogues.
+// The "GamePlay" scene and "GamePlay Little Inida": the managers, the kitchens (KitchenScene.cs, Kitchen1Scene.cs to Kitchen3Scene.cs), the customers, the HUD and the dialogues.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -79,8 +78,7 @@ partial class GamePlayScene
         Kitchen0(kitchen0, managers);
 
         // unlockItemsbyLevel 4-7: world 1's add-ons, 8-11 world 2's, 12 the gol gappy maker (LevelsData's indexes).
-        GameObject[] addOns1 = Kitchen1(kitchen1);
-        gm.unlockItemsbyLevel = gm.unlockItemsbyLevel.Concat(addOns1).ToArray();
+        Kitchen1(kitchen1);
         Kitchen2(kitchen2, managers);
     }
 

@@ -12,8 +12,8 @@ partial class GamePlayScene
         { 26, 18 }, { 19, 25 }, { 20, 19 }, { 21, 20 }, { 22, 21 }, { 23, 22 }, { 24, 23 } };
 
     // As in world 0, the first stove, plate, pie holder, soda machine and its holder are there from the start; the add-ons
-    // are returned in the order of GameManager.unlockItemsbyLevel 4-7.
-    GameObject[] Kitchen1(Transform kitchen)
+    // follow world 0's in GameManager.unlockItemsbyLevel (4-7).
+    void Kitchen1(Transform kitchen)
     {
         trash = Kit.Img("Trash", kitchen).gameObject;
 
@@ -44,7 +44,8 @@ partial class GamePlayScene
             glassHolders.sodaGlassHolders[0].gameObject, onionSalad.gameObject, riceSalad.gameObject, bbqSauce.gameObject, manchurianSauce.gameObject };
         pointed.CopyTo(gm.objectsForTutorial, 12);
         gm.objectsForTutorial[25] = desserts.pieHolders[0].gameObject;
-        return new GameObject[] { onionSalad.gameObject, manchurianSauce.gameObject, bbqSauce.gameObject, riceSalad.gameObject };
+        gm.unlockItemsbyLevel = gm.unlockItemsbyLevel.Concat(new[] { onionSalad.gameObject, manchurianSauce.gameObject,
+            bbqSauce.gameObject, riceSalad.gameObject }).ToArray();
     }
 
     // The oven: a tap closes its door for the baking time, then it opens and sends PieMaker.pieToMake pies out.
