@@ -65,10 +65,13 @@ public static class Host
         EngineHost.Run(seconds);
     }
 
-    public static void Key(string name)
+    public static bool Key(string name)
     {
-        Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), name));
+        KeyCode key;
+        if (!Enum.TryParse(name, out key)) return false;
+        Input.PressKey(key);
         EngineHost.Step();
+        return true;
     }
 
     public static string Show(string nameOrPath = null)
@@ -116,8 +119,12 @@ public static class Host
             switch (words[0])
             {
                 case "tap": if (!Tap(arg)) output.WriteLine("(nothing to tap at " + arg + ")"); break;
-                case "wait": Wait(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
-                case "key": Key(arg); break;
+                case "wait":
+                    float seconds;
+                    if (float.TryParse(arg, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds)) Wait(seconds);
+                    else output.WriteLine("(wait takes seconds, not " + arg + ")");
+                    break;
+                case "key": if (!Key(arg)) output.WriteLine("(no key " + arg + ")"); break;
                 case "show": output.Write(Show(arg)); break;
                 case "quit": Quit(); return;
                 case "": break;

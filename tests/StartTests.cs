@@ -155,4 +155,19 @@ public class StartTests : IDisposable
         Host.Wait(0.5f);
         Assert.Null(Host.Find("ComingUpPages"));
     }
+
+    [Fact]
+    public void ConsoleAnswersAWrongWaitOrKeyAndGoesOnToSave()
+    {
+        StartGame(prefsFile);
+        var output = new StringWriter();
+
+        Host.Run(new StringReader("wait\nwait two\nkey\nkey escape\nkey Escape\nshow ExitDialogue\nquit\n"), output);
+
+        Assert.Contains("(wait takes seconds, not )", output.ToString());
+        Assert.Contains("(wait takes seconds, not two)", output.ToString());
+        Assert.Contains("(no key escape)", output.ToString());
+        Assert.Contains("QuitButton", output.ToString());
+        Assert.True(File.Exists(prefsFile));
+    }
 }
