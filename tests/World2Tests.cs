@@ -186,6 +186,26 @@ public class World2Tests
         Assert.Null(Host.Find("PooriPlate1/Items/Poori(Clone)"));
     }
 
+    // A plate served once by a tap still sends the next dish left on it to the trash after 20 seconds.
+    [Theory]
+    [InlineData(82, "A1_1", "Dosa", "DosaPlate1")]
+    [InlineData(83, "B1_1", "Poori", "PooriPlate1")]
+    public void APlateServedOnceStillTrashesTheNextDishLeftOnIt(int level, string id, string food, string plate)
+    {
+        Load(level, 1);   // the first customer orders this dish
+        Serve(id);
+        Host.Wait(1f);
+        Assert.Null(Host.Find(plate + "/Items/" + food + "(Clone)"));
+
+        Assert.True(Host.Tap(food));
+        Take(food, food + "Stove1");
+        Assert.NotNull(Host.Find(plate + "/Items/" + food + "(Clone)"));
+        Host.Wait(19f);
+        Assert.NotNull(Host.Find(plate + "/Items/" + food + "(Clone)"));
+        Host.Wait(2f);
+        Assert.Null(Host.Find(plate + "/Items/" + food + "(Clone)"));
+    }
+
     [Fact]
     public void LassiIsPouredOnItsOwnAndAGolGappaIsServedByATapOnIt()
     {

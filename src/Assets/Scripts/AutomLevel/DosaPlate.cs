@@ -172,6 +172,7 @@ public class DosaPlate : Plate
 		isMainItemPlaced = false;
 		orderNames.Clear();
 		isSentToCustomer = false;
+		isServed = false;
 		for (int i = 0; i < parentOfItems.childCount; i++)
 		{
 			Destroy(parentOfItems.GetChild(i).gameObject);

@@ -191,6 +191,7 @@ public class PooriPlate : Plate
         isMainItemPlaced = false;
         isBhajiPlaced = false;
         isSentToCustomer = false;
+        isServed = false;
         orderNames.Clear();
         for (int i = 0; i < parentOfItems.childCount; i++)
         {
