@@ -201,7 +201,7 @@ public class JalaibiStove : Stove
 		{
 			if (!hasDoneCook)
 	        {
-				if (counter >= rawToCookAnimation.Length)
+				if (counter >= (readyTofloat ? justCookAnimation.Length : rawToCookAnimation.Length))
 				{
 					if (counter >= justCookAnimation.Length && readyTofloat)
 					{
@@ -256,7 +256,7 @@ public class JalaibiStove : Stove
 		int counter = 0;
 		while (true)
 		{
-			if (counter >= justCookAnimation.Length)
+			if (counter >= (isBurnt ? cookToBurnAnimation.Length : floatingAnimation.Length))
 			{
 				counter = 0;
 			}

@@ -176,7 +176,7 @@ public class PooriStove : Stove
         {
             if (!hasDoneCook)
             {
-                if (counter >= rawToCookAnimation.Length)
+                if (counter >= (readyTofloat ? justCookAnimation.Length : rawToCookAnimation.Length))
                 {
                     if (counter >= justCookAnimation.Length && readyTofloat)
                     {
@@ -223,7 +223,7 @@ public class PooriStove : Stove
         int counter = 0;
         while (true)
         {
-            if (counter >= justCookAnimation.Length)
+            if (counter >= (isBurnt ? cookToBurnAnimation.Length : floatingAnimation.Length))
             {
                 counter = 0;
             }
