@@ -112,6 +112,7 @@ public class CakeMaker : TappingItems
         }
         else if (PlayerPrefs.GetInt(GameConstants.upgradeCakeMaker + "1", 0) == 1)
         {
+            cakeCuttingAnimation = new Sprite[cake2CuttAnimation.Length];
             for (int i = 0; i < cake2CuttAnimation.Length; i++)
             {
                 cakeCuttingAnimation[i] = cake2CuttAnimation[i];
@@ -124,6 +125,7 @@ public class CakeMaker : TappingItems
         }
         else
         {
+            cakeCuttingAnimation = new Sprite[cake1CuttAnimation.Length];
             for (int i = 0; i < cake1CuttAnimation.Length; i++)
             {
                 cakeCuttingAnimation[i] = cake1CuttAnimation[i];
