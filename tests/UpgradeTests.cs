@@ -184,6 +184,24 @@ public class UpgradeTests
         Assert.Equal("upgradedGlassImages1", SpriteOf("GlassCoinsUpgrade"));
     }
 
+    // Each step of a dish's upgrade raises its price to the "to" of its dialogue.
+    [Theory]
+    [InlineData("PrathaUpgrade", "PRICE_OF_PRATHA")]
+    [InlineData("KababUpgrade", "PRICE_OF_KABAB")]
+    public void ADishUpgradeRaisesThePriceToWhatItsDialogueShows(string item, string price)
+    {
+        TargetScreen(41, 8, 30000, 2);
+        Assert.True(Host.Tap("UpgradeButton"));
+        for (int step = 1; step <= 2; step++)
+        {
+            Assert.True(Host.Tap(item));
+            string shown = TextOf("AdvantageToText");
+            Assert.True(Host.Tap("UpgradeItemDialogue/OkButton"));
+            Host.Wait(0.5f);
+            Assert.Equal(shown, typeof(ItemsEconomy).GetProperty(price).GetValue(ItemsEconomy.instance).ToString());
+        }
+    }
+
     [Theory]
     [InlineData(21, 4, 1, "UpgradeWindow1", "ShashlikUpgrade")]
     [InlineData(41, 8, 2, "UpgradeWindow3", "JalaibiUpgrade")]

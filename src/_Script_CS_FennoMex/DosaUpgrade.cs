@@ -31,7 +31,7 @@ public class DosaUpgrade : UpgradeItems
                 unlockedNumber = 1;
                 priceOfUpgrade = 2500;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_DOSA;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_DOSA + 4;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_DOSA + 2;
                 quantityFrom = 4;
                 quantityTo = 1;
                 effectFactor = 2;
@@ -42,7 +42,7 @@ public class DosaUpgrade : UpgradeItems
                 unlockedNumber = 2;
                 priceOfUpgrade = 4000;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_DOSA;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_DOSA + 4;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_DOSA + 2;
                 quantityFrom = 4;
                 quantityTo = 1;
                 effectFactor = 2;

@@ -28,7 +28,7 @@ public class KababUpgrade : UpgradeItems
                 unlockedNumber = 1;
                 priceOfUpgrade = 3300;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_KABAB;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_KABAB + 4;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_KABAB + 2;
                 effectFactor = 2;
                 quantityFrom = 1;
                 quantityTo = 1;
@@ -39,7 +39,7 @@ public class KababUpgrade : UpgradeItems
                 unlockedNumber = 2;
                 priceOfUpgrade = 11000;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_KABAB;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_KABAB + 8; 
+                advantageTo = ItemsEconomy.instance.PRICE_OF_KABAB + 4; 
                 effectFactor = 4;
                 quantityFrom = 1;
                 quantityTo = 1;

@@ -28,7 +28,7 @@ public class KheerUpgrade : UpgradeItems
                 unlockedNumber = 1;
                 priceOfUpgrade = 3000;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_KHEER;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_KHEER + 4;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_KHEER + 2;
                 effectFactor = 2;
                 quantityFrom = 1;
                 quantityTo = 1;
@@ -39,7 +39,7 @@ public class KheerUpgrade : UpgradeItems
                 unlockedNumber = 2;
                 priceOfUpgrade = 9500;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_KHEER;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_KHEER + 8; 
+                advantageTo = ItemsEconomy.instance.PRICE_OF_KHEER + 4; 
                 effectFactor = 4;
                 quantityFrom = 1;
                 quantityTo = 1;

@@ -26,7 +26,7 @@ public class NanCoinsUpgrade : UpgradeItems
                 unlockedNumber = 1;
                 priceOfUpgrade = 4000;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_NAN;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_NAN + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_NAN + 4;
                 effectFactor = 4;
                 quantityFrom = 1;
                 quantityTo = 1;
@@ -37,7 +37,7 @@ public class NanCoinsUpgrade : UpgradeItems
                 unlockedNumber = 2;
                 priceOfUpgrade = 12000;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_NAN;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_NAN + 8; 
+                advantageTo = ItemsEconomy.instance.PRICE_OF_NAN + 4; 
                 effectFactor = 4;
                 changeStatusOfUpgradeItem(false);
                 quantityFrom = 1;

@@ -27,7 +27,7 @@ public class PrathaSaladUpgrade : UpgradeItems
                 unlockedNumber = 1;
                 priceOfUpgrade = 3200;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_PRATHA_SALAD;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SALAD + 4;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SALAD + 2;
                 quantityFrom = 1;
                 quantityTo = 1;
                 effectFactor = 2;
@@ -38,7 +38,7 @@ public class PrathaSaladUpgrade : UpgradeItems
                 unlockedNumber = 2;
                 priceOfUpgrade = 10800;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_PRATHA_SALAD;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SALAD + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SALAD + 4;
                 quantityFrom = 1;
                 quantityTo = 1;
                 effectFactor = 4;

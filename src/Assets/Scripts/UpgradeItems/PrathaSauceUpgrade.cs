@@ -27,7 +27,7 @@ public class PrathaSauceUpgrade : UpgradeItems
                 unlockedNumber = 1;
                 priceOfUpgrade = 3600;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_PRATHA_SAUCE;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SAUCE + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SAUCE + 4;
                 quantityFrom = 1;
                 quantityTo = 1;
                 effectFactor = 4;
@@ -38,7 +38,7 @@ public class PrathaSauceUpgrade : UpgradeItems
                 unlockedNumber = 2;
                 priceOfUpgrade = 9000;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_PRATHA_SAUCE;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SAUCE + 4;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SAUCE + 2;
                 quantityFrom = 1;
                 quantityTo = 1; 
                 effectFactor = 2;

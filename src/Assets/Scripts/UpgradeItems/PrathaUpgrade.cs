@@ -26,7 +26,7 @@ public class PrathaUpgrade : UpgradeItems
                 unlockedNumber = 1;
                 priceOfUpgrade = 4000;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_PRATHA;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA + 4;
                 quantityFrom = 1;
                 quantityTo = 1;
                 effectFactor = 4;
@@ -37,7 +37,7 @@ public class PrathaUpgrade : UpgradeItems
                 unlockedNumber = 2;
                 priceOfUpgrade = 11500;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_PRATHA;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA + 4;
                 quantityFrom = 1;
                 quantityTo = 1;
                 effectFactor = 4;

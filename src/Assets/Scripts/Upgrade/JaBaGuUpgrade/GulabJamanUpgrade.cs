@@ -31,7 +31,7 @@ public class GulabJamanUpgrade : UpgradeItems
                 unlockedNumber = 1;
                 priceOfUpgrade = 3300;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN + 4;
                 effectFactor = 4;
                 quantityFrom = 1;
                 quantityTo = 1;
@@ -43,7 +43,7 @@ public class GulabJamanUpgrade : UpgradeItems
                 unlockedNumber = 2;
                 priceOfUpgrade = 10000;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN + 4;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN + 2;
                 effectFactor = 2;
                 quantityFrom = 1;
                 quantityTo = 1;

@@ -32,7 +32,7 @@ public class JalaibiUpgrade : UpgradeItems
                 unlockedNumber = 1;
                 priceOfUpgrade = 3300;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_JALAIBI;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_JALAIBI + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_JALAIBI + 2;
                 quantityFrom = 4;
                 quantityTo = 1;
                 effectFactor = 2;
@@ -46,7 +46,7 @@ public class JalaibiUpgrade : UpgradeItems
                 priceOfUpgrade = 11500;
 
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_JALAIBI;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_JALAIBI + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_JALAIBI + 2;
                 quantityFrom = 4;
                 quantityTo = 1;
                 effectFactor = 2;
