@@ -177,7 +177,11 @@ public class Shop : MonoBehaviour,IGSSInAppPurchases
 		if (GameConstants.checkForWatchVideo == "ShopCheck") {
 			
 			ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = 100;
-			levelManager.showCoins ();
+			if (levelManager != null) {
+				levelManager.showCoins ();
+			} else {
+				gameManager.showCoins ();
+			}
 			SoundManager._instance.coinsAddSound(0.1f);
 			freeCoinsButton.SetActive (false);
 
