@@ -18,7 +18,7 @@ public class AnalyticsConstants
     public static readonly string coinsLost = "number coins lost";
     public static readonly string gemsGained = "number gems gained";
     public static readonly string gemsLost = "number gems lost";
-    public static readonly string energyGained = "Energy lost";
+    public static readonly string energyGained = "Energy gained";
     public static readonly string energyLost = "Energy lost";
     public static readonly string powerUp = "Power up active";
 
@@ -26,4 +26,5 @@ public class AnalyticsConstants
     public static readonly int doublecoin_boost_id = 2;
     public static readonly int noburn_boost_id = 3;
     public static readonly int instantcook_boost_id = 4;
+    public static readonly int autoserve_boost_id = 5;
 }

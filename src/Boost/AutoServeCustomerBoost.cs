@@ -188,6 +188,7 @@ public class AutoServeCustomerBoost : MonoBehaviour
 		if(numberOfBoostAvailable > 0)
 		{
         ItemsEconomy.instance.SUBTRACT_TOTAL_BOOST_AUTO_SERVE_CUSTOMER(1);
+        numberOfBoostAvailable--;
 		}
 
 
@@ -196,7 +197,7 @@ public class AutoServeCustomerBoost : MonoBehaviour
         powerUp.autoServePowerUpisActive();
         this.transform.GetChild(0).gameObject.SetActive(true);
         this.transform.GetChild(1).gameObject.SetActive(false);
-        CustomAnalytics.log_select_content("auto_Customer_boost_purchased", AnalyticsConstants.noburn_boost_id);
+        CustomAnalytics.log_select_content("auto_Customer_boost_purchased", AnalyticsConstants.autoserve_boost_id);
     }
 
     public  void unBoostItem()
