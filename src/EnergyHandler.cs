@@ -53,7 +53,7 @@ public class EnergyHandler : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt (GameConstants.isTimerRunningForEnergy, 0) == 1) {
-			string storedStringMiliSeconds      = PlayerPrefs.GetString (GameConstants.energyTimeInMiliSecondsToStore);
+			string storedStringMiliSeconds      = PlayerPrefs.GetString (GameConstants.energyTimeInMiliSecondsToStore, (DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond).ToString ());
 			storedMiliSeconds            		= Convert.ToInt64 (storedStringMiliSeconds);
 			currentMiliSeconds						= DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
 			int timeToStore						= PlayerPrefs.GetInt (GameConstants.energyTimeToStore, 0);
@@ -62,15 +62,15 @@ public class EnergyHandler : MonoBehaviour {
 				string energyDiff                   = PlayerPrefs.GetString (GameConstants.energyTimeInMiliSecondsForDifference, "120");
 				long saveDiff                    = Convert.ToInt64 (energyDiff);
 				diffMiliSecondsForAddingEnergy   = currentMiliSeconds - saveDiff;
-				int saveDiffToInt		         = (int)diffMiliSecondsForAddingEnergy;
-				int diffInSeconds             = saveDiffToInt / 1000;
+				long saveDiffToInt		         = diffMiliSecondsForAddingEnergy;
+				int diffInSeconds             = (int)(saveDiffToInt / 1000);
 				minDiffForAddingEnergytime		= diffInSeconds / 60;
 			} else {
 				minDiffForAddingEnergytime		= 0;
 			}
 			currentMiliSeconds						-= storedMiliSeconds;
-			int miliSecondInToInt				= (int)currentMiliSeconds;
-			int secondsInDouble					= miliSecondInToInt / 1000;
+			long miliSecondInToInt				= currentMiliSeconds;
+			int secondsInDouble					= (int)(miliSecondInToInt / 1000);
 			int totalTimeForDown					= timeToStore - secondsInDouble;
 			if (totalTimeForDown > 0) {
 				int minutes							= totalTimeForDown / 60;

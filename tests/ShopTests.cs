@@ -1,6 +1,7 @@
-// The shop, energy and candies bought with gems, and the offer packs, from the main menu; then the rules they rest on:
-// what each paid pack gives, remove ads, gems spent on energy and candies, and which packs are on offer.
+// The shop, energy and candies bought with gems or refilled by their timers, and the offer packs, from the main menu; then
+// the rules they rest on: what each paid pack gives, remove ads, gems spent on energy and candies, and which packs are on offer.
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -204,6 +205,36 @@ public class ShopTests : IDisposable
         Assert.Equal(after, TextOf(count));
         Assert.Equal(gemsAfter.ToString(), TextOf("GemsText"));
         Assert.Equal(gemsAfter < gems ? null : "ShopDialogue", Host.Find("ShopDialogue")?.name);
+    }
+
+    // Energy and candies ran out and their refill timers were saved 30 days ago, or never saved (the app was killed
+    // first): the next start finds both timers over and fills both.
+    [Theory]
+    [InlineData(30)]
+    [InlineData(0)]
+    public void RefillTimersSavedLongAgoOrNeverSavedAreOverAtTheNextStart(int daysAgo)
+    {
+        Host.Start(null);
+        string saved = (DateTime.Now.AddDays(-daysAgo).Ticks / TimeSpan.TicksPerMillisecond).ToString();
+        foreach (string key in new[] { GameConstants.firstTimeGiveAssets, GameConstants.firstTimeGiveCandies, GameConstants.isTimerRunningForEnergy,
+            GameConstants.isTimerRunningForCandies, GameConstants.isCurrentTimeSavedForEnergy, GameConstants.isCurrentTimeSavedForCandies })
+            PlayerPrefs.SetInt(key, 1);
+        PlayerPrefs.SetInt(GameConstants.totalEnergy, 0);
+        PlayerPrefs.SetInt(GameConstants.totalCandies, 0);
+        if (daysAgo > 0)
+        {
+            PlayerPrefs.SetString(GameConstants.energyTimeInMiliSecondsToStore, saved);
+            PlayerPrefs.SetString(GameConstants.candiesTimeInMiliSecondsToStore, saved);
+            PlayerPrefs.SetInt(GameConstants.energyTimeToStore, 3000);
+            PlayerPrefs.SetInt(GameConstants.candiesTimeToStore, 6000);
+        }
+        string file = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+        PlayerPrefs.SaveFile(file);
+        Host.Start(file);
+        File.Delete(file);
+        Host.Wait(2f);
+
+        Assert.Equal(("5", "5"), (Host.Find("EnergyText")?.GetComponent<Text>().text, TextOf("CandiesText")));
     }
 
     // Packs are on offer from level 1 until sold; with none left the offer button goes.

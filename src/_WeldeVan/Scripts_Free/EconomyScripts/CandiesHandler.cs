@@ -57,7 +57,7 @@ public class CandiesHandler : MonoBehaviour
         }
         if (PlayerPrefs.GetInt(GameConstants.isTimerRunningForCandies, 0) == 1)
         {
-            String candiesHoursMilli = PlayerPrefs.GetString(GameConstants.candiesTimeInMiliSecondsToStore);
+            String candiesHoursMilli = PlayerPrefs.GetString(GameConstants.candiesTimeInMiliSecondsToStore, (System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond).ToString());
             storedMiliSeconds = Convert.ToInt64(candiesHoursMilli);
 
             currentMiliSeconds = System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond;
@@ -70,8 +70,8 @@ public class CandiesHandler : MonoBehaviour
                 long storedMiliSecondsForDifference = Convert.ToInt64(timeInMilliSecondsForDifference);
 
                 diffMiliSecondsForAddingcandies = currentMiliSeconds - storedMiliSecondsForDifference;
-                int mil = (int)diffMiliSecondsForAddingcandies;
-                int sec = mil / 1000;
+                long mil = diffMiliSecondsForAddingcandies;
+                int sec = (int)(mil / 1000);
                 minDiffForAddingcandiestime = sec / 60;
             }
             else
@@ -80,8 +80,8 @@ public class CandiesHandler : MonoBehaviour
             }
 
             currentMiliSeconds = currentMiliSeconds - storedMiliSeconds;
-            int milli = (int)currentMiliSeconds;
-            int times = milli / 1000;
+            long milli = currentMiliSeconds;
+            int times = (int)(milli / 1000);
 
             int finalRemainingTime = timeToStore - times;
             if (finalRemainingTime > 0)
