@@ -237,6 +237,22 @@ public class ShopTests : IDisposable
         Assert.Equal(("5", "5"), (Host.Find("EnergyText")?.GetComponent<Text>().text, TextOf("CandiesText")));
     }
 
+    // The candy timer started on the menu keeps its two hours when the player leaves the menu and comes back.
+    [Fact]
+    public void TheCandyTimerKeepsItsTimeAcrossALevel()
+    {
+        Menu(gems: 0, candies: 0);
+        Assert.True(Host.Tap("PlayButton"));
+        Assert.True(Host.Tap("Level1"));
+        Assert.True(Host.Tap("PlayLevelButton"));
+        Host.Wait(4f);
+        EngineHost.LoadScene("Main Menu");
+        Host.Wait(0.5f);
+
+        Assert.True(Host.Tap("Candies"));
+        Assert.StartsWith("Free Candies in : 01:59:", TextOf("CandiesDialogue/RefillTimerText"));
+    }
+
     // Packs are on offer from level 1 until sold; with none left the offer button goes.
     [Fact]
     public void OnlyUnsoldPacksAreOfferedAndTheButtonGoesWhenNoneIs()

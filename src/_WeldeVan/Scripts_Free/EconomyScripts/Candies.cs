@@ -81,6 +81,7 @@ public class Candies : TappingItems
                 int secsInMin = mins * 60;
                 secForCountDown = finalRemainingTime - secsInMin;
                 minForCountDown = mins;
+                hourForCountDown = 0;
                 if (minForCountDown > 59)
                 {
                     hourForCountDown = minForCountDown / 60;

@@ -90,6 +90,7 @@ public class CandiesHandler : MonoBehaviour
                 int secsInMin = mins * 60;
                 secForCountDown = finalRemainingTime - secsInMin;
                 minForCountDown = mins;
+                hourForCountDown = 0;
                 if (minForCountDown > 59)
                 {
                     hourForCountDown = minForCountDown / 60;
@@ -128,9 +129,9 @@ public class CandiesHandler : MonoBehaviour
 
             int hourToMinute = hourForCountDown * 60;
 
-            minForCountDown = minForCountDown + hourToMinute;
+            int minutes = minForCountDown + hourToMinute;
 
-            int minTosecs = minForCountDown * 60;
+            int minTosecs = minutes * 60;
 
             minTosecs = minTosecs + secForCountDown;
 
