@@ -134,8 +134,8 @@ public class EnergyHandler : MonoBehaviour {
 		minForCountDown						= (energyRefillTimer * (energyBuyAndAdd - ItemsEconomy.instance.SET_GET_TOTAL_ENERGY_OF_GAME)) - minDiffForAddingEnergytime;
 		secForCountDown						= secForCountDown;
 		if (secForCountDown > 59) {
-			int minToBeAdded					= Mathf.FloorToInt ((secForCountDown / 59));
-			int minInSec						= minToBeAdded * 59;
+			int minToBeAdded					= Mathf.FloorToInt ((secForCountDown / 60));
+			int minInSec						= minToBeAdded * 60;
 			secForCountDown						-= minInSec;
 			minForCountDown						+= minToBeAdded;
 		}
@@ -231,8 +231,8 @@ public class EnergyHandler : MonoBehaviour {
 				PlayerPrefs.SetInt (GameConstants.isCurrentTimeSavedForEnergy, 0);
 				break;
 			}
-			if (secForCountDown <= 0) {
-				secForCountDown = 60;
+			if (secForCountDown < 0) {
+				secForCountDown = 59;
 				minForCountDown--;
 			}
 		}
@@ -256,8 +256,8 @@ public class EnergyHandler : MonoBehaviour {
 				break;
 			}
 
-			if (secForCountDown <= 0) {
-				secForCountDown = 60;
+			if (secForCountDown < 0) {
+				secForCountDown = 59;
 				minForCountDown--;
 			}
 		}

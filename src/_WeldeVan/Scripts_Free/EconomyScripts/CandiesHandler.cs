@@ -294,14 +294,14 @@ public class CandiesHandler : MonoBehaviour
                 break;
             }
 
-            if (secForCountDown <= 0)
+            if (secForCountDown < 0)
             {
                 if (minForCountDown <= 0)
                 {
                     minForCountDown = 60;
                     hourForCountDown--;
                 }
-                secForCountDown = 60;
+                secForCountDown = 59;
                 minForCountDown--;
             }
         }
