@@ -80,7 +80,7 @@ public class IceCreamMachineUpgrade : UpgradeItems {
 				// Set price of upgrade
 				priceOfUpgrade = 1030;
 				advantageFrom = ItemsEconomy.instance.TIMER_OF_ICE_CREAM;
-				advantageTo = ItemsEconomy.instance.TIMER_OF_ICE_CREAM - 1;
+				advantageTo = ItemsEconomy.instance.TIMER_OF_ICE_CREAM - 2;
 
 				// Set quantity for upgrade
 				quantityFrom = 2;
