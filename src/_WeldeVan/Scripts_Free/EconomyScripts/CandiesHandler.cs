@@ -57,7 +57,7 @@ public class CandiesHandler : MonoBehaviour
         }
         if (PlayerPrefs.GetInt(GameConstants.isTimerRunningForCandies, 0) == 1)
         {
-            String candiesHoursMilli = PlayerPrefs.GetString(GameConstants.candiesTimeInMiliSecondsToStore);
+            String candiesHoursMilli = PlayerPrefs.GetString(GameConstants.candiesTimeInMiliSecondsToStore, (System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond).ToString());
             storedMiliSeconds = Convert.ToInt64(candiesHoursMilli);
 
             currentMiliSeconds = System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond;
@@ -70,8 +70,8 @@ public class CandiesHandler : MonoBehaviour
                 long storedMiliSecondsForDifference = Convert.ToInt64(timeInMilliSecondsForDifference);
 
                 diffMiliSecondsForAddingcandies = currentMiliSeconds - storedMiliSecondsForDifference;
-                int mil = (int)diffMiliSecondsForAddingcandies;
-                int sec = mil / 1000;
+                long mil = diffMiliSecondsForAddingcandies;
+                int sec = (int)(mil / 1000);
                 minDiffForAddingcandiestime = sec / 60;
             }
             else
@@ -80,8 +80,8 @@ public class CandiesHandler : MonoBehaviour
             }
 
             currentMiliSeconds = currentMiliSeconds - storedMiliSeconds;
-            int milli = (int)currentMiliSeconds;
-            int times = milli / 1000;
+            long milli = currentMiliSeconds;
+            int times = (int)(milli / 1000);
 
             int finalRemainingTime = timeToStore - times;
             if (finalRemainingTime > 0)
@@ -90,6 +90,7 @@ public class CandiesHandler : MonoBehaviour
                 int secsInMin = mins * 60;
                 secForCountDown = finalRemainingTime - secsInMin;
                 minForCountDown = mins;
+                hourForCountDown = 0;
                 if (minForCountDown > 59)
                 {
                     hourForCountDown = minForCountDown / 60;
@@ -128,9 +129,9 @@ public class CandiesHandler : MonoBehaviour
 
             int hourToMinute = hourForCountDown * 60;
 
-            minForCountDown = minForCountDown + hourToMinute;
+            int minutes = minForCountDown + hourToMinute;
 
-            int minTosecs = minForCountDown * 60;
+            int minTosecs = minutes * 60;
 
             minTosecs = minTosecs + secForCountDown;
 
@@ -293,14 +294,14 @@ public class CandiesHandler : MonoBehaviour
                 break;
             }
 
-            if (secForCountDown <= 0)
+            if (secForCountDown < 0)
             {
                 if (minForCountDown <= 0)
                 {
                     minForCountDown = 60;
                     hourForCountDown--;
                 }
-                secForCountDown = 60;
+                secForCountDown = 59;
                 minForCountDown--;
             }
         }
