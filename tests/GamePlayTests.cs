@@ -430,6 +430,19 @@ public class GamePlayTests
     }
 
     [Fact]
+    public void ASecondDishServedWhileTheComboRunsKeepsTheCombo()
+    {
+        Load(2);
+        Host.Wait(2f);
+        Assert.True(Host.Tap("CakeMaker"));
+        Serve("A1");
+        Assert.True(WaitFor(() => Host.Tap("CakeHolder1/Cake(Clone)"), 6f));
+        Host.Wait(6f);   // past the first dish's 3 + 2 s, within the second's 3 + 2 + 2 s
+        Assert.True(Host.Find("ComboStar2").GetComponent<Image>().enabled);
+        Assert.True(Host.Find("ComboCircle").GetComponent<Image>().fillAmount > 0f);
+    }
+
+    [Fact]
     public void BreakingTheSideTargetFailsTheLevelWithoutAWarning()
     {
         GameManager gm = Load(13);   // no customer may get angry

@@ -30,7 +30,7 @@ public class Combo : MonoBehaviour
     
     public void doComboOn(int coins)
     {
-        animateCircle.transform.DOKill();
+        animateCircle.DOKill();
         if(comboCounter<comboCounterImages.Length)
         {
             comboCounterImages[comboCounter].enabled = true;
