@@ -204,6 +204,7 @@ public class GamePlayTests
         Assert.Equal(gems + 2, ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME);
         Assert.Equal("0", TextOf("KeyText"));
         Assert.Equal(trophies + 5, ItemsEconomy.instance.TROPHIES_OWN);
+        Assert.Equal("5", TextOf("TrophiesText"));
         Assert.Equal(trophies + 5, GoogleGameCenter.scores[GameConstants.leaderboard_high_scores]);
         Assert.Equal("+" + gm.getComboCoins(), TextOf("ComboText"));
         Assert.Equal(1, PlayerPrefs.GetInt(GameConstants.levelNumber + 3));

@@ -196,7 +196,7 @@ public class GameComplete : MonoBehaviour {
 		SoundManager._instance.itemUnlockSound(0.3f);
 		combinationOfReward[3].transform.DOScale(new Vector3(1.2f, 1.2f, 1.2f), 0.2f);
 		yield return new WaitForSeconds(0.2f);
-		trophiesText.text = (gameManager.subLevelNumber + 1).ToString();
+		trophiesText.text = ((gameManager.subLevelNumber + 1) * 5).ToString();
 		combinationOfReward[3].transform.DOScale(new Vector3(1, 1, 1), 0.2f);
 		yield return new WaitForSeconds(0.2f);
 		SoundManager._instance.itemUnlockSound(0.3f);
