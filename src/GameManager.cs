@@ -94,6 +94,7 @@ public class GameManager : MonoBehaviour
     private int randomGemNumber;
     private bool isSucceeded;
     private int warningDialogueCounter;
+    private bool isWarningDialogueOpen;
     #endregion
     #region ## private methods ##
     void Start()
@@ -241,6 +242,7 @@ public class GameManager : MonoBehaviour
             }
             warningDialogue.transform.parent.gameObject.SetActive(true);
             warningDialogue.SetActive(true);
+            isWarningDialogueOpen = true;
             SoundManager._instance.popUpSound(0.3f);
             warningDialogue.transform.DOScale(new Vector3(1.1f, 1.1f, 1.1f), 0.3f).OnComplete(() =>
             {
@@ -258,7 +260,8 @@ public class GameManager : MonoBehaviour
     IEnumerator StopTimer(float time)
     {
         yield return new WaitForSeconds(time);
-        Time.timeScale = 0.0001f;
+        if (isWarningDialogueOpen)
+            Time.timeScale = 0.0001f;
     }
 
     void doOffClicksOfObjectsForTutorial()
@@ -738,6 +741,7 @@ public class GameManager : MonoBehaviour
         SoundManager._instance.buttonSound(0.3f);
         SoundManager._instance.popUpSound(0.3f);
         Time.timeScale = 1f;
+        isWarningDialogueOpen = false;
         warningDialogue.transform.DOScale(new Vector3(1.1f, 1.1f, 1.1f), 0.3f).OnComplete(() =>
         {
             warningDialogue.transform.DOScale(new Vector3(1f, 1f, 1f), 0.3f).OnComplete(() =>
@@ -758,6 +762,7 @@ public class GameManager : MonoBehaviour
             SoundManager._instance.buttonSound(0.3f);
             SoundManager._instance.popUpSound(0.3f);
             Time.timeScale = 1f;
+            isWarningDialogueOpen = false;
             warningDialogue.transform.DOScale(new Vector3(1.1f, 1.1f, 1.1f), 0.3f).OnComplete(() =>
             {
                 warningDialogue.transform.DOScale(new Vector3(1f, 1f, 1f), 0.3f).OnComplete(() =>

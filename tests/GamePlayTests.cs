@@ -444,6 +444,19 @@ public class GamePlayTests
     }
 
     [Fact]
+    public void BuyingMoreCustomersRightAwayLetsTheKitchenGoOn()
+    {
+        Load(2);
+        ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = 40;
+        Assert.True(WaitFor(() => Host.Find("WarningDialogue") != null, 70f));
+        Host.Wait(0.5f);   // before the dialogue stops the kitchen
+        Assert.True(Host.Tap("WarningDialogue/BuyButton"));
+        Host.Wait(2f);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(WaitFor(() => Host.Find("Customer1/OrderBox/Order1") != null, 4f));
+    }
+
+    [Fact]
     public void BreakingTheSideTargetFailsTheLevelWithoutAWarning()
     {
         GameManager gm = Load(13);   // no customer may get angry
