@@ -132,12 +132,12 @@ public class GameManager : MonoBehaviour
             prePareOrder();
             customerManager.sendCustomerWithOrder(idsOfOrders, currentTask);
         }
-        else if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 1) == 1)
+        else if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
         {
             customerCounter = 0;
             StartCoroutine(startSendingCustomer());
         }
-        if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 1) == 0)
+        if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 0)
         {
             StartCoroutine(commonThingsOnGameComplete(2));
         }

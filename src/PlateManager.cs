@@ -391,7 +391,7 @@ public class PlateManager : MonoBehaviour {
 	{		
 		gameManager.setSideTargetStatus(number);
 		Tutorial.instance.TrashTutorial ();;
-		if (PlayerPrefs.GetInt (GameConstants.bunusLevelCheck, 1) == 1) {
+		if (PlayerPrefs.GetInt (GameConstants.bunusLevelCheck, 0) == 1) {
 			gameManager.trashUI.transform.GetChild (gameManager.itemIsInBinIcon).GetComponent<Image> ().sprite = gameManager.iconTrash_off;
 			gameManager.itemIsInBinCount++;
 			gameManager.itemIsInBinIcon++;
@@ -405,7 +405,7 @@ public class PlateManager : MonoBehaviour {
 	}
 
 	public void checkForBunusLevelFail(){
-		if (PlayerPrefs.GetInt (GameConstants.bunusLevelCheck, 1) == 1) {
+		if (PlayerPrefs.GetInt (GameConstants.bunusLevelCheck, 0) == 1) {
 			gameManager.trashUI.transform.GetChild (gameManager.itemIsInBinIcon).GetComponent<Image> ().sprite = gameManager.iconTrash_off;
 			gameManager.itemIsInBinCount++;
 			gameManager.itemIsInBinIcon++;

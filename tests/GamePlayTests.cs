@@ -457,6 +457,18 @@ public class GamePlayTests
     }
 
     [Fact]
+    public void ALevelPlayedWithNoBonusKeySavedIsNoBonusLevel()
+    {
+        Host.Start(null);
+        ItemsEconomy.instance.initializeData(2, 1);
+        EngineHost.LoadScene("GamePlay");
+        Host.Wait(4f);
+        Assert.Equal("3", TextOf("TaskText"));   // customers still to come
+        Assert.True(WaitFor(() => Host.Find("WarningDialogue") != null, 70f));
+        Assert.Null(Host.Find("LevelOver"));
+    }
+
+    [Fact]
     public void BreakingTheSideTargetFailsTheLevelWithoutAWarning()
     {
         GameManager gm = Load(13);   // no customer may get angry

@@ -186,7 +186,7 @@ public class LevelManager : MonoBehaviour
 		ConsoliGSSUtills.hideBanner();
 		this.upgradeItemManager.upgradeAllITemStatus();
 		SoundManager._instance.buttonSound(0.3f);
-		if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 1) == 1)
+		if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
 		{
 			if (ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME < 5 && PlayerPrefs.GetInt(GameConstants.gemsForBunusLevelPlay, 0) == 1)
 			{

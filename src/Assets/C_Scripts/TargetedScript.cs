@@ -25,7 +25,7 @@ public class TargetedScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 1) == 1)
+        if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
         {
             bonus_TargetCurrentText.gameObject.SetActive(true);
             targetCurrentText.gameObject.SetActive(false);
@@ -57,7 +57,7 @@ public class TargetedScript : MonoBehaviour
         }
         fillBar.fillAmount = 0;
         targetTotalText.text = "/" + totalTarget;
-        if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 1) == 1)
+        if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
         {
             bonus_TargetCurrentText.text = "0";
         }
@@ -76,7 +76,7 @@ public class TargetedScript : MonoBehaviour
             targetedIcon.transform.DOScale(Vector3.one, 0.1f);
         });
         targetCurrent = amount;
-        if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 1) == 1)
+        if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
         {
             bonus_TargetCurrentText.text = targetCurrent.ToString();
         }

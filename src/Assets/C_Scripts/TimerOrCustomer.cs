@@ -37,7 +37,7 @@ public class TimerOrCustomer : MonoBehaviour
         {
             runClock();
         }
-        if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 1) == 1)
+        if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
         {
             textOfTask.text = "--";
         }
@@ -54,7 +54,7 @@ public class TimerOrCustomer : MonoBehaviour
         if (!isTimeRunning)
         {
             totalToDecrease--;
-            if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 1) == 1)
+            if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
             {
                 textOfTask.text = "--";
             }
@@ -100,7 +100,7 @@ public class TimerOrCustomer : MonoBehaviour
         {
             yield return new WaitForSeconds(1f);
             totalToDecrease--;
-            if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 1) == 1)
+            if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
             {
                 textOfTask.text = "--";
             }

@@ -242,7 +242,7 @@ public class GameComplete : MonoBehaviour {
 				targetCoinsTextForLevelover.text = gameManager.thumbsUp.ToString();
 			}		
 		}
-		if(PlayerPrefs.GetInt(GameConstants.bunusLevelCheck,1) == 1) {
+		if(PlayerPrefs.GetInt(GameConstants.bunusLevelCheck,0) == 1) {
 			number = gameManager.currentCoins / 1000;
 			if(number > 0) {
 				gems = number * 5;

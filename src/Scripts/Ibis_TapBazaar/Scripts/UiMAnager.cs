@@ -95,7 +95,7 @@ public class UiMAnager : MonoBehaviour
             pauseDialogue.transform.DOScale(new Vector3(1f, 1f, 1f), .2f).OnComplete(() =>
             {
                 pauseDialogue.SetActive(false);
-                if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 1) == 0)
+                if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 0)
                 {
                     energyDialogue.SetActive(true);
                     energyDialogue.transform.DOScale(new Vector3(1.2f, 1.2f, 1.2f), .2f).OnComplete(() =>

@@ -38,7 +38,7 @@ public class CookingItemManager : MonoBehaviour
 
         Tutorial.instance.TrashTutorial();
 
-        if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 1) == 1)
+        if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
         {
             gameManager.trashUI.transform.GetChild(gameManager.itemIsInBinIcon).GetComponent<UnityEngine.UI.Image>().sprite = gameManager.iconTrash_off;
             gameManager.itemIsInBinCount++;

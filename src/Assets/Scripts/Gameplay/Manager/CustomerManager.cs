@@ -266,7 +266,7 @@ public class CustomerManager : MonoBehaviour
     public void customerIsAngry(int sideTargetNumber)
     {
         gameManager.setSideTargetStatus(sideTargetNumber);
-        if(PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 1) == 1)
+        if(PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
         {
             angryCustomerCounter++;
             gameManager.angryCustomerUI.transform.GetChild(angryCustomerCounter - 1).GetComponent<UnityEngine.UI.Image>().sprite = gameManager.iconAngryCustomer_off;
