@@ -469,6 +469,21 @@ public class GamePlayTests
     }
 
     [Fact]
+    public void ASecondCandyGoesToTheOtherAngryCustomer()
+    {
+        Load(2);
+        ItemsEconomy.instance.SET_GET_TOTAL_CANDIES_OF_GAME = 5;
+        Assert.True(WaitFor(() => SpriteOf("Customer1/Body/Face") == "CustomerAngry" && SpriteOf("Customer2/Body/Face") == "CustomerAngry", 20f));
+        Assert.True(Host.Tap("Candies"));
+        Host.Wait(0.5f);   // the first customer's patience is still filling up
+        Assert.True(Host.Tap("Candies"));
+        Host.Wait(1.5f);
+        Assert.Equal("CustomerHappy", SpriteOf("Customer1/Body/Face"));
+        Assert.Equal("CustomerHappy", SpriteOf("Customer2/Body/Face"));
+        Assert.Equal("3", TextOf("Candies/CandiesText"));
+    }
+
+    [Fact]
     public void BreakingTheSideTargetFailsTheLevelWithoutAWarning()
     {
         GameManager gm = Load(13);   // no customer may get angry

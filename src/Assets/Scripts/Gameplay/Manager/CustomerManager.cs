@@ -197,7 +197,7 @@ public class CustomerManager : MonoBehaviour
             {
                 if (customerOnTableList[i].isAngery)
                 {
-                    if (customerOnTableList[_orderOfAnyCustomer].timeOfCustomer > customerOnTableList[i].timeOfCustomer)
+                    if (!customerOnTableList[_orderOfAnyCustomer].isAngery || customerOnTableList[_orderOfAnyCustomer].timeOfCustomer > customerOnTableList[i].timeOfCustomer)
                     {
                         _orderOfAnyCustomer = i;
                     }
