@@ -151,7 +151,7 @@ public class CustomerManager : MonoBehaviour
 
                 if (gameManager.levelNumber == 1 || gameManager.levelNumber == 21)
                 {
-                    for (int j = 0; j < customer.Length - 1; j++)
+                    for (int j = i; j < customer.Length - 1; j++)
                     {
                         if (customer[j] != null)
                         {
