@@ -72,7 +72,7 @@ public class PlateManager : MonoBehaviour {
 	{
 		
 		for (int i = 0; i < pattyPlates.Length; i++) {
-			if (pattyPlates [i].isAdOn1Added == false && pattyPlates [i].isMainItemPlaced == true) {
+			if (pattyPlates [i].isAdOn1Added == false && pattyPlates [i].isMainItemPlaced == true && !pattyPlates [i].orderNames.Contains (buns.GetComponent<TappingItems> ().nameOfItem)) {
 				pattyPlates[i].placeBun (buns);
 				return;
 			}
@@ -222,7 +222,7 @@ public class PlateManager : MonoBehaviour {
 	public void placeSausageBun(GameObject buns)
 	{
 		for (int i = 0; i < fishPlates.Length; i++) {
-			if (fishPlates [i].isMainItemPlaced == true) {
+			if (fishPlates [i].isMainItemPlaced == true && !fishPlates [i].orderNames.Contains (buns.GetComponent<TappingItems> ().nameOfItem)) {
 				fishPlates[i].placeBun (buns);
 				return;
 			}

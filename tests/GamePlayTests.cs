@@ -484,6 +484,23 @@ public class GamePlayTests
     }
 
     [Fact]
+    public void ABunGoesToTheFirstPlateWithoutOne()
+    {
+        Host.Start(null);
+        PlayerPrefs.SetInt(GameConstants.unlockPlates + "1", 1);
+        PlayerPrefs.SetInt(GameConstants.bunusLevelCheck, 0);
+        ItemsEconomy.instance.initializeData(2, 1);
+        EngineHost.LoadScene("GamePlay");
+        Host.Wait(1f);
+        Cook("Patty", "PattyStove1");
+        Assert.True(Host.Tap("Bun"));
+        Cook("Patty", "PattyStove1");
+        Assert.True(Host.Tap("Bun"));
+        Host.Wait(0.5f);
+        Assert.NotNull(Host.Find("BurgerPlate2/Items/Bun(Clone)"));
+    }
+
+    [Fact]
     public void BreakingTheSideTargetFailsTheLevelWithoutAWarning()
     {
         GameManager gm = Load(13);   // no customer may get angry
