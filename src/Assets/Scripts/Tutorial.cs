@@ -123,7 +123,7 @@ public class Tutorial : MonoBehaviour {
                 {
                      PlayerPrefs.SetInt(GameConstants.pattySauceToturial, 1);
                     typeWordOnDialogueOfCharacter(GameConstants.tutorialText[10],10,0);
-                    gameManager.objectsForTutorial[8].GetComponent<Image>().raycastTarget = true;
+                    gameManager.objectsForTutorial[10].GetComponent<Image>().raycastTarget = true;
                     MoveHandOnPositionAndClick(gameManager.objectsForTutorial[10]);
                 }
                 break;
