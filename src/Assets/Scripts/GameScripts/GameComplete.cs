@@ -325,7 +325,6 @@ public class GameComplete : MonoBehaviour {
 
 	public void calickOnSkipLevelWatchVedio () {
 		SoundManager._instance.buttonSound(0.3f);
-		giveRewardOnVideo();
 		ConsoliGSSUtills.showRewardedVideo();
 		CustomAnalytics.logDesignEvent("rewarded_ad_shown_levelskip:" + gameManager.levelNumber);
 	}
