@@ -283,7 +283,7 @@ public class Level : MonoBehaviour
 
     void checkIsLevelOpen()
     {
-        if (PlayerPrefs.GetInt(GameConstants.keyValue, 1) >= requiredKeys)
+        if (PlayerPrefs.GetInt(GameConstants.keyValue, 0) >= requiredKeys)
         {
 
             isOpen = true;

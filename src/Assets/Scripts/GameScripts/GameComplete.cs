@@ -282,7 +282,9 @@ public class GameComplete : MonoBehaviour {
 			ConsoliGSSUtills.showAd(2);
 			Counter = 0;
 		}
-		Counter++;
+		else {
+			Counter++;
+		}
 		PlayerPrefs.SetInt(GameConstants.adsCounter, Counter);
 	}
 
@@ -342,16 +344,17 @@ public class GameComplete : MonoBehaviour {
 			if(ItemsEconomy.instance.coinsForWatchVideo(gameManager.currentCoins) == 2) {
 				StartCoroutine(countRewardOfWatchVideo(2 * gameManager.currentCoins));
 				ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = 2 * gameManager.currentCoins;
+				CustomAnalytics.earn_virtual_currency("coins",2 * gameManager.currentCoins);
 			}
 			else {
 				StartCoroutine(countRewardOfWatchVideo(ItemsEconomy.instance.coinsForWatchVideo(gameManager.currentCoins)));
 				ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = ItemsEconomy.instance.coinsForWatchVideo(gameManager.currentCoins);
+				CustomAnalytics.earn_virtual_currency("coins",ItemsEconomy.instance.coinsForWatchVideo(gameManager.currentCoins));
 			}
 
 			gameManager.showCoins();
 			SoundManager._instance.coinsCountSound(0.1f);
 			ConsoliAds.Instance.LoadRewarded(4);
-			CustomAnalytics.earn_virtual_currency("coins",2 * gameManager.currentCoins);
             
 			for(int i = 0;i < watchVideoText.Length;i++) {
 				watchVideoText[i].transform.parent.gameObject.SetActive(false);
