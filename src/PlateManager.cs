@@ -72,7 +72,7 @@ public class PlateManager : MonoBehaviour {
 	{
 		
 		for (int i = 0; i < pattyPlates.Length; i++) {
-			if (pattyPlates [i].isAdOn1Added == false && pattyPlates [i].isMainItemPlaced == true) {
+			if (pattyPlates [i].isAdOn1Added == false && pattyPlates [i].isMainItemPlaced == true && !pattyPlates [i].orderNames.Contains (buns.GetComponent<TappingItems> ().nameOfItem)) {
 				pattyPlates[i].placeBun (buns);
 				return;
 			}
@@ -222,7 +222,7 @@ public class PlateManager : MonoBehaviour {
 	public void placeSausageBun(GameObject buns)
 	{
 		for (int i = 0; i < fishPlates.Length; i++) {
-			if (fishPlates [i].isMainItemPlaced == true) {
+			if (fishPlates [i].isMainItemPlaced == true && !fishPlates [i].orderNames.Contains (buns.GetComponent<TappingItems> ().nameOfItem)) {
 				fishPlates[i].placeBun (buns);
 				return;
 			}
@@ -391,7 +391,7 @@ public class PlateManager : MonoBehaviour {
 	{		
 		gameManager.setSideTargetStatus(number);
 		Tutorial.instance.TrashTutorial ();;
-		if (PlayerPrefs.GetInt (GameConstants.bunusLevelCheck, 1) == 1) {
+		if (PlayerPrefs.GetInt (GameConstants.bunusLevelCheck, 0) == 1) {
 			gameManager.trashUI.transform.GetChild (gameManager.itemIsInBinIcon).GetComponent<Image> ().sprite = gameManager.iconTrash_off;
 			gameManager.itemIsInBinCount++;
 			gameManager.itemIsInBinIcon++;
@@ -405,7 +405,7 @@ public class PlateManager : MonoBehaviour {
 	}
 
 	public void checkForBunusLevelFail(){
-		if (PlayerPrefs.GetInt (GameConstants.bunusLevelCheck, 1) == 1) {
+		if (PlayerPrefs.GetInt (GameConstants.bunusLevelCheck, 0) == 1) {
 			gameManager.trashUI.transform.GetChild (gameManager.itemIsInBinIcon).GetComponent<Image> ().sprite = gameManager.iconTrash_off;
 			gameManager.itemIsInBinCount++;
 			gameManager.itemIsInBinIcon++;

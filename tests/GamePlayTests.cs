@@ -204,6 +204,7 @@ public class GamePlayTests
         Assert.Equal(gems + 2, ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME);
         Assert.Equal("0", TextOf("KeyText"));
         Assert.Equal(trophies + 5, ItemsEconomy.instance.TROPHIES_OWN);
+        Assert.Equal("5", TextOf("TrophiesText"));
         Assert.Equal(trophies + 5, GoogleGameCenter.scores[GameConstants.leaderboard_high_scores]);
         Assert.Equal("+" + gm.getComboCoins(), TextOf("ComboText"));
         Assert.Equal(1, PlayerPrefs.GetInt(GameConstants.levelNumber + 3));
@@ -427,6 +428,76 @@ public class GamePlayTests
             Assert.InRange(int.Parse(clock.text), left + 38, left + 40);
         else
             Assert.True(WaitFor(() => Host.Find("Customer1/OrderBox/Order1") != null, 4f));
+    }
+
+    [Fact]
+    public void ASecondDishServedWhileTheComboRunsKeepsTheCombo()
+    {
+        Load(2);
+        Host.Wait(2f);
+        Assert.True(Host.Tap("CakeMaker"));
+        Serve("A1");
+        Assert.True(WaitFor(() => Host.Tap("CakeHolder1/Cake(Clone)"), 6f));
+        Host.Wait(6f);   // past the first dish's 3 + 2 s, within the second's 3 + 2 + 2 s
+        Assert.True(Host.Find("ComboStar2").GetComponent<Image>().enabled);
+        Assert.True(Host.Find("ComboCircle").GetComponent<Image>().fillAmount > 0f);
+    }
+
+    [Fact]
+    public void BuyingMoreCustomersRightAwayLetsTheKitchenGoOn()
+    {
+        Load(2);
+        ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = 40;
+        Assert.True(WaitFor(() => Host.Find("WarningDialogue") != null, 70f));
+        Host.Wait(0.5f);   // before the dialogue stops the kitchen
+        Assert.True(Host.Tap("WarningDialogue/BuyButton"));
+        Host.Wait(2f);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(WaitFor(() => Host.Find("Customer1/OrderBox/Order1") != null, 4f));
+    }
+
+    [Fact]
+    public void ALevelPlayedWithNoBonusKeySavedIsNoBonusLevel()
+    {
+        Host.Start(null);
+        ItemsEconomy.instance.initializeData(2, 1);
+        EngineHost.LoadScene("GamePlay");
+        Host.Wait(4f);
+        Assert.Equal("3", TextOf("TaskText"));   // customers still to come
+        Assert.True(WaitFor(() => Host.Find("WarningDialogue") != null, 70f));
+        Assert.Null(Host.Find("LevelOver"));
+    }
+
+    [Fact]
+    public void ASecondCandyGoesToTheOtherAngryCustomer()
+    {
+        Load(2);
+        ItemsEconomy.instance.SET_GET_TOTAL_CANDIES_OF_GAME = 5;
+        Assert.True(WaitFor(() => SpriteOf("Customer1/Body/Face") == "CustomerAngry" && SpriteOf("Customer2/Body/Face") == "CustomerAngry", 20f));
+        Assert.True(Host.Tap("Candies"));
+        Host.Wait(0.5f);   // the first customer's patience is still filling up
+        Assert.True(Host.Tap("Candies"));
+        Host.Wait(1.5f);
+        Assert.Equal("CustomerHappy", SpriteOf("Customer1/Body/Face"));
+        Assert.Equal("CustomerHappy", SpriteOf("Customer2/Body/Face"));
+        Assert.Equal("3", TextOf("Candies/CandiesText"));
+    }
+
+    [Fact]
+    public void ABunGoesToTheFirstPlateWithoutOne()
+    {
+        Host.Start(null);
+        PlayerPrefs.SetInt(GameConstants.unlockPlates + "1", 1);
+        PlayerPrefs.SetInt(GameConstants.bunusLevelCheck, 0);
+        ItemsEconomy.instance.initializeData(2, 1);
+        EngineHost.LoadScene("GamePlay");
+        Host.Wait(1f);
+        Cook("Patty", "PattyStove1");
+        Assert.True(Host.Tap("Bun"));
+        Cook("Patty", "PattyStove1");
+        Assert.True(Host.Tap("Bun"));
+        Host.Wait(0.5f);
+        Assert.NotNull(Host.Find("BurgerPlate2/Items/Bun(Clone)"));
     }
 
     [Fact]

@@ -196,7 +196,7 @@ public class GameComplete : MonoBehaviour {
 		SoundManager._instance.itemUnlockSound(0.3f);
 		combinationOfReward[3].transform.DOScale(new Vector3(1.2f, 1.2f, 1.2f), 0.2f);
 		yield return new WaitForSeconds(0.2f);
-		trophiesText.text = (gameManager.subLevelNumber + 1).ToString();
+		trophiesText.text = ((gameManager.subLevelNumber + 1) * 5).ToString();
 		combinationOfReward[3].transform.DOScale(new Vector3(1, 1, 1), 0.2f);
 		yield return new WaitForSeconds(0.2f);
 		SoundManager._instance.itemUnlockSound(0.3f);
@@ -242,7 +242,7 @@ public class GameComplete : MonoBehaviour {
 				targetCoinsTextForLevelover.text = gameManager.thumbsUp.ToString();
 			}		
 		}
-		if(PlayerPrefs.GetInt(GameConstants.bunusLevelCheck,1) == 1) {
+		if(PlayerPrefs.GetInt(GameConstants.bunusLevelCheck,0) == 1) {
 			number = gameManager.currentCoins / 1000;
 			if(number > 0) {
 				gems = number * 5;
@@ -282,7 +282,9 @@ public class GameComplete : MonoBehaviour {
 			ConsoliGSSUtills.showAd(2);
 			Counter = 0;
 		}
-		Counter++;
+		else {
+			Counter++;
+		}
 		PlayerPrefs.SetInt(GameConstants.adsCounter, Counter);
 	}
 
@@ -325,7 +327,6 @@ public class GameComplete : MonoBehaviour {
 
 	public void calickOnSkipLevelWatchVedio () {
 		SoundManager._instance.buttonSound(0.3f);
-		giveRewardOnVideo();
 		ConsoliGSSUtills.showRewardedVideo();
 		CustomAnalytics.logDesignEvent("rewarded_ad_shown_levelskip:" + gameManager.levelNumber);
 	}
@@ -343,16 +344,17 @@ public class GameComplete : MonoBehaviour {
 			if(ItemsEconomy.instance.coinsForWatchVideo(gameManager.currentCoins) == 2) {
 				StartCoroutine(countRewardOfWatchVideo(2 * gameManager.currentCoins));
 				ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = 2 * gameManager.currentCoins;
+				CustomAnalytics.earn_virtual_currency("coins",2 * gameManager.currentCoins);
 			}
 			else {
 				StartCoroutine(countRewardOfWatchVideo(ItemsEconomy.instance.coinsForWatchVideo(gameManager.currentCoins)));
 				ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = ItemsEconomy.instance.coinsForWatchVideo(gameManager.currentCoins);
+				CustomAnalytics.earn_virtual_currency("coins",ItemsEconomy.instance.coinsForWatchVideo(gameManager.currentCoins));
 			}
 
 			gameManager.showCoins();
 			SoundManager._instance.coinsCountSound(0.1f);
 			ConsoliAds.Instance.LoadRewarded(4);
-			CustomAnalytics.earn_virtual_currency("coins",2 * gameManager.currentCoins);
             
 			for(int i = 0;i < watchVideoText.Length;i++) {
 				watchVideoText[i].transform.parent.gameObject.SetActive(false);

@@ -151,7 +151,7 @@ public class CustomerManager : MonoBehaviour
 
                 if (gameManager.levelNumber == 1 || gameManager.levelNumber == 21)
                 {
-                    for (int j = 0; j < customer.Length - 1; j++)
+                    for (int j = i; j < customer.Length - 1; j++)
                     {
                         if (customer[j] != null)
                         {
@@ -197,7 +197,7 @@ public class CustomerManager : MonoBehaviour
             {
                 if (customerOnTableList[i].isAngery)
                 {
-                    if (customerOnTableList[_orderOfAnyCustomer].timeOfCustomer > customerOnTableList[i].timeOfCustomer)
+                    if (!customerOnTableList[_orderOfAnyCustomer].isAngery || customerOnTableList[_orderOfAnyCustomer].timeOfCustomer > customerOnTableList[i].timeOfCustomer)
                     {
                         _orderOfAnyCustomer = i;
                     }
@@ -266,7 +266,7 @@ public class CustomerManager : MonoBehaviour
     public void customerIsAngry(int sideTargetNumber)
     {
         gameManager.setSideTargetStatus(sideTargetNumber);
-        if(PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 1) == 1)
+        if(PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
         {
             angryCustomerCounter++;
             gameManager.angryCustomerUI.transform.GetChild(angryCustomerCounter - 1).GetComponent<UnityEngine.UI.Image>().sprite = gameManager.iconAngryCustomer_off;
