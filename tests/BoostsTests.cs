@@ -20,7 +20,6 @@ public class BoostsTests
     static void Load(int level, params string[] savedAsOne)
     {
         Host.Start(null);
-        PlayerPrefs.SetInt(GameConstants.bunusLevelCheck, 0);
         foreach (string key in savedAsOne)
             PlayerPrefs.SetInt(key, 1);
         Wallet.initializeData(level, 1);

@@ -26,7 +26,6 @@ public class GamePlayTests
     internal static GameManager Load(int level, string scene = "GamePlay")
     {
         Host.Start(null);
-        PlayerPrefs.SetInt(GameConstants.bunusLevelCheck, 0);
         ItemsEconomy.instance.initializeData(level, 1);
         EngineHost.LoadScene(scene);
         Host.Wait(4f);
@@ -359,7 +358,6 @@ public class GamePlayTests
         Host.Start(null);
         ItemsEconomy.instance.TIMER_OF_COOKING_FISH_STOVE = cook;
         ItemsEconomy.instance.TIMER_OF_BURNING_FISH_STOVE = burn;
-        PlayerPrefs.SetInt(GameConstants.bunusLevelCheck, 0);
         ItemsEconomy.instance.initializeData(2, 1);
         EngineHost.LoadScene("GamePlay");
         Host.Wait(1f);
@@ -446,26 +444,16 @@ public class GamePlayTests
     [Fact]
     public void BuyingMoreCustomersRightAwayLetsTheKitchenGoOn()
     {
-        Load(2);
+        Load(2);   // no bonus-level key saved: a level of its customers
         ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = 40;
+        Assert.Equal("3", TextOf("TaskText"));   // customers still to come
         Assert.True(WaitFor(() => Host.Find("WarningDialogue") != null, 70f));
+        Assert.Null(Host.Find("LevelOver"));
         Host.Wait(0.5f);   // before the dialogue stops the kitchen
         Assert.True(Host.Tap("WarningDialogue/BuyButton"));
         Host.Wait(2f);
         Assert.Equal(1f, Time.timeScale);
         Assert.True(WaitFor(() => Host.Find("Customer1/OrderBox/Order1") != null, 4f));
-    }
-
-    [Fact]
-    public void ALevelPlayedWithNoBonusKeySavedIsNoBonusLevel()
-    {
-        Host.Start(null);
-        ItemsEconomy.instance.initializeData(2, 1);
-        EngineHost.LoadScene("GamePlay");
-        Host.Wait(4f);
-        Assert.Equal("3", TextOf("TaskText"));   // customers still to come
-        Assert.True(WaitFor(() => Host.Find("WarningDialogue") != null, 70f));
-        Assert.Null(Host.Find("LevelOver"));
     }
 
     [Fact]
@@ -488,7 +476,6 @@ public class GamePlayTests
     {
         Host.Start(null);
         PlayerPrefs.SetInt(GameConstants.unlockPlates + "1", 1);
-        PlayerPrefs.SetInt(GameConstants.bunusLevelCheck, 0);
         ItemsEconomy.instance.initializeData(2, 1);
         EngineHost.LoadScene("GamePlay");
         Host.Wait(1f);

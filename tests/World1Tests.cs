@@ -109,7 +109,6 @@ public class World1Tests
             PlayerPrefs.SetInt(GameConstants.upgradePieMaker + u, 1);
             PlayerPrefs.SetInt(GameConstants.unlockSodaGlasses + u, 1);
         }
-        PlayerPrefs.SetInt(GameConstants.bunusLevelCheck, 0);
         ItemsEconomy.instance.initializeData(22, 1);
         EngineHost.LoadScene("GamePlay");
 

@@ -35,7 +35,6 @@ public class World2Tests
     static GameManager Load(int level, int subLevel)
     {
         Host.Start(null);
-        PlayerPrefs.SetInt(GameConstants.bunusLevelCheck, 0);
         ItemsEconomy.instance.initializeData(level, subLevel);
         EngineHost.LoadScene("GamePlay");
         Host.Wait(1f);
