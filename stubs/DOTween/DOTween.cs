@@ -82,7 +82,7 @@ namespace DG.Tweening
 
         // Host member: the engine calls it once a frame, after the Updates and before coroutines resume. The game never asks for
         // unscaled tweens (no SetUpdate), so every tween runs on deltaTime.
-        public static void Update(float deltaTime, float unscaledDeltaTime)
+        public static void Update(float deltaTime)
         {
             // Tweens started by a callback during this update are advanced from the next one.
             foreach (Tween t in tweens.ToArray())

@@ -69,11 +69,6 @@ namespace UnityEngine
         {
             return (int)Math.Floor(f);
         }
-
-        public static float Round(float f)
-        {
-            return (float)Math.Round(f);
-        }
     }
 
     public static class Random
@@ -89,21 +84,9 @@ namespace UnityEngine
 
     public static class Time
     {
-        internal static double now, unscaledNow;
-
-        public static float time
-        {
-            get { return (float)now; }
-        }
-
-        public static float unscaledTime
-        {
-            get { return (float)unscaledNow; }
-        }
+        internal static double now;
 
         public static float deltaTime { get; internal set; }
-
-        public static float unscaledDeltaTime { get; internal set; }
 
         public static float timeScale { get; set; } = 1f;
     }

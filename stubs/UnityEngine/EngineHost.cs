@@ -76,9 +76,7 @@ namespace UnityEngine
                 }
             }
             Time.deltaTime = frameTime * Time.timeScale;
-            Time.unscaledDeltaTime = frameTime;
             Time.now += Time.deltaTime;
-            Time.unscaledNow += frameTime;
 
             for (int i = 0; i < pendingStarts.Count; i++)
             {
@@ -96,7 +94,7 @@ namespace UnityEngine
                     Send(b, Message.Update);
 
             // DOTween advances in an Update of its own; coroutines resume after every Update, as in Unity.
-            DG.Tweening.DOTween.Update(Time.deltaTime, Time.unscaledDeltaTime);
+            DG.Tweening.DOTween.Update(Time.deltaTime);
 
             foreach (Coroutine c in coroutines.ToArray())
                 if (!c.done && c.lastFrame != frame && c.ready)
@@ -140,8 +138,8 @@ namespace UnityEngine
             frame = 0;
             currentScene = null;
             quitRequested = false;
-            Time.now = Time.unscaledNow = 0;
-            Time.deltaTime = Time.unscaledDeltaTime = 0f;
+            Time.now = 0;
+            Time.deltaTime = 0f;
             Time.timeScale = 1f;
             DG.Tweening.DOTween.Clear();
             PlayerPrefs.DeleteAll();
