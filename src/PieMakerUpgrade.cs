@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class PieMakerUpgrade : UpgradeItems
 {
     public PieCoinsUpgrade pieCoinsUpgrade;
-    public Sprite upgradedCake;
+    public Sprite upgradedPie;
     public Sprite[] upgradedPieImages;
     public Sprite[] upgradeOrderImages;
 
@@ -37,7 +37,7 @@ public class PieMakerUpgrade : UpgradeItems
                 effectFactor = 1;
                 quantityFrom = 1;
                 quantityTo = 2;
-                upgradedCake = upgradedPieImages[0];
+                upgradedPie = upgradedPieImages[0];
 
                 changeStatusOfUpgradeItem(false);
             }
@@ -51,8 +51,8 @@ public class PieMakerUpgrade : UpgradeItems
                 effectFactor = 1;
                 quantityFrom = 2;
                 quantityTo = 3;
-                upgradedCake = upgradedPieImages[1];
-                pieCoinsUpgrade.changeGlassUpgradeImages(upgradedCake);
+                upgradedPie = upgradedPieImages[1];
+                pieCoinsUpgrade.changeGlassUpgradeImages(upgradedPie);
 
                 changeStatusOfUpgradeItem(false);
             }
@@ -61,8 +61,8 @@ public class PieMakerUpgrade : UpgradeItems
             {
                 unlockedNumber = 3;
                 priceOfUpgrade = 300;
-                upgradedCake = upgradedPieImages[2];
-                pieCoinsUpgrade.changeGlassUpgradeImages(upgradedCake);
+                upgradedPie = upgradedPieImages[2];
+                pieCoinsUpgrade.changeGlassUpgradeImages(upgradedPie);
 
                 changeStatusOfUpgradeItem(true);
             }
