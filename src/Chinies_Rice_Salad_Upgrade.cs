@@ -65,7 +65,7 @@ public class Chinies_Rice_Salad_Upgrade : UpgradeItems
     {
         if (isUnlocked)
         {
-            base.transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
             loadOrderImages(unlockedNumber);
 
             if (status)

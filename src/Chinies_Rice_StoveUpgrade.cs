@@ -62,7 +62,7 @@ public class Chinies_Rice_StoveUpgrade : UpgradeItems
     {
         if (isUnlocked)
         {
-            base.transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
 
             if (status)
             {

@@ -65,7 +65,7 @@ public class Chinies_Rice_Upgrade : UpgradeItems
     {
         if (isUnlocked)
         {
-            base.transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
             ProductsGame.instance.chinies_Rice_Sprite = upgradeOrderImages[unlockedNumber - 1];
             ProductsGame.instance.loadSprites();
 

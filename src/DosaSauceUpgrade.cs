@@ -63,7 +63,7 @@ public class DosaSauceUpgrade : UpgradeItems
 
         if (isUnlocked)
         {
-            (transform).GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
 
             ProductsGame.instance.dosaSauce = upgradeOrderImages[unlockedNumber - 1];
             ProductsGame.instance.loadSprites();

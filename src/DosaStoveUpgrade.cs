@@ -63,7 +63,7 @@ public class DosaStoveUpgrade : UpgradeItems
 
         if (isUnlocked)
         {
-            (transform).GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
 
             if (status)
             {

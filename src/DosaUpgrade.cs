@@ -62,7 +62,7 @@ public class DosaUpgrade : UpgradeItems
 
         if (isUnlocked)
         {
-            (transform).GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
             ProductsGame.instance.dosa = upgradeOrderImages[unlockedNumber - 1];
             ProductsGame.instance.loadSprites();
             if (status)

@@ -63,7 +63,7 @@ public class GolGappyCoinsUpgrade : UpgradeItems
 
         if (isUnlocked)
         {
-            (transform).GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
 
             if (status)
             {
@@ -87,7 +87,7 @@ public class GolGappyCoinsUpgrade : UpgradeItems
     }
     public void changeGlassUpgradeImages(Sprite glass)
     {
-        (transform).GetComponent<Image>().sprite = glass;
+        transform.GetComponent<Image>().sprite = glass;
         for (int i = 0; i < upgradeImages.Length; i++)
         {
             upgradeImages[i] = glass;

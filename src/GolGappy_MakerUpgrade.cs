@@ -70,7 +70,7 @@ public class GolGappy_MakerUpgrade : UpgradeItems
 
         if (isUnlocked)
         {
-            (transform).GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
 
             ProductsGame.instance.golGappy = upgradeOrderImages[unlockedNumber - 1];
             ProductsGame.instance.loadSprites();

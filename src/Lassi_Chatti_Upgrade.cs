@@ -71,7 +71,7 @@ public class Lassi_Chatti_Upgrade : UpgradeItems
 
         if (isUnlocked)
         {
-            (transform).GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
 
             ProductsGame.instance.lassiGlass = upgradeOrderImages[unlockedNumber - 1];
             ProductsGame.instance.loadSprites();

@@ -64,7 +64,7 @@ public class PieCoinsUpgrade : UpgradeItems
     {
         if (isUnlocked)
         {
-            base.transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
 
             if (status)
             {
@@ -89,7 +89,7 @@ public class PieCoinsUpgrade : UpgradeItems
 
     public void changeGlassUpgradeImages(Sprite glass)
     {
-        base.transform.GetComponent<Image>().sprite = glass;
+        transform.GetComponent<Image>().sprite = glass;
 
         for (int i = 0; i < upgradeImages.Length; i++)
         {

@@ -73,7 +73,7 @@ public class PieMakerUpgrade : UpgradeItems
     {
         if (isUnlocked)
         {
-            base.transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
+            transform.GetComponent<Image>().sprite = upgradeImages[unlockedNumber - 1];
             ProductsGame.instance.pieSprite = upgradeOrderImages[unlockedNumber - 1];
             ProductsGame.instance.loadSprites();
 
