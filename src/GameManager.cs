@@ -25,10 +25,10 @@ public class GameManager : MonoBehaviour
     public CakeMaker cakeMaker;
     public PowerUp powerUps;
     public PieMaker pieMaker;
-    public OfferPackManager offerPackMAnager;
+    public OfferPackManager offerPackManager;
     public IndianDishesHolderManager indianDishesHolderManager;
     public SweetManager sweetManager;
-    public Jicer_Soda_Manager juicer_Soda_Mangaer;
+    public Jicer_Soda_Manager juicer_Soda_Manager;
 
     [Header("GameObjects")]
     public GameObject rateDialogue;
@@ -80,7 +80,7 @@ public class GameManager : MonoBehaviour
     public Image imageOfAlertDialogue;
     public Sprite[] iconOfAlertDialogue;
     public Animation adButton;
-    public GameObject BuyDialogueCadies;
+    public GameObject BuyDialogueCandies;
     public Text candiesTimerValue;
     public int itemIsInBinCount;
     public int itemIsInBinIcon;
@@ -161,7 +161,7 @@ public class GameManager : MonoBehaviour
         yield return new WaitForSeconds(4f);
         powerUps.resetPowerUps();
         gamePlayUI.SetActive(false);
-        offerPackMAnager.showAvailabeOfferPack(true);
+        offerPackManager.showAvailabeOfferPack(true);
         gameComplete.levelFailed();
     }
 
@@ -173,7 +173,7 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            offerPackMAnager.showAvailabeOfferPack(true);
+            offerPackManager.showAvailabeOfferPack(true);
             gameComplete.levelFailed();
         }
     }
@@ -252,7 +252,7 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            offerPackMAnager.showAvailabeOfferPack(true);
+            offerPackManager.showAvailabeOfferPack(true);
             gameComplete.levelFailed();
         }
     }
@@ -290,7 +290,7 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            offerPackMAnager.showAvailabeOfferPack(true);
+            offerPackManager.showAvailabeOfferPack(true);
             gameComplete.levelCompleted();
         }
         a++;
@@ -393,7 +393,7 @@ public class GameManager : MonoBehaviour
                 break;
             case 1:
                 pieMaker.upgradeItem();
-                juicer_Soda_Mangaer.upgradeItem();
+                juicer_Soda_Manager.upgradeItem();
                 break;
             case 2:
                 indianDishesHolderManager.upgradeItems();
@@ -426,7 +426,7 @@ public class GameManager : MonoBehaviour
 
     public void fillSodaGlass()
     {
-        juicer_Soda_Mangaer.startPouingOfJuicer();
+        juicer_Soda_Manager.startPouingOfJuicer();
     }
 
     public void changePLateImage()
@@ -650,7 +650,7 @@ public class GameManager : MonoBehaviour
         rateDialogue.transform.DOScale(new Vector3(0.5f, 0.5f, 0.5f), 0.3f).OnComplete(() =>
         {
             rateDialogue.SetActive(false);
-            offerPackMAnager.showAvailabeOfferPack(true);
+            offerPackManager.showAvailabeOfferPack(true);
             gameComplete.levelCompleted();
         });
     }
@@ -748,7 +748,7 @@ public class GameManager : MonoBehaviour
             {
                 warningDialogue.transform.parent.gameObject.SetActive(false);
                 warningDialogue.SetActive(false);
-                offerPackMAnager.showAvailabeOfferPack(true);
+                offerPackManager.showAvailabeOfferPack(true);
                 gameComplete.levelFailed();
             });
         });
@@ -845,7 +845,7 @@ public class GameManager : MonoBehaviour
 
     public void closeOfferPack()
     {
-        offerPackMAnager.closeOfferPack();
+        offerPackManager.closeOfferPack();
     }
 
     public void autoServePowerUpisActive()
@@ -870,11 +870,11 @@ public class GameManager : MonoBehaviour
 
     public void CandiesDialogueShow()
     {
-        BuyDialogueCadies.transform.parent.gameObject.SetActive(true);
-        BuyDialogueCadies.SetActive(true);
-        BuyDialogueCadies.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f), 0.1f).OnComplete(() =>
+        BuyDialogueCandies.transform.parent.gameObject.SetActive(true);
+        BuyDialogueCandies.SetActive(true);
+        BuyDialogueCandies.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f), 0.1f).OnComplete(() =>
         {
-            BuyDialogueCadies.transform.DOScale(new Vector3(1.2f, 1.2f, 1.2f), 0.1f).OnComplete(() =>
+            BuyDialogueCandies.transform.DOScale(new Vector3(1.2f, 1.2f, 1.2f), 0.1f).OnComplete(() =>
             {
                 Time.timeScale = 0.0001f;
             });
@@ -884,12 +884,12 @@ public class GameManager : MonoBehaviour
     public void CandiesDialogueClose()
     {
         Time.timeScale = 1f;
-        BuyDialogueCadies.transform.DOScale(new Vector3(1.1f, 1.1f, 1.1f), 0.1f).OnComplete(() =>
+        BuyDialogueCandies.transform.DOScale(new Vector3(1.1f, 1.1f, 1.1f), 0.1f).OnComplete(() =>
         {
-            BuyDialogueCadies.transform.DOScale(new Vector3(0.3f, 0.3f, 0.3f), 0.2f).OnComplete(() =>
+            BuyDialogueCandies.transform.DOScale(new Vector3(0.3f, 0.3f, 0.3f), 0.2f).OnComplete(() =>
             {
-                BuyDialogueCadies.SetActive(false);
-                BuyDialogueCadies.transform.parent.gameObject.SetActive(false);
+                BuyDialogueCandies.SetActive(false);
+                BuyDialogueCandies.transform.parent.gameObject.SetActive(false);
             });
         });
     }

@@ -32,7 +32,7 @@ partial class GamePlayScene
         ui = Part<UiMAnager>("UiManager", managers);
         customers = Part<CustomerManager>("CustomerManager", managers);
         complete = Part<GameComplete>("GameComplete", managers);
-        gm.offerPackMAnager = Part<OfferPackManager>("OfferPackManager", managers);
+        gm.offerPackManager = Part<OfferPackManager>("OfferPackManager", managers);
         gm.uiManager = ui;
         gm.customerManager = customers;
         gm.gameComplete = complete;
@@ -58,7 +58,7 @@ partial class GamePlayScene
         Customers();
         Hud();
         Dialogues();
-        Scenes.OfferPacks(null, gm.offerPackMAnager, shop.GetComponent<Shop>());
+        Scenes.OfferPacks(null, gm.offerPackManager, shop.GetComponent<Shop>());
         Transform loading = Kit.Img("Loading", null, false).transform;
         ui.loading = loading.gameObject;
         ui.fillLoadingImage = Kit.Img("LoadingBar", loading);
@@ -210,7 +210,7 @@ partial class GamePlayScene
         gm.powerUps = powerUps;
         AutoServe(hud, powerUps);
 
-        gm.offerPackMAnager.offerButton = Kit.Img("OfferButton", hud).gameObject.AddComponent<Button>();
+        gm.offerPackManager.offerButton = Kit.Img("OfferButton", hud).gameObject.AddComponent<Button>();
         BonusHud(hud);
     }
 
@@ -280,7 +280,7 @@ partial class GamePlayScene
         Kit.Btn("NotNowButton", rate.transform, gm.clickOnNotNow);
 
         GameObject candies = Kit.Img("CandiesDialogue", popups, false).gameObject;
-        gm.BuyDialogueCadies = candies;
+        gm.BuyDialogueCandies = candies;
         Kit.Label("CandiesText", candies.transform, "Out of candies! Watch a video for 2 candies.");
         Kit.Btn("WatchVideoButton", candies.transform, gm.WatchVideoAd);
         Kit.Btn("CloseButton", candies.transform, gm.CandiesDialogueClose);

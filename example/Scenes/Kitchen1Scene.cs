@@ -120,6 +120,6 @@ partial class GamePlayScene
         }
 
         glassHolders.sodaGlassHolders = Holders<GlassHolder_Soda>("SodaHolder", kitchen, glassHolders);
-        gm.juicer_Soda_Mangaer = machine;
+        gm.juicer_Soda_Manager = machine;
     }
 }
