@@ -35,7 +35,7 @@ public class Fish : CookingItem
             }
             transform.GetComponent<Image>().sprite = cookingItemRawImages[2];
             plateCookingItemImage = cookingItemPlate[2];
-            cookingItemManager.changePLateImage();
+            cookingItemManager.changePlateImage();
         }
     }
 

@@ -129,7 +129,7 @@ public class GameManager : MonoBehaviour
         if (customerCounter <= totalCustomersOfLevel)
         {
             uiManager.descreaseCustomerCounter();
-            prePareOrder();
+            prepareOrder();
             customerManager.sendCustomerWithOrder(idsOfOrders, currentTask);
         }
         else if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
@@ -429,9 +429,9 @@ public class GameManager : MonoBehaviour
         juicer_Soda_Manager.startPouingOfJuicer();
     }
 
-    public void changePLateImage()
+    public void changePlateImage()
     {
-        plateManager.changePLateImage();
+        plateManager.changePlateImage();
     }
 
     public void jugFillGlass(GameObject glass)
@@ -524,7 +524,7 @@ public class GameManager : MonoBehaviour
         }
     }
 
-    public void prePareOrder()
+    public void prepareOrder()
     {
         if (customerCounter <= ItemsEconomy.instance.levelDataList.Count)
         {
@@ -569,7 +569,7 @@ public class GameManager : MonoBehaviour
         plateManager.adAdOn(vegi);
     }
 
-    public void placeMeatInPLate(GameObject item)
+    public void placeMeatInPlate(GameObject item)
     {
         plateManager.placeCookingItemInPlate(item);
     }

@@ -212,7 +212,7 @@ public class PlateManager : MonoBehaviour {
 	}
 		
 
-	public void changePLateImage()
+	public void changePlateImage()
 	{
 		for (int i = 0; i < fishPlates.Length; i++) {
 			fishPlates [i].changeImageToLongPlate ();

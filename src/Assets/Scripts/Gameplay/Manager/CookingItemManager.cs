@@ -29,7 +29,7 @@ public class CookingItemManager : MonoBehaviour
 
     public void placeMeatInPlate(GameObject meat)
     {
-        gameManager.placeMeatInPLate(meat);
+        gameManager.placeMeatInPlate(meat);
     }
 
     public void itemIsInBin(int number)
@@ -52,9 +52,9 @@ public class CookingItemManager : MonoBehaviour
         }
     }
 
-    public void changePLateImage()
+    public void changePlateImage()
     {
-        gameManager.changePLateImage();
+        gameManager.changePlateImage();
     }
     // Update is called once per frame
     void Update()
