@@ -128,7 +128,7 @@ public class GameManager : MonoBehaviour
         customerCounter++;
         if (customerCounter <= totalCustomersOfLevel)
         {
-            uiManager.descreaseCustomerCounter();
+            uiManager.decreaseCustomerCounter();
             prepareOrder();
             customerManager.sendCustomerWithOrder(idsOfOrders, currentTask);
         }
@@ -400,7 +400,7 @@ public class GameManager : MonoBehaviour
                 break;
             case 3:
                 indianDishesHolderManager.upgradeItems();
-                sweetManager.upgradItems();
+                sweetManager.upgradeItems();
                 break;
         }
         stoveManager.upgradeStoves();
@@ -409,7 +409,7 @@ public class GameManager : MonoBehaviour
         vegitableManager.upgradeVegitable();
         glassHolderManager.upgradeGlassHolders();
         vegitableManager.upgradeVegitable();
-        sauceManager.upgradSauce();
+        sauceManager.upgradeSauce();
         dessertHolderManager.upgradeCakeHolder();
         candies.DoActiveItems();
     }
@@ -426,7 +426,7 @@ public class GameManager : MonoBehaviour
 
     public void fillSodaGlass()
     {
-        juicer_Soda_Manager.startPouingOfJuicer();
+        juicer_Soda_Manager.startPouringOfJuicer();
     }
 
     public void changePlateImage()
@@ -736,7 +736,7 @@ public class GameManager : MonoBehaviour
         ConsoliGSSUtills.showAd(5);
     }
 
-    public void clickOnNoButtonOdWarningDialogue()
+    public void clickOnNoButtonOfWarningDialogue()
     {
         SoundManager._instance.buttonSound(0.3f);
         SoundManager._instance.popUpSound(0.3f);

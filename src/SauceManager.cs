@@ -23,7 +23,7 @@ public class SauceManager : MonoBehaviour {
 		gameManager.clickeOnSauce (sauce);
 	}
 
-	public void upgradSauce()
+	public void upgradeSauce()
 	{
 		for(int i = 0; i < sauces.Length; i++){
 			sauces [i].upgradeItem ();

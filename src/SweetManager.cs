@@ -19,7 +19,7 @@ public class SweetManager : MonoBehaviour
     {
 	gameManager.clickeOnSweet(sauce);
     }
-    public void upgradItems()
+    public void upgradeItems()
     {
         for (int i = 0; i < sweets.Length; i++)
         {

@@ -60,7 +60,7 @@ public class UiMAnager : MonoBehaviour
     {
         return combo.getComboCoins();
     }
-    public void clickOnContineuButton(GameObject dialogue)
+    public void clickOnContinueButton(GameObject dialogue)
     {
         gameManager.gamePlayUI.SetActive(true);
         SoundManager._instance.buttonSound(.3f);
@@ -162,7 +162,7 @@ public class UiMAnager : MonoBehaviour
     {
         targetedScript.setTargetIconAndText(currentTask, targetTotal,sideTarget);
     }
-    public void descreaseCustomerCounter()
+    public void decreaseCustomerCounter()
     {
         timerOrCustomer.subtractCustomer();
     }

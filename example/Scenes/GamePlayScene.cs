@@ -253,14 +253,14 @@ partial class GamePlayScene
         GameObject pause = Kit.Img("PauseDialogue", popups, false).gameObject;
         ui.pauseDialogue = pause;
         Kit.Label("PauseText", pause.transform, "Paused");
-        Kit.Btn("ContinueButton", pause.transform, () => ui.clickOnContineuButton(pause));
+        Kit.Btn("ContinueButton", pause.transform, () => ui.clickOnContinueButton(pause));
         Kit.Btn("ExitButton", pause.transform, ui.clickOnExitButton);
 
         GameObject exit = Kit.Img("ExitDialogue", popups, false).gameObject;
         ui.energyDialogue = exit;
         Kit.Label("ExitText", exit.transform, "Leave the level? It costs one energy.");
         Kit.Btn("YesButton", exit.transform, ui.clickOnYesEnergyButton);
-        Kit.Btn("NoButton", exit.transform, () => ui.clickOnContineuButton(exit));
+        Kit.Btn("NoButton", exit.transform, () => ui.clickOnContinueButton(exit));
 
         GameObject warning = Kit.Img("WarningDialogue", popups, false).gameObject;
         gm.warningDialogue = warning;
@@ -270,7 +270,7 @@ partial class GamePlayScene
         gm.iconOfAlertDialogue = new[] { Kit.Art("OutOfTime"), Kit.Art("OutOfCustomers") };
         Button buy = Kit.Btn("BuyButton", warning.transform, gm.clickOnBuyButtonOfWarningDialogue);
         gm.priceOfWarningDialogue = Kit.Label("GemsPriceText", buy.transform);
-        Kit.Btn("NoButton", warning.transform, gm.clickOnNoButtonOdWarningDialogue);
+        Kit.Btn("NoButton", warning.transform, gm.clickOnNoButtonOfWarningDialogue);
 
         GameObject rate = Kit.Img("RateDialogue", popups, false).gameObject;
         gm.rateDialogue = rate;

@@ -325,7 +325,7 @@ public class GameComplete : MonoBehaviour {
 		CustomAnalytics.logDesignEvent("rewarded_ad_shown_coins_gameplay");
 	}
 
-	public void calickOnSkipLevelWatchVedio () {
+	public void clickOnSkipLevelWatchVideo () {
 		SoundManager._instance.buttonSound(0.3f);
 		ConsoliGSSUtills.showRewardedVideo();
 		CustomAnalytics.logDesignEvent("rewarded_ad_shown_levelskip:" + gameManager.levelNumber);

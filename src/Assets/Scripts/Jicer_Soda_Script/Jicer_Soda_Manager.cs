@@ -45,10 +45,10 @@ public class Jicer_Soda_Manager : MonoBehaviour
             GetComponent<Image>().sprite = upgradeImage[0];
             head.sprite = headImage[0];
         }
-        startPouingOfJuicer();
+        startPouringOfJuicer();
     }
 
-    public void startPouingOfJuicer()
+    public void startPouringOfJuicer()
     {
         for (int i = 0; i < juicerSoda.Length; i++)
         {

@@ -7,7 +7,7 @@ public class FriesHolderManager : MonoBehaviour
     [Header("Scripts")]
     public FriesHolder[] friesHolders;
 
-    public void placeFriessOnTable(GameObject fries)
+    public void placeFriesOnTable(GameObject fries)
     {
         for (int i = 0; i < friesHolders.Length; i++)
         {
