@@ -282,19 +282,19 @@ public class GameManager : MonoBehaviour
     void levelCompleted()
     {
         isSucceeded = true;
-        int a = PlayerPrefs.GetInt(GameConstants.dialogueCounter, 0);
-        if (a == 5 && PlayerPrefs.GetInt("callRateDialogue", 0) == 0)
+        int dialogueCounter = PlayerPrefs.GetInt(GameConstants.dialogueCounter, 0);
+        if (dialogueCounter == 5 && PlayerPrefs.GetInt("callRateDialogue", 0) == 0)
         {
             callRateDialogue();
-            a = 0;
+            dialogueCounter = 0;
         }
         else
         {
             offerPackManager.showAvailabeOfferPack(true);
             gameComplete.levelCompleted();
         }
-        a++;
-        PlayerPrefs.SetInt(GameConstants.dialogueCounter, a);
+        dialogueCounter++;
+        PlayerPrefs.SetInt(GameConstants.dialogueCounter, dialogueCounter);
     }
     #endregion
     #region ## public methods ##

@@ -163,7 +163,7 @@ partial class GamePlayScene
 
         TimerOrCustomer clock = ImgPart<TimerOrCustomer>("TimerOrCustomer", hud);
         clock.uiManager = ui;
-        clock.customerOfTimer = Kit.Img("TaskIcon", clock.transform);
+        clock.customerOrTimer = Kit.Img("TaskIcon", clock.transform);
         clock.customerOrTimerSprite = new[] { Kit.Art("TimeLeft"), Kit.Art("CustomersLeft") };
         clock.textOfTask = Kit.Label("TaskText", clock.transform);
         clock.timeToAdd = 40;   // the warning dialogue offers "40 Seconds More"

@@ -38,10 +38,10 @@ public class Combo : MonoBehaviour
             timeToIncrease += 2f;//Time is incremented by this
         }
 
-        int num = UnityEngine.Random.Range(0, comboCounter);
-        comboCoins += (num * coins); 
+        int comboMultiplier = UnityEngine.Random.Range(0, comboCounter);
+        comboCoins += (comboMultiplier * coins); 
         animateCircleOfCombo();
-        ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = num * coins;
+        ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = comboMultiplier * coins;
 
     }
 

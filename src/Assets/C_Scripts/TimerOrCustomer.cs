@@ -10,7 +10,7 @@ public class TimerOrCustomer : MonoBehaviour
 
     [Header("UI Stuff")]
     public Text textOfTask;
-    public Image customerOfTimer;
+    public Image customerOrTimer;
     public Sprite[] customerOrTimerSprite;
 
     [Header("Variables")]
@@ -30,7 +30,7 @@ public class TimerOrCustomer : MonoBehaviour
         {
             if (i == iconNumber)
             {
-                customerOfTimer.sprite = customerOrTimerSprite[i];
+                customerOrTimer.sprite = customerOrTimerSprite[i];
             }
         }
         if (iconNumber == 0)//time

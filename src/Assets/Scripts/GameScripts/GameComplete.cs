@@ -17,7 +17,7 @@ public class GameComplete : MonoBehaviour {
 	public GameObject[] nextButtons;
 
 	[Header("UI Stuff")]
-	private int randomGemsToAdd;
+	private int gemsToAdd;
 	public Image congradulationText;
 	public Image targetImageOnLevelFail;
 	public Sprite[] targetImageSprite;
@@ -38,7 +38,7 @@ public class GameComplete : MonoBehaviour {
 	public Text targetCoinsTextForLevelover;
 	public Text targetGemsTextForLevelover;
 
-	int number = 0;
+	int thousandsOfCoins = 0;
 	int gems = 0;
 
 	void OnEnable () {
@@ -52,13 +52,13 @@ public class GameComplete : MonoBehaviour {
 	public void levelCompleted() {
 		addCoinsInLeaderBoard();
 		if(gameManager.subLevelNumber == 0) {
-			randomGemsToAdd = 2;
+			gemsToAdd = 2;
 		}
 		else if(gameManager.subLevelNumber == 1) {
-			randomGemsToAdd = 3;
+			gemsToAdd = 3;
 		}
 		else if(gameManager.subLevelNumber == 2) {
-			randomGemsToAdd = 5;
+			gemsToAdd = 5;
 		}
 		CustomAnalytics.logLevelCompleted(gameManager.levelNumber + "" , gameManager.subLevelNumber.ToString ());
 		if(ItemsEconomy.instance.coinsForWatchVideo(gameManager.currentCoins) == 2) {
@@ -67,7 +67,7 @@ public class GameComplete : MonoBehaviour {
 		else {
 			watchVideoText[0].text = ItemsEconomy.instance.coinsForWatchVideo(gameManager.currentCoins).ToString() + " Coins";
 		}
-		ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = randomGemsToAdd;
+		ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = gemsToAdd;
 
 		if(gameManager != null) {
 			gameManager.showGems();
@@ -184,7 +184,7 @@ public class GameComplete : MonoBehaviour {
 		for(int i = 0;i < nextButtons.Length;i++) {
 			nextButtons[i].SetActive(true);
 		}
-		gemsText.text = randomGemsToAdd.ToString();
+		gemsText.text = gemsToAdd.ToString();
 		combinationOfReward[1].transform.DOScale(new Vector3(1, 1, 1), 0.2f);
 		yield return new WaitForSeconds(0.2f);
 		SoundManager._instance.itemUnlockSound(0.3f);
@@ -243,9 +243,9 @@ public class GameComplete : MonoBehaviour {
 			}		
 		}
 		if(PlayerPrefs.GetInt(GameConstants.bunusLevelCheck,0) == 1) {
-			number = gameManager.currentCoins / 1000;
-			if(number > 0) {
-				gems = number * 5;
+			thousandsOfCoins = gameManager.currentCoins / 1000;
+			if(thousandsOfCoins > 0) {
+				gems = thousandsOfCoins * 5;
 				ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = gems;
 
 			}
@@ -277,15 +277,15 @@ public class GameComplete : MonoBehaviour {
 	}
 
 	public void callAd () {
-		int Counter = PlayerPrefs.GetInt(GameConstants.adsCounter, 0);
-		if(Counter == 1) {
+		int adsCounter = PlayerPrefs.GetInt(GameConstants.adsCounter, 0);
+		if(adsCounter == 1) {
 			ConsoliGSSUtills.showAd(2);
-			Counter = 0;
+			adsCounter = 0;
 		}
 		else {
-			Counter++;
+			adsCounter++;
 		}
-		PlayerPrefs.SetInt(GameConstants.adsCounter, Counter);
+		PlayerPrefs.SetInt(GameConstants.adsCounter, adsCounter);
 	}
 
 	public void clickOnReplay() {

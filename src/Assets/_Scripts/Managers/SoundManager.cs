@@ -386,8 +386,8 @@ public void maleWaitingSound(float volume){
 public void itemCookSound(float volume = 0.3f){
 
 		if (PlayerPrefs.GetInt (GameConstants.soundStatus, 1) == 1) {
-			int randonSound = Random.Range (0, itemCook.Length);
-			soundAudioSource.PlayOneShot (itemCook [randonSound], volume);
+			int randomSound = Random.Range (0, itemCook.Length);
+			soundAudioSource.PlayOneShot (itemCook [randomSound], volume);
 		}
 	}
 

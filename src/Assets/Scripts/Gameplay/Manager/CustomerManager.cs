@@ -138,7 +138,7 @@ public class CustomerManager : MonoBehaviour
     
 
 
-    public void sendCustomerWithOrder(List<string> orderIDs , int isThumbsUpTarget)
+    public void sendCustomerWithOrder(List<string> orderIDs , int targetedObjectNumber)
     {
         Customer _customer = null;
 
@@ -175,7 +175,7 @@ public class CustomerManager : MonoBehaviour
                     customerStayPosition[i].customerHoldingSpace = _customer;
                     customerOnTableList.Add(_customer);
                     _customer.customerStayPosition = customerStayPosition[i];
-                    _customer.sendCustomerWithOrder(orderIDs , isThumbsUpTarget);
+                    _customer.sendCustomerWithOrder(orderIDs , targetedObjectNumber);
                     break;
                 }
             }
@@ -192,21 +192,21 @@ public class CustomerManager : MonoBehaviour
     {
         if (customerOnTableList.Count > 0)
         {
-            int _orderOfAnyCustomer = 0;
+            int _angryCustomerNumber = 0;
             for (int i = 0; i < customerOnTableList.Count; i++)
             {
                 if (customerOnTableList[i].isAngery)
                 {
-                    if (!customerOnTableList[_orderOfAnyCustomer].isAngery || customerOnTableList[_orderOfAnyCustomer].timeOfCustomer > customerOnTableList[i].timeOfCustomer)
+                    if (!customerOnTableList[_angryCustomerNumber].isAngery || customerOnTableList[_angryCustomerNumber].timeOfCustomer > customerOnTableList[i].timeOfCustomer)
                     {
-                        _orderOfAnyCustomer = i;
+                        _angryCustomerNumber = i;
                     }
 
                 }
             }
-            if (customerOnTableList[_orderOfAnyCustomer].isAngery)
+            if (customerOnTableList[_angryCustomerNumber].isAngery)
             {
-                return _orderOfAnyCustomer;
+                return _angryCustomerNumber;
             }
         }
         return -1;
@@ -300,17 +300,17 @@ public class CustomerManager : MonoBehaviour
 
     IEnumerator checkIfAllPositionsAreFree()
     {
-        bool willThisWork = false;
+        bool isAnyPositionOccupied = false;
         yield return new WaitForSeconds(3f);
 
         for (int i = 0; i < customerStayPosition.Length; i++)
         {
             if (customerStayPosition[i].isOccupied)
             {
-                willThisWork = true;
+                isAnyPositionOccupied = true;
             }
         }
-        if (!willThisWork && gameManager != null && !gameManager.isGameCompleted)
+        if (!isAnyPositionOccupied && gameManager != null && !gameManager.isGameCompleted)
         {
         }
     }
