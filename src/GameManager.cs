@@ -69,7 +69,7 @@ public class GameManager : MonoBehaviour
     public bool isGameCompleted;
     public bool doubleCoinsOn;
     public bool isWarningDialogueClicked;
-    public Text warningdialogueText;
+    public Text warningDialogueText;
     public Text warningHeading;
     public Text textForCoins;
     public Text textForGems;
@@ -208,7 +208,7 @@ public class GameManager : MonoBehaviour
                     priceOfWarningDialogue.text = randomGemNumber.ToString();
                     imageOfAlertDialogue.sprite = iconOfAlertDialogue[0];
                     warningHeading.text = "Out of Time!";
-                    warningdialogueText.text = "Want 40 Seconds More?";
+                    warningDialogueText.text = "Want 40 Seconds More?";
                     CustomAnalytics.logDesignEvent("more_time_offer_shown");
                 }
                 else
@@ -216,7 +216,7 @@ public class GameManager : MonoBehaviour
                     priceOfWarningDialogue.text = randomGemNumber.ToString();
                     imageOfAlertDialogue.sprite = iconOfAlertDialogue[1];
                     warningHeading.text = "Out of Customers!";
-                    warningdialogueText.text = "Want 4 Customers More?";
+                    warningDialogueText.text = "Want 4 Customers More?";
                     CustomAnalytics.logDesignEvent("more_customer_offer_shown");
                 }
             }
@@ -228,7 +228,7 @@ public class GameManager : MonoBehaviour
                     priceOfWarningDialogue.text = randomGemNumber.ToString();
                     imageOfAlertDialogue.sprite = iconOfAlertDialogue[0];
                     warningHeading.text = "Out of Time!";
-                    warningdialogueText.text = "Want 40 Seconds More?";
+                    warningDialogueText.text = "Want 40 Seconds More?";
                     CustomAnalytics.logDesignEvent("more_time_offer_shown_nogems");
                 }
                 else
@@ -236,7 +236,7 @@ public class GameManager : MonoBehaviour
                     priceOfWarningDialogue.text = randomGemNumber.ToString();
                     imageOfAlertDialogue.sprite = iconOfAlertDialogue[1];
                     warningHeading.text = "Out of Customers!";
-                    warningdialogueText.text = "Want 4 Customers More?";
+                    warningDialogueText.text = "Want 4 Customers More?";
                     CustomAnalytics.logDesignEvent("more_customer_offer_shown_nogems");
                 }
             }

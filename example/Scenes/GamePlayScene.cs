@@ -265,7 +265,7 @@ partial class GamePlayScene
         GameObject warning = Kit.Img("WarningDialogue", popups, false).gameObject;
         gm.warningDialogue = warning;
         gm.warningHeading = Kit.Label("WarningHeading", warning.transform);
-        gm.warningdialogueText = Kit.Label("WarningText", warning.transform);
+        gm.warningDialogueText = Kit.Label("WarningText", warning.transform);
         gm.imageOfAlertDialogue = Kit.Img("AlertIcon", warning.transform);
         gm.iconOfAlertDialogue = new[] { Kit.Art("OutOfTime"), Kit.Art("OutOfCustomers") };
         Button buy = Kit.Btn("BuyButton", warning.transform, gm.clickOnBuyButtonOfWarningDialogue);

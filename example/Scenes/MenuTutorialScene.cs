@@ -12,6 +12,6 @@ public static partial class Scenes
         tutorial.bgsForTutorial = new GameObject[0];
         tutorial.dialogueBar = new GameObject[0];
         tutorial.dialogueBarPositions = new Transform[0];
-        tutorial.textOfCharecter = new Text[0];
+        tutorial.textOfCharacter = new Text[0];
     }
 }

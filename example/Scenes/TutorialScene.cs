@@ -28,11 +28,11 @@ partial class GamePlayScene
             Spotlights(table);
 
         tutorial.dialogueBar = new GameObject[3];
-        tutorial.textOfCharecter = new Text[3];
+        tutorial.textOfCharacter = new Text[3];
         for (int i = 0; i < tutorial.dialogueBar.Length; i++)
         {
             tutorial.dialogueBar[i] = Kit.Img("TutorialBar" + (i + 1), tutorial.transform, false).gameObject;
-            tutorial.textOfCharecter[i] = Kit.Label("TutorialText", tutorial.dialogueBar[i].transform);
+            tutorial.textOfCharacter[i] = Kit.Label("TutorialText", tutorial.dialogueBar[i].transform);
         }
         // Where the bars show (1-3) and where they wait off screen (4-5): places, nothing to see.
         tutorial.dialogueBarPositions = new Transform[5];

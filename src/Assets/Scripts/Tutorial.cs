@@ -18,7 +18,7 @@ public class Tutorial : MonoBehaviour {
     public GameObject dialogueBarBurn;
     public GameObject BGBurn;
     public Transform dialogueBarPositionsBurn;
-    public Text[] textOfCharecter;
+    public Text[] textOfCharacter;
     public GameObject[] bgsForTutorial;
     public Coroutine textCorutine;
     void Start() {
@@ -641,7 +641,7 @@ public class Tutorial : MonoBehaviour {
         {
         bgsForTutorial[bgNumber].SetActive(true);
         dialogueBar[dialoguebarNumber].SetActive(true);
-        textOfCharecter[dialoguebarNumber].text = text;
+        textOfCharacter[dialoguebarNumber].text = text;
         dialogueBar[dialoguebarNumber].transform.DOMove(dialogueBarPositions[dialoguebarNumber].position, 0.3f)
                                 .OnComplete(() => {
                                     dialogueBar[dialoguebarNumber].SetActive(true);

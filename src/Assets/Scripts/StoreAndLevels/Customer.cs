@@ -193,7 +193,7 @@ public class Customer : MonoBehaviour
             StopCoroutine(timerCoroutineOfCustomer);
         }
 
-        customerManager.removecustomerFromList(this);
+        customerManager.removeCustomerFromList(this);
         coinsParticles.SetActive(false);
         SoundManager._instance.coinsAddSound(0.1f);
 

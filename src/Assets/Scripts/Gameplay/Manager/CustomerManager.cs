@@ -289,7 +289,7 @@ public class CustomerManager : MonoBehaviour
         }
     }
 
-    public void removecustomerFromList(Customer customer)
+    public void removeCustomerFromList(Customer customer)
     {
         customerOnTableList.Remove(customer);
     }
