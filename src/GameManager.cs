@@ -25,10 +25,10 @@ public class GameManager : MonoBehaviour
     public CakeMaker cakeMaker;
     public PowerUp powerUps;
     public PieMaker pieMaker;
-    public OfferPackManager offerPackMAnager;
+    public OfferPackManager offerPackManager;
     public IndianDishesHolderManager indianDishesHolderManager;
     public SweetManager sweetManager;
-    public Jicer_Soda_Manager juicer_Soda_Mangaer;
+    public Jicer_Soda_Manager juicer_Soda_Manager;
 
     [Header("GameObjects")]
     public GameObject rateDialogue;
@@ -69,7 +69,7 @@ public class GameManager : MonoBehaviour
     public bool isGameCompleted;
     public bool doubleCoinsOn;
     public bool isWarningDialogueClicked;
-    public Text warningdialogueText;
+    public Text warningDialogueText;
     public Text warningHeading;
     public Text textForCoins;
     public Text textForGems;
@@ -80,7 +80,7 @@ public class GameManager : MonoBehaviour
     public Image imageOfAlertDialogue;
     public Sprite[] iconOfAlertDialogue;
     public Animation adButton;
-    public GameObject BuyDialogueCadies;
+    public GameObject BuyDialogueCandies;
     public Text candiesTimerValue;
     public int itemIsInBinCount;
     public int itemIsInBinIcon;
@@ -128,8 +128,8 @@ public class GameManager : MonoBehaviour
         customerCounter++;
         if (customerCounter <= totalCustomersOfLevel)
         {
-            uiManager.descreaseCustomerCounter();
-            prePareOrder();
+            uiManager.decreaseCustomerCounter();
+            prepareOrder();
             customerManager.sendCustomerWithOrder(idsOfOrders, currentTask);
         }
         else if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
@@ -161,7 +161,7 @@ public class GameManager : MonoBehaviour
         yield return new WaitForSeconds(4f);
         powerUps.resetPowerUps();
         gamePlayUI.SetActive(false);
-        offerPackMAnager.showAvailabeOfferPack(true);
+        offerPackManager.showAvailabeOfferPack(true);
         gameComplete.levelFailed();
     }
 
@@ -173,7 +173,7 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            offerPackMAnager.showAvailabeOfferPack(true);
+            offerPackManager.showAvailabeOfferPack(true);
             gameComplete.levelFailed();
         }
     }
@@ -208,7 +208,7 @@ public class GameManager : MonoBehaviour
                     priceOfWarningDialogue.text = randomGemNumber.ToString();
                     imageOfAlertDialogue.sprite = iconOfAlertDialogue[0];
                     warningHeading.text = "Out of Time!";
-                    warningdialogueText.text = "Want 40 Seconds More?";
+                    warningDialogueText.text = "Want 40 Seconds More?";
                     CustomAnalytics.logDesignEvent("more_time_offer_shown");
                 }
                 else
@@ -216,7 +216,7 @@ public class GameManager : MonoBehaviour
                     priceOfWarningDialogue.text = randomGemNumber.ToString();
                     imageOfAlertDialogue.sprite = iconOfAlertDialogue[1];
                     warningHeading.text = "Out of Customers!";
-                    warningdialogueText.text = "Want 4 Customers More?";
+                    warningDialogueText.text = "Want 4 Customers More?";
                     CustomAnalytics.logDesignEvent("more_customer_offer_shown");
                 }
             }
@@ -228,7 +228,7 @@ public class GameManager : MonoBehaviour
                     priceOfWarningDialogue.text = randomGemNumber.ToString();
                     imageOfAlertDialogue.sprite = iconOfAlertDialogue[0];
                     warningHeading.text = "Out of Time!";
-                    warningdialogueText.text = "Want 40 Seconds More?";
+                    warningDialogueText.text = "Want 40 Seconds More?";
                     CustomAnalytics.logDesignEvent("more_time_offer_shown_nogems");
                 }
                 else
@@ -236,7 +236,7 @@ public class GameManager : MonoBehaviour
                     priceOfWarningDialogue.text = randomGemNumber.ToString();
                     imageOfAlertDialogue.sprite = iconOfAlertDialogue[1];
                     warningHeading.text = "Out of Customers!";
-                    warningdialogueText.text = "Want 4 Customers More?";
+                    warningDialogueText.text = "Want 4 Customers More?";
                     CustomAnalytics.logDesignEvent("more_customer_offer_shown_nogems");
                 }
             }
@@ -252,7 +252,7 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            offerPackMAnager.showAvailabeOfferPack(true);
+            offerPackManager.showAvailabeOfferPack(true);
             gameComplete.levelFailed();
         }
     }
@@ -282,19 +282,19 @@ public class GameManager : MonoBehaviour
     void levelCompleted()
     {
         isSucceeded = true;
-        int a = PlayerPrefs.GetInt(GameConstants.dialogueCounter, 0);
-        if (a == 5 && PlayerPrefs.GetInt("callRateDialogue", 0) == 0)
+        int dialogueCounter = PlayerPrefs.GetInt(GameConstants.dialogueCounter, 0);
+        if (dialogueCounter == 5 && PlayerPrefs.GetInt("callRateDialogue", 0) == 0)
         {
             callRateDialogue();
-            a = 0;
+            dialogueCounter = 0;
         }
         else
         {
-            offerPackMAnager.showAvailabeOfferPack(true);
+            offerPackManager.showAvailabeOfferPack(true);
             gameComplete.levelCompleted();
         }
-        a++;
-        PlayerPrefs.SetInt(GameConstants.dialogueCounter, a);
+        dialogueCounter++;
+        PlayerPrefs.SetInt(GameConstants.dialogueCounter, dialogueCounter);
     }
     #endregion
     #region ## public methods ##
@@ -393,14 +393,14 @@ public class GameManager : MonoBehaviour
                 break;
             case 1:
                 pieMaker.upgradeItem();
-                juicer_Soda_Mangaer.upgradeItem();
+                juicer_Soda_Manager.upgradeItem();
                 break;
             case 2:
                 indianDishesHolderManager.upgradeItems();
                 break;
             case 3:
                 indianDishesHolderManager.upgradeItems();
-                sweetManager.upgradItems();
+                sweetManager.upgradeItems();
                 break;
         }
         stoveManager.upgradeStoves();
@@ -409,7 +409,7 @@ public class GameManager : MonoBehaviour
         vegitableManager.upgradeVegitable();
         glassHolderManager.upgradeGlassHolders();
         vegitableManager.upgradeVegitable();
-        sauceManager.upgradSauce();
+        sauceManager.upgradeSauce();
         dessertHolderManager.upgradeCakeHolder();
         candies.DoActiveItems();
     }
@@ -426,12 +426,12 @@ public class GameManager : MonoBehaviour
 
     public void fillSodaGlass()
     {
-        juicer_Soda_Mangaer.startPouingOfJuicer();
+        juicer_Soda_Manager.startPouringOfJuicer();
     }
 
-    public void changePLateImage()
+    public void changePlateImage()
     {
-        plateManager.changePLateImage();
+        plateManager.changePlateImage();
     }
 
     public void jugFillGlass(GameObject glass)
@@ -524,7 +524,7 @@ public class GameManager : MonoBehaviour
         }
     }
 
-    public void prePareOrder()
+    public void prepareOrder()
     {
         if (customerCounter <= ItemsEconomy.instance.levelDataList.Count)
         {
@@ -569,7 +569,7 @@ public class GameManager : MonoBehaviour
         plateManager.adAdOn(vegi);
     }
 
-    public void placeMeatInPLate(GameObject item)
+    public void placeMeatInPlate(GameObject item)
     {
         plateManager.placeCookingItemInPlate(item);
     }
@@ -650,7 +650,7 @@ public class GameManager : MonoBehaviour
         rateDialogue.transform.DOScale(new Vector3(0.5f, 0.5f, 0.5f), 0.3f).OnComplete(() =>
         {
             rateDialogue.SetActive(false);
-            offerPackMAnager.showAvailabeOfferPack(true);
+            offerPackManager.showAvailabeOfferPack(true);
             gameComplete.levelCompleted();
         });
     }
@@ -736,7 +736,7 @@ public class GameManager : MonoBehaviour
         ConsoliGSSUtills.showAd(5);
     }
 
-    public void clickOnNoButtonOdWarningDialogue()
+    public void clickOnNoButtonOfWarningDialogue()
     {
         SoundManager._instance.buttonSound(0.3f);
         SoundManager._instance.popUpSound(0.3f);
@@ -748,7 +748,7 @@ public class GameManager : MonoBehaviour
             {
                 warningDialogue.transform.parent.gameObject.SetActive(false);
                 warningDialogue.SetActive(false);
-                offerPackMAnager.showAvailabeOfferPack(true);
+                offerPackManager.showAvailabeOfferPack(true);
                 gameComplete.levelFailed();
             });
         });
@@ -845,7 +845,7 @@ public class GameManager : MonoBehaviour
 
     public void closeOfferPack()
     {
-        offerPackMAnager.closeOfferPack();
+        offerPackManager.closeOfferPack();
     }
 
     public void autoServePowerUpisActive()
@@ -870,11 +870,11 @@ public class GameManager : MonoBehaviour
 
     public void CandiesDialogueShow()
     {
-        BuyDialogueCadies.transform.parent.gameObject.SetActive(true);
-        BuyDialogueCadies.SetActive(true);
-        BuyDialogueCadies.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f), 0.1f).OnComplete(() =>
+        BuyDialogueCandies.transform.parent.gameObject.SetActive(true);
+        BuyDialogueCandies.SetActive(true);
+        BuyDialogueCandies.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f), 0.1f).OnComplete(() =>
         {
-            BuyDialogueCadies.transform.DOScale(new Vector3(1.2f, 1.2f, 1.2f), 0.1f).OnComplete(() =>
+            BuyDialogueCandies.transform.DOScale(new Vector3(1.2f, 1.2f, 1.2f), 0.1f).OnComplete(() =>
             {
                 Time.timeScale = 0.0001f;
             });
@@ -884,12 +884,12 @@ public class GameManager : MonoBehaviour
     public void CandiesDialogueClose()
     {
         Time.timeScale = 1f;
-        BuyDialogueCadies.transform.DOScale(new Vector3(1.1f, 1.1f, 1.1f), 0.1f).OnComplete(() =>
+        BuyDialogueCandies.transform.DOScale(new Vector3(1.1f, 1.1f, 1.1f), 0.1f).OnComplete(() =>
         {
-            BuyDialogueCadies.transform.DOScale(new Vector3(0.3f, 0.3f, 0.3f), 0.2f).OnComplete(() =>
+            BuyDialogueCandies.transform.DOScale(new Vector3(0.3f, 0.3f, 0.3f), 0.2f).OnComplete(() =>
             {
-                BuyDialogueCadies.SetActive(false);
-                BuyDialogueCadies.transform.parent.gameObject.SetActive(false);
+                BuyDialogueCandies.SetActive(false);
+                BuyDialogueCandies.transform.parent.gameObject.SetActive(false);
             });
         });
     }

@@ -32,7 +32,7 @@ partial class GamePlayScene
         ui = Part<UiMAnager>("UiManager", managers);
         customers = Part<CustomerManager>("CustomerManager", managers);
         complete = Part<GameComplete>("GameComplete", managers);
-        gm.offerPackMAnager = Part<OfferPackManager>("OfferPackManager", managers);
+        gm.offerPackManager = Part<OfferPackManager>("OfferPackManager", managers);
         gm.uiManager = ui;
         gm.customerManager = customers;
         gm.gameComplete = complete;
@@ -58,7 +58,7 @@ partial class GamePlayScene
         Customers();
         Hud();
         Dialogues();
-        Scenes.OfferPacks(null, gm.offerPackMAnager, shop.GetComponent<Shop>());
+        Scenes.OfferPacks(null, gm.offerPackManager, shop.GetComponent<Shop>());
         Transform loading = Kit.Img("Loading", null, false).transform;
         ui.loading = loading.gameObject;
         ui.fillLoadingImage = Kit.Img("LoadingBar", loading);
@@ -163,7 +163,7 @@ partial class GamePlayScene
 
         TimerOrCustomer clock = ImgPart<TimerOrCustomer>("TimerOrCustomer", hud);
         clock.uiManager = ui;
-        clock.customerOfTimer = Kit.Img("TaskIcon", clock.transform);
+        clock.customerOrTimer = Kit.Img("TaskIcon", clock.transform);
         clock.customerOrTimerSprite = new[] { Kit.Art("TimeLeft"), Kit.Art("CustomersLeft") };
         clock.textOfTask = Kit.Label("TaskText", clock.transform);
         clock.timeToAdd = 40;   // the warning dialogue offers "40 Seconds More"
@@ -210,7 +210,7 @@ partial class GamePlayScene
         gm.powerUps = powerUps;
         AutoServe(hud, powerUps);
 
-        gm.offerPackMAnager.offerButton = Kit.Img("OfferButton", hud).gameObject.AddComponent<Button>();
+        gm.offerPackManager.offerButton = Kit.Img("OfferButton", hud).gameObject.AddComponent<Button>();
         BonusHud(hud);
     }
 
@@ -253,24 +253,24 @@ partial class GamePlayScene
         GameObject pause = Kit.Img("PauseDialogue", popups, false).gameObject;
         ui.pauseDialogue = pause;
         Kit.Label("PauseText", pause.transform, "Paused");
-        Kit.Btn("ContinueButton", pause.transform, () => ui.clickOnContineuButton(pause));
+        Kit.Btn("ContinueButton", pause.transform, () => ui.clickOnContinueButton(pause));
         Kit.Btn("ExitButton", pause.transform, ui.clickOnExitButton);
 
         GameObject exit = Kit.Img("ExitDialogue", popups, false).gameObject;
         ui.energyDialogue = exit;
         Kit.Label("ExitText", exit.transform, "Leave the level? It costs one energy.");
         Kit.Btn("YesButton", exit.transform, ui.clickOnYesEnergyButton);
-        Kit.Btn("NoButton", exit.transform, () => ui.clickOnContineuButton(exit));
+        Kit.Btn("NoButton", exit.transform, () => ui.clickOnContinueButton(exit));
 
         GameObject warning = Kit.Img("WarningDialogue", popups, false).gameObject;
         gm.warningDialogue = warning;
         gm.warningHeading = Kit.Label("WarningHeading", warning.transform);
-        gm.warningdialogueText = Kit.Label("WarningText", warning.transform);
+        gm.warningDialogueText = Kit.Label("WarningText", warning.transform);
         gm.imageOfAlertDialogue = Kit.Img("AlertIcon", warning.transform);
         gm.iconOfAlertDialogue = new[] { Kit.Art("OutOfTime"), Kit.Art("OutOfCustomers") };
         Button buy = Kit.Btn("BuyButton", warning.transform, gm.clickOnBuyButtonOfWarningDialogue);
         gm.priceOfWarningDialogue = Kit.Label("GemsPriceText", buy.transform);
-        Kit.Btn("NoButton", warning.transform, gm.clickOnNoButtonOdWarningDialogue);
+        Kit.Btn("NoButton", warning.transform, gm.clickOnNoButtonOfWarningDialogue);
 
         GameObject rate = Kit.Img("RateDialogue", popups, false).gameObject;
         gm.rateDialogue = rate;
@@ -280,7 +280,7 @@ partial class GamePlayScene
         Kit.Btn("NotNowButton", rate.transform, gm.clickOnNotNow);
 
         GameObject candies = Kit.Img("CandiesDialogue", popups, false).gameObject;
-        gm.BuyDialogueCadies = candies;
+        gm.BuyDialogueCandies = candies;
         Kit.Label("CandiesText", candies.transform, "Out of candies! Watch a video for 2 candies.");
         Kit.Btn("WatchVideoButton", candies.transform, gm.WatchVideoAd);
         Kit.Btn("CloseButton", candies.transform, gm.CandiesDialogueClose);
