@@ -95,7 +95,7 @@ public class FishPlate : Plate
         priceOfItems += itemForName.GetComponent<TappingItems>().priceOfItem;
         PRICE_OF_SERVING_ITEM = priceOfItems;
         idOfProduct = ProductsGame.instance.fishComboId(orderNames);
-        serveAutoITem();
+        serveAutoItem();
     }
 
 
@@ -217,8 +217,8 @@ public class FishPlate : Plate
         base.doFreePlates();
     }
 
-    public override void serveAutoITem()
+    public override void serveAutoItem()
     {
-        base.serveAutoITem();
+        base.serveAutoItem();
     }
 }

@@ -108,7 +108,7 @@ public class PooriPlate : Plate
         idOfProduct = ProductsGame.instance.pooriComboId(orderNames);
         this.priceOfItems += itemForName.GetComponent<TappingItems>().priceOfItem;
         PRICE_OF_SERVING_ITEM = priceOfItems;
-        serveAutoITem();
+        serveAutoItem();
     }
 
     public bool canAdOnAdded()
@@ -204,9 +204,9 @@ public class PooriPlate : Plate
         });
     }
 
-    public override void serveAutoITem()
+    public override void serveAutoItem()
     {
-        base.serveAutoITem();
+        base.serveAutoItem();
     }
 
     IEnumerator WentToTrash()

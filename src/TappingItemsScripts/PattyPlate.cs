@@ -73,7 +73,7 @@ public class PattyPlate : Plate
 		priceOfItems += itemForName.GetComponent<TappingItems>().priceOfItem;
 		PRICE_OF_SERVING_ITEM = priceOfItems;
 		idOfProduct = ProductsGame.instance.steakComboId(orderNames);
-		serveAutoITem();
+		serveAutoItem();
 	}
 	IEnumerator serveAutoPowerUpWait()
 	{
@@ -176,8 +176,8 @@ public class PattyPlate : Plate
 		onServingAction();
 		base.doFreePlates();
 	}
-	public override void serveAutoITem()
+	public override void serveAutoItem()
 	{
-		base.serveAutoITem();
+		base.serveAutoItem();
 	}
 }

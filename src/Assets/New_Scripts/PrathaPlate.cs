@@ -121,7 +121,7 @@ public class PrathaPlate : Plate
         idOfProduct = ProductsGame.instance.prathaComboId(orderNames);
         priceOfItems = priceOfItems + itemForName.GetComponent<TappingItems>().priceOfItem;
         PRICE_OF_SERVING_ITEM = priceOfItems;
-        serveAutoITem();
+        serveAutoItem();
     }
 
     public bool canAdOnAdded()                              // Adding adOn1(namely: Khofta,Aloo_Bonda,Raj_Kachori)
@@ -228,9 +228,9 @@ public class PrathaPlate : Plate
         });
     }
 
-    public override void serveAutoITem()                                      // If it is ordering item after certain time.
+    public override void serveAutoItem()                                      // If it is ordering item after certain time.
     {
-        base.serveAutoITem();
+        base.serveAutoItem();
     }
 
     public override void autoServePowerUpisActive()                          //if in power up of waiting time,adon of 2 and 3 are in wait,so activating the co-routine of making order.

@@ -85,7 +85,7 @@ public class ChiniesRicePlate : Plate
         idOfProduct = ProductsGame.instance.chiniesRiceComboId(orderNames);
         priceOfItems = priceOfItems + itemForName.GetComponent<TappingItems>().priceOfItem;
         PRICE_OF_SERVING_ITEM = priceOfItems;
-        serveAutoITem();
+        serveAutoItem();
     }
 
 
@@ -222,9 +222,9 @@ public class ChiniesRicePlate : Plate
 
     }
 
-    public override void serveAutoITem()
+    public override void serveAutoItem()
     {
-        base.serveAutoITem();
+        base.serveAutoItem();
     }
 
 }

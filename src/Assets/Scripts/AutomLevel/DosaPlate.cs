@@ -81,7 +81,7 @@ public class DosaPlate : Plate
 		idOfProduct = ProductsGame.instance.dosaComboId(orderNames);
 		priceOfItems += itemForName.GetComponent<TappingItems>().priceOfItem;
 		PRICE_OF_SERVING_ITEM = priceOfItems;
-		serveAutoITem();
+		serveAutoItem();
 	}
 
 	public bool canAdOnAdded()
@@ -184,9 +184,9 @@ public class DosaPlate : Plate
 		});
 	}
 
-	public override void serveAutoITem()
+	public override void serveAutoItem()
 	{
-		base.serveAutoITem();
+		base.serveAutoItem();
 	}
 
 	IEnumerator WentToTrash()

@@ -71,7 +71,7 @@ public class ShashlikPlate : Plate
         idOfProduct = ProductsGame.instance.shashlikComboId(orderNames);
         priceOfItems += itemForName.GetComponent<TappingItems>().priceOfItem;
         PRICE_OF_SERVING_ITEM = priceOfItems;
-        serveAutoITem();
+        serveAutoItem();
     }  
 
     public bool canAdOnAdded()
@@ -166,8 +166,8 @@ public class ShashlikPlate : Plate
         });
     }
 
-    public override void serveAutoITem(){
-        base.serveAutoITem();
+    public override void serveAutoItem(){
+        base.serveAutoItem();
     }
 
 }

@@ -165,13 +165,13 @@ public class Plate : OrderServingScript {
     public void serveReadyItems()
     {
 
-        serveAutoITem();
+        serveAutoItem();
 
     }
 
 
 
-    public virtual void serveAutoITem() {
+    public virtual void serveAutoItem() {
 
 
 

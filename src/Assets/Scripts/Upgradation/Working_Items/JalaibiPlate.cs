@@ -150,7 +150,7 @@ public class JalaibiPlate : Plate
 
 		idOfProduct = ProductsGame.instance.jalaibiComboId(orderNames);
 
-		serveAutoITem();
+		serveAutoItem();
 
 	}
 
@@ -360,11 +360,11 @@ public class JalaibiPlate : Plate
 
 	}
 
-	public override void serveAutoITem()
+	public override void serveAutoItem()
 
 	{
 
-		base.serveAutoITem();
+		base.serveAutoItem();
 
 	}
 
