@@ -166,7 +166,7 @@ public class FishPlate : Plate
         stopDoubleTapCoroutine();
         if (gameObject.activeSelf)
         {
-            doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+            doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
         }
 
 
@@ -174,9 +174,9 @@ public class FishPlate : Plate
 
     public override void stopDoubleTapCoroutine()
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
-            StopCoroutine(doubleTapCorouitne);
+            StopCoroutine(doubleTapCoroutine);
         }
     }
 
@@ -189,7 +189,7 @@ public class FishPlate : Plate
 
     public override void onServingAction()
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
             stopDoubleTapCoroutine();
         }

@@ -161,14 +161,14 @@ public class PooriPlate : Plate
         stopDoubleTapCoroutine();
         if (gameObject.activeSelf)
         {
-            doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+            doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
         }
     }
     public override void stopDoubleTapCoroutine()
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
-            StopCoroutine(doubleTapCorouitne);
+            StopCoroutine(doubleTapCoroutine);
         }
     }
     IEnumerator startDoubleTapCoroutine()
@@ -179,7 +179,7 @@ public class PooriPlate : Plate
 
     public override void onServingAction()
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
             stopDoubleTapCoroutine();
         }

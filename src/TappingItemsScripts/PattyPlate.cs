@@ -130,14 +130,14 @@ public class PattyPlate : Plate
 		stopDoubleTapCoroutine();
 		if (transform.gameObject.activeSelf)
 		{
-			doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+			doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
 		}
 	}
 	public override void stopDoubleTapCoroutine()
 	{
-		if (doubleTapCorouitne != null)
+		if (doubleTapCoroutine != null)
 		{
-			StopCoroutine(doubleTapCorouitne);
+			StopCoroutine(doubleTapCoroutine);
 		}
 	}
 	IEnumerator startDoubleTapCoroutine()
@@ -147,7 +147,7 @@ public class PattyPlate : Plate
 	}
 	public override void onServingAction()
 	{
-		if (doubleTapCorouitne != null)
+		if (doubleTapCoroutine != null)
 		{
 			stopDoubleTapCoroutine();
 		}

@@ -183,15 +183,15 @@ public class PrathaPlate : Plate
         stopDoubleTapCoroutine();
         if (gameObject.activeSelf)
         {
-            doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+            doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
         }
     }
 
     public override void stopDoubleTapCoroutine()                                 // if plate has been served,stop co-routine.
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
-            StopCoroutine(doubleTapCorouitne);
+            StopCoroutine(doubleTapCoroutine);
         }
     }
 
@@ -203,7 +203,7 @@ public class PrathaPlate : Plate
 
     public override void onServingAction()                                        //set all bool to false,remove all child gameobject from parent,position is set to original 
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
             stopDoubleTapCoroutine();
         }

@@ -173,15 +173,15 @@ public class ChiniesRicePlate : Plate
 
         if (gameObject.activeSelf)
         {
-            doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+            doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
         }
 
     }
     public override void stopDoubleTapCoroutine()
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
-            StopCoroutine(doubleTapCorouitne);
+            StopCoroutine(doubleTapCoroutine);
         }
     }
 
@@ -194,7 +194,7 @@ public class ChiniesRicePlate : Plate
     public override void onServingAction()
     {
 
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
             stopDoubleTapCoroutine();
         }

@@ -141,15 +141,15 @@ public class DosaPlate : Plate
 		stopDoubleTapCoroutine();
 		if (transform.gameObject.activeSelf)
 		{
-			doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+			doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
 		}
 	}
 
 	public override void stopDoubleTapCoroutine()
 	{
-		if (doubleTapCorouitne != null)
+		if (doubleTapCoroutine != null)
 		{
-			StopCoroutine(doubleTapCorouitne);
+			StopCoroutine(doubleTapCoroutine);
 		}
 	}
 	IEnumerator startDoubleTapCoroutine()
@@ -160,7 +160,7 @@ public class DosaPlate : Plate
 
 	public override void onServingAction()
 	{
-		if (doubleTapCorouitne != null)
+		if (doubleTapCoroutine != null)
 		{
 			stopDoubleTapCoroutine();
 		}

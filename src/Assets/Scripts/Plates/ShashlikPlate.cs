@@ -126,14 +126,14 @@ public class ShashlikPlate : Plate
         stopDoubleTapCoroutine();
         if(gameObject.activeSelf)
         {
-        doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+        doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
         }
     }
 
     public override void stopDoubleTapCoroutine()
     {
-        if(doubleTapCorouitne != null){
-            StopCoroutine(doubleTapCorouitne);
+        if(doubleTapCoroutine != null){
+            StopCoroutine(doubleTapCoroutine);
         }
     }
     IEnumerator startDoubleTapCoroutine()
@@ -145,7 +145,7 @@ public class ShashlikPlate : Plate
 
     public override void onServingAction()
     {
-        if(doubleTapCorouitne != null){
+        if(doubleTapCoroutine != null){
             stopDoubleTapCoroutine();
         }
         priceOfItems = 0;

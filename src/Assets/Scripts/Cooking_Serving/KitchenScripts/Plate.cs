@@ -36,7 +36,7 @@ public class Plate : OrderServingScript {
 
     public string nameOfItem;
 
-    public Coroutine doubleTapCorouitne;
+    public Coroutine doubleTapCoroutine;
 
 
 

@@ -272,7 +272,7 @@ public class JalaibiPlate : Plate
 
 		{
 
-			doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+			doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
 
 		}
 
@@ -282,11 +282,11 @@ public class JalaibiPlate : Plate
 
 	{
 
-		if (doubleTapCorouitne != null)
+		if (doubleTapCoroutine != null)
 
 		{
 
-			StopCoroutine(doubleTapCorouitne);
+			StopCoroutine(doubleTapCoroutine);
 
 		}
 
@@ -306,7 +306,7 @@ public class JalaibiPlate : Plate
 
 	{
 
-		if (doubleTapCorouitne != null)
+		if (doubleTapCoroutine != null)
 
 		{
 
