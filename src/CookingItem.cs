@@ -18,7 +18,7 @@ public class CookingItem : TappingItems
 
     [Header("UI Stuff")]
     public Sprite[] imagesTransforamtion;
-    public Sprite[] Upgraded0mages;
+    public Sprite[] Upgraded0Images;
     public Sprite[] Upgraded1Images;
     public Sprite[] upgraded2Images;
     public Sprite plateCookingItemImage;

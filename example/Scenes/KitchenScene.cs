@@ -104,7 +104,7 @@ partial class GamePlayScene
         food.isClickable = true;
         food.byDefaultUnlock = true;
         food.imagesTransforamtion = Looks(name);
-        food.Upgraded0mages = Looks(name);
+        food.Upgraded0Images = Looks(name);
         food.Upgraded1Images = Looks(name + "Upgrade1");
         food.upgraded2Images = Looks(name + "Upgrade2");
         food.cookingItemRawImages = new[] { Kit.Art(name), Kit.Art(name + "Upgrade1"), Kit.Art(name + "Upgrade2") };

@@ -14,7 +14,7 @@ public class Patty : CookingItem
     {
         for (int i = 0; i < imagesTransforamtion.Length; i++)
         {
-            imagesTransforamtion[i] = Upgraded0mages[i];
+            imagesTransforamtion[i] = Upgraded0Images[i];
         }
         transform.GetComponent<Image>().sprite = cookingItemRawImages[0];
         plateCookingItemImage = cookingItemPlate[0];

@@ -16,7 +16,7 @@ public class ChiniesRice : CookingItem
 
         for (int i = 0; i < imagesTransforamtion.Length; i++)
         {
-            imagesTransforamtion[i] = Upgraded0mages[i];
+            imagesTransforamtion[i] = Upgraded0Images[i];
         }
 
         gameObject.GetComponent<Image>().sprite = cookingItemRawImages[0];

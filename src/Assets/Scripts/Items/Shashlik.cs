@@ -9,7 +9,7 @@ public class Shashlik : CookingItem
     {
         for(int i=0;i < imagesTransforamtion.Length;i++)
         {
-            imagesTransforamtion[i] = Upgraded0mages[i];
+            imagesTransforamtion[i] = Upgraded0Images[i];
         }
         GetComponent<Image>().sprite = cookingItemRawImages[0];
         plateCookingItemImage = cookingItemPlate[0];

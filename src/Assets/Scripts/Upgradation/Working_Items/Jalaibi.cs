@@ -23,7 +23,7 @@ public class Jalaibi : CookingItem
 
 		{
 
-			imagesTransforamtion[i] = Upgraded0mages[i];
+			imagesTransforamtion[i] = Upgraded0Images[i];
 
 		}
 
