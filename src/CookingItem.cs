@@ -17,7 +17,7 @@ public class CookingItem : TappingItems
     public GameObject trashObject;
 
     [Header("UI Stuff")]
-    public Sprite[] imagesTransforamtion;
+    public Sprite[] imagesTransformation;
     public Sprite[] Upgraded0Images;
     public Sprite[] Upgraded1Images;
     public Sprite[] upgraded2Images;
@@ -56,9 +56,9 @@ public class CookingItem : TappingItems
             itemClone.GetComponent<CookingItem>().isClickable = false;
             itemClone.GetComponent<CookingItem>().HastutorialRun = false;
             itemClone.transform.SetParent(transform.parent);
-            itemClone.transform.GetChild(0).GetComponent<Image>().sprite = imagesTransforamtion[1];
+            itemClone.transform.GetChild(0).GetComponent<Image>().sprite = imagesTransformation[1];
             itemClone.transform.GetChild(0).GetComponent<Image>().SetNativeSize();
-            itemClone.GetComponent<Image>().sprite = imagesTransforamtion[0];
+            itemClone.GetComponent<Image>().sprite = imagesTransformation[0];
             itemClone.GetComponent<Image>().SetNativeSize();
             itemClone.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
             setPriceOfItem(itemClone);

@@ -12,26 +12,26 @@ public class Fish : CookingItem
 
     public override void upgradeItem()
     {
-        for (int i = 0; i < imagesTransforamtion.Length; i++)
+        for (int i = 0; i < imagesTransformation.Length; i++)
         {
-            imagesTransforamtion[i] = Upgraded0Images[i];
+            imagesTransformation[i] = Upgraded0Images[i];
         }
         transform.GetComponent<Image>().sprite = cookingItemRawImages[0];
         plateCookingItemImage = cookingItemPlate[0];
         if (PlayerPrefs.GetInt(GameConstants.meatFishUpgraded + "1", 0) == 1)
         {
-            for (int i = 0; i < imagesTransforamtion.Length; i++)
+            for (int i = 0; i < imagesTransformation.Length; i++)
             {
-                imagesTransforamtion[i] = Upgraded1Images[i];
+                imagesTransformation[i] = Upgraded1Images[i];
             }
             transform.GetComponent<Image>().sprite = cookingItemRawImages[1];
             plateCookingItemImage = cookingItemPlate[1];
         }
         if (PlayerPrefs.GetInt(GameConstants.meatFishUpgraded + "2", 0) == 1)
         {
-            for (int i = 0; i < imagesTransforamtion.Length; i++)
+            for (int i = 0; i < imagesTransformation.Length; i++)
             {
-                imagesTransforamtion[i] = upgraded2Images[i];
+                imagesTransformation[i] = upgraded2Images[i];
             }
             transform.GetComponent<Image>().sprite = cookingItemRawImages[2];
             plateCookingItemImage = cookingItemPlate[2];

@@ -156,7 +156,7 @@ public class PooriStove : Stove
         itemOnStove.GetComponent<CookingItem>().isBurnt = true;
         Tutorial.instance.BurnTutorial();
         stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);
-        itemOnStove.GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
+        itemOnStove.GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransformation[2];
     }
 
     IEnumerator startAnimationOfPoori()

@@ -103,7 +103,7 @@ partial class GamePlayScene
         food.nameOfItem = itemName;
         food.isClickable = true;
         food.byDefaultUnlock = true;
-        food.imagesTransforamtion = Looks(name);
+        food.imagesTransformation = Looks(name);
         food.Upgraded0Images = Looks(name);
         food.Upgraded1Images = Looks(name + "Upgrade1");
         food.upgraded2Images = Looks(name + "Upgrade2");

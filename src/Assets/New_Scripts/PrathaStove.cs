@@ -151,7 +151,7 @@ public class PrathaStove : Stove
         itemOnStove.GetComponent<CookingItem>().isBurnt = true;
         Tutorial.instance.BurnTutorial();
         stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);               // For animation burnt status number is valid. 
-        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
+        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransformation[2];
     }
 
     public override void disableSmoke()                                                  // if stove is off,then disable the smoke.

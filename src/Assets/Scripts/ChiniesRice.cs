@@ -14,9 +14,9 @@ public class ChiniesRice : CookingItem
     {
 
 
-        for (int i = 0; i < imagesTransforamtion.Length; i++)
+        for (int i = 0; i < imagesTransformation.Length; i++)
         {
-            imagesTransforamtion[i] = Upgraded0Images[i];
+            imagesTransformation[i] = Upgraded0Images[i];
         }
 
         gameObject.GetComponent<Image>().sprite = cookingItemRawImages[0];
@@ -24,9 +24,9 @@ public class ChiniesRice : CookingItem
 
         if (PlayerPrefs.GetInt(GameConstants.chiniesRiceUpgraded + "1", 0) == 1)
         {
-            for (int i = 0; i < imagesTransforamtion.Length; i++)
+            for (int i = 0; i < imagesTransformation.Length; i++)
             {
-                imagesTransforamtion[i] = Upgraded1Images[i];
+                imagesTransformation[i] = Upgraded1Images[i];
             }
             gameObject.GetComponent<Image>().sprite = cookingItemRawImages[1];
             plateCookingItemImage= cookingItemPlate[1];
@@ -34,9 +34,9 @@ public class ChiniesRice : CookingItem
 
         if (PlayerPrefs.GetInt(GameConstants.chiniesRiceUpgraded + "2", 0) == 1)
         {
-            for (int i = 0; i < imagesTransforamtion.Length; i++)
+            for (int i = 0; i < imagesTransformation.Length; i++)
             {
-                imagesTransforamtion[i] = upgraded2Images[i];
+                imagesTransformation[i] = upgraded2Images[i];
             }
             gameObject.GetComponent<Image>().sprite = cookingItemRawImages[2];
             plateCookingItemImage = cookingItemPlate[2];

@@ -164,7 +164,7 @@ public class Chinies_Rice_Stove : Stove
         itemOnStove.GetComponent<CookingItem>().isBurnt = true;
         Tutorial.instance.BurnTutorial();
         stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);
-        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
+        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransformation[2];
 
     }
 

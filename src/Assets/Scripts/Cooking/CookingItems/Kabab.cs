@@ -6,18 +6,18 @@ public class Kabab : CookingItem
 {
     public override void upgradeItem()
     {
-        for (int i = 0; i < imagesTransforamtion.Length; i++)
+        for (int i = 0; i < imagesTransformation.Length; i++)
         {
-            imagesTransforamtion[i] = Upgraded0Images[i];
+            imagesTransformation[i] = Upgraded0Images[i];
         }
         transform.GetComponent<Image>().sprite = cookingItemRawImages[0];
         plateCookingItemImage = cookingItemPlate[0];
 
         if (PlayerPrefs.GetInt(GameConstants.kababUpgraded + "1", 0) == 1)
         {
-            for (int i = 0; i < imagesTransforamtion.Length; i++)
+            for (int i = 0; i < imagesTransformation.Length; i++)
             {
-                imagesTransforamtion[i] = Upgraded1Images[i];
+                imagesTransformation[i] = Upgraded1Images[i];
             }
             transform.GetComponent<Image>().sprite = cookingItemRawImages[1];
             plateCookingItemImage = cookingItemPlate[1];
@@ -25,9 +25,9 @@ public class Kabab : CookingItem
 
         if (PlayerPrefs.GetInt(GameConstants.kababUpgraded + "2", 0) == 1)
         {
-            for (int i = 0; i < imagesTransforamtion.Length; i++)
+            for (int i = 0; i < imagesTransformation.Length; i++)
             {
-                imagesTransforamtion[i] = upgraded2Images[i];
+                imagesTransformation[i] = upgraded2Images[i];
             }
             transform.GetComponent<Image>().sprite = cookingItemRawImages[2];
             plateCookingItemImage = cookingItemPlate[2];

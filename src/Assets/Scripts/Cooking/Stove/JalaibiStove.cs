@@ -180,7 +180,7 @@ public class JalaibiStove : Stove
 
         Tutorial.instance.BurnTutorial();
         stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);
-        itemOnStove.GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
+        itemOnStove.GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransformation[2];
 
     }
 

@@ -19,11 +19,11 @@ public class Jalaibi : CookingItem
 
 	{
 
-		for (int i = 0; i < imagesTransforamtion.Length; i++)
+		for (int i = 0; i < imagesTransformation.Length; i++)
 
 		{
 
-			imagesTransforamtion[i] = Upgraded0Images[i];
+			imagesTransformation[i] = Upgraded0Images[i];
 
 		}
 
@@ -35,11 +35,11 @@ public class Jalaibi : CookingItem
 
 		{
 
-			for (int j = 0; j < imagesTransforamtion.Length; j++)
+			for (int j = 0; j < imagesTransformation.Length; j++)
 
 			{
 
-				imagesTransforamtion[j] = Upgraded1Images[j];
+				imagesTransformation[j] = Upgraded1Images[j];
 
 			}
 
@@ -53,11 +53,11 @@ public class Jalaibi : CookingItem
 
 		{
 
-			for (int k = 0; k < imagesTransforamtion.Length; k++)
+			for (int k = 0; k < imagesTransformation.Length; k++)
 
 			{
 
-				imagesTransforamtion[k] = upgraded2Images[k];
+				imagesTransformation[k] = upgraded2Images[k];
 
 			}
 
