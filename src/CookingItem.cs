@@ -28,7 +28,7 @@ public class CookingItem : TappingItems
     [Header("Other Variables")]
     public bool isCooked;
     public bool isBurnt;
-    public bool HastutorialRun;
+    public bool hasTutorialRun;
     public int unlockedNumber;
 
     public static CookingItem instance_CookingItem;
@@ -46,15 +46,15 @@ public class CookingItem : TappingItems
 
         if (isClickable && !isBurnt && !isCooked)
         {
-            if (!HastutorialRun)
+            if (!hasTutorialRun)
             {
-                HastutorialRun = true;
+                hasTutorialRun = true;
                 Tutorial.instance.offTutorial();
             }
 
             itemClone = Instantiate(gameObject, transform.position, Quaternion.identity);
             itemClone.GetComponent<CookingItem>().isClickable = false;
-            itemClone.GetComponent<CookingItem>().HastutorialRun = false;
+            itemClone.GetComponent<CookingItem>().hasTutorialRun = false;
             itemClone.transform.SetParent(transform.parent);
             itemClone.transform.GetChild(0).GetComponent<Image>().sprite = imagesTransformation[1];
             itemClone.transform.GetChild(0).GetComponent<Image>().SetNativeSize();
@@ -66,7 +66,7 @@ public class CookingItem : TappingItems
         }
         else if (isCooked)
         {
-            if (!HastutorialRun)
+            if (!hasTutorialRun)
             {
                 Tutorial.instance.offTutorial();
             }
@@ -97,7 +97,7 @@ public class CookingItem : TappingItems
         isClickable = false;
     }
 
-    public virtual void enaableTouch()
+    public virtual void enableTouch()
     {
         isClickable = true;
     }

@@ -50,9 +50,9 @@ public class Fish : CookingItem
         base.disableTouch();
     }
 
-    public override void enaableTouch()
+    public override void enableTouch()
     {
-        base.enaableTouch();
+        base.enableTouch();
     }
 
     private void Update()

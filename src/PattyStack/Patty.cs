@@ -45,9 +45,9 @@ public class Patty : CookingItem
     {
         base.disableTouch();
     }
-    public override void enaableTouch()
+    public override void enableTouch()
     {
-        base.enaableTouch();
+        base.enableTouch();
     }
     // Update is called once per frame
     void Update()
