@@ -39,7 +39,7 @@ partial class GamePlayScene
         for (int i = 0; i < 3; i++)
         {
             FishStove stove = Stove<FishStove>("FishStove" + (i + 1), kitchen, i);
-            stove.byDelfaultStove = Kit.Img("Pan", stove.transform, i == 0).gameObject;
+            stove.byDefaultStove = Kit.Img("Pan", stove.transform, i == 0).gameObject;
             stoves.fishStove[i] = stove;
         }
         plates.fishPlates = new FishPlate[3];

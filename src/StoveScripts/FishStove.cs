@@ -6,7 +6,7 @@ using DG.Tweening;
 
 public class FishStove : Stove
 {
-    public GameObject byDelfaultStove;
+    public GameObject byDefaultStove;
     // Start is called before the first frame update
     void Start()
     {
@@ -16,7 +16,7 @@ public class FishStove : Stove
         if (PlayerPrefs.GetInt(GameConstants.unlockFishStoves + unlockedNumber, 0) == 1)
         {
             isLocked = false;
-            byDelfaultStove.SetActive(true);
+            byDefaultStove.SetActive(true);
             isFree = true;
             lockOfStove.SetActive(false);
         }
