@@ -19,7 +19,7 @@ public class CakeMaker : TappingItems
     [Header("Other Variables")]
     public bool isWorking;
     public int counterOfCake;
-    public int limmitOfCutting;
+    public int limitOfCutting;
     public int cakeToMake;
     public Sprite fullCake;
 
@@ -76,7 +76,7 @@ public class CakeMaker : TappingItems
 
     IEnumerator cakeCuttAnimation()
     {
-        float timeToWait = (float)ItemsEconomy.instance.TIMER_OF_CAKE_MAKING / (float)limmitOfCutting;
+        float timeToWait = (float)ItemsEconomy.instance.TIMER_OF_CAKE_MAKING / (float)limitOfCutting;
         while (true)
         {   
             if(counterOfCake == cakeCuttingAnimation.Length)
@@ -101,7 +101,7 @@ public class CakeMaker : TappingItems
         if (PlayerPrefs.GetInt(GameConstants.upgradeCakeMaker + "2", 0) == 1)
         {
             fullCake = upgradeImage[2];
-            limmitOfCutting = 9;
+            limitOfCutting = 9;
             transform.GetComponent<Image>().sprite = upgradeImage[2];
             cakeToMake = 3;
             for (int i = 0; i < cake3CuttAnimation.Length; i++)
@@ -117,7 +117,7 @@ public class CakeMaker : TappingItems
             {
                 cakeCuttingAnimation[i] = cake2CuttAnimation[i];
             }
-            limmitOfCutting = 6;
+            limitOfCutting = 6;
             fullCake = upgradeImage[1];
             transform.GetComponent<Image>().sprite = upgradeImage[1];
             cakeToMake = 2;
@@ -130,7 +130,7 @@ public class CakeMaker : TappingItems
             {
                 cakeCuttingAnimation[i] = cake1CuttAnimation[i];
             }
-            limmitOfCutting = 3;
+            limitOfCutting = 3;
             fullCake = upgradeImage[0];
             transform.GetComponent<Image>().sprite = upgradeImage[0];
             cakeToMake = 1;
