@@ -10,7 +10,7 @@ public class Fryer : TappingItems
 	public GameManager gameManager;
 
 	[Header ("GameObjects")]
-	public GameObject fires;
+	public GameObject fries;
 	public GameObject friesClone;
 	public GameObject whiteSmoke;
 	public GameObject friesInFryer;
@@ -20,7 +20,7 @@ public class Fryer : TappingItems
 	[Header ("Other Variables")]
 	public bool isFree;
 	public bool isWorking;
-	public int firesToMake;
+	public int friesToMake;
 	public Sprite[] upgradeImage;
 
 	// Use this for initialization
@@ -56,8 +56,8 @@ public class Fryer : TappingItems
 				whiteSmoke.SetActive (false);
 				SoundManager._instance.fryingCompleteSound (0.3f);
 
-				for (int x = 0; x < firesToMake; x++) {
-					friesClone = Instantiate (fires, fires.transform.position, Quaternion.identity) as GameObject;
+				for (int x = 0; x < friesToMake; x++) {
+					friesClone = Instantiate (fries, fries.transform.position, Quaternion.identity) as GameObject;
 					friesClone.transform.SetParent (transform);
 					friesClone.transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f);
 					friesClone.GetComponent<Image>().SetNativeSize ();
@@ -71,15 +71,15 @@ public class Fryer : TappingItems
 	{
 		if (PlayerPrefs.GetInt (GameConstants.unlockFriesPackets + "Soup1", 0) == 1) {
 			transform.GetComponent<Image> ().sprite = upgradeImage [0];
-			fires.GetComponent<Fries> ().upgradeItem ();
+			fries.GetComponent<Fries> ().upgradeItem ();
 		}
 		if (PlayerPrefs.GetInt (GameConstants.unlockFriesPackets + "Soup2", 0) == 1) {
 			transform.GetComponent<Image> ().sprite = upgradeImage [1];
-			fires.GetComponent<Fries> ().upgradeItem ();
+			fries.GetComponent<Fries> ().upgradeItem ();
 		}
 		if (PlayerPrefs.GetInt (GameConstants.unlockFriesPackets + "Soup3", 0) == 1) {
 			transform.GetComponent<Image> ().sprite = upgradeImage [2];
-			fires.GetComponent<Fries> ().upgradeItem ();
+			fries.GetComponent<Fries> ().upgradeItem ();
 		}
 
 	}
