@@ -57,7 +57,7 @@ public class Fryer : TappingItems
 				SoundManager._instance.fryingCompleteSound (0.3f);
 
 				for (int x = 0; x < friesToMake; x++) {
-					friesClone = Instantiate (fries, fries.transform.position, Quaternion.identity) as GameObject;
+					friesClone = Instantiate (fries, fries.transform.position, Quaternion.identity);
 					friesClone.transform.SetParent (transform);
 					friesClone.transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f);
 					friesClone.GetComponent<Image>().SetNativeSize ();
