@@ -18,13 +18,13 @@ public class Juicer : MonoBehaviour
     public GameObject timer;
     Coroutine jugCoroutine;
     [Header("Ui Stuff")]
-    public Image poringImages;
+    public Image pouringImages;
     public Sprite[] spriteOfPouring;
     public Sprite[] upgradeImage;
     [Header("Other Variables")]
     public bool isWorking;
     public int glassToMake;
-    public Coroutine fillCoutine;
+    public Coroutine fillCoroutine;
     // Start is called before the first frame update
     void Start()
     {
@@ -40,7 +40,7 @@ public class Juicer : MonoBehaviour
             {
                 originalJuicer.transform.DORotate(new Vector3(0, 0, 45), 0.1f).OnComplete(delegate
                  {
-                     poringImages.gameObject.SetActive(true);
+                     pouringImages.gameObject.SetActive(true);
                      timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0;
                      timer.SetActive(true);
                      timer.transform.DOScale(new Vector3(1.7f, 1.7f, 1.7f), 0.2f).OnComplete(delegate
@@ -56,7 +56,7 @@ public class Juicer : MonoBehaviour
                        });
                      glass.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1, ItemsEconomy.instance.TIMER_OF_JUICER).OnComplete(delegate
                      {
-                         poringImages.gameObject.SetActive(false);
+                         pouringImages.gameObject.SetActive(false);
                          glass.GetComponent<Glass>().isFilled = true;
                          originalJuicer.transform.DORotate(Vector3.zero, 0.1f).OnComplete(delegate
                          {
@@ -81,19 +81,19 @@ public class Juicer : MonoBehaviour
         if (PlayerPrefs.GetInt(GameConstants.unlockJuiceGlasses + "2", 0) == 1)
         {
             originalJuicer.GetComponent<Image>().sprite = upgradeImage[2];
-            poringImages.sprite = spriteOfPouring[2];
+            pouringImages.sprite = spriteOfPouring[2];
             glass.GetComponent<Glass>().upgradeItem();
         }
         else if (PlayerPrefs.GetInt(GameConstants.unlockJuiceGlasses + "1", 0) == 1)
         {
             originalJuicer.GetComponent<Image>().sprite = upgradeImage[1];
-            poringImages.sprite = spriteOfPouring[1];
+            pouringImages.sprite = spriteOfPouring[1];
             glass.GetComponent<Glass>().upgradeItem();
         }
         else
         {
             originalJuicer.GetComponent<Image>().sprite = upgradeImage[0];
-            poringImages.sprite = spriteOfPouring[0];
+            pouringImages.sprite = spriteOfPouring[0];
             glass.GetComponent<Glass>().upgradeItem();
         }
 
@@ -108,12 +108,12 @@ public class Juicer : MonoBehaviour
     }
     IEnumerator startPouring()
     {
-        poringImages.gameObject.SetActive(true);
+        pouringImages.gameObject.SetActive(true);
         while (true)
         {
-            poringImages.sprite = spriteOfPouring[0];
+            pouringImages.sprite = spriteOfPouring[0];
             yield return new WaitForSeconds(0.1f);
-            poringImages.sprite = spriteOfPouring[1];
+            pouringImages.sprite = spriteOfPouring[1];
             yield return new WaitForSeconds(0.1f);
         }
     }

@@ -256,7 +256,7 @@ partial class GamePlayScene
         Juicer juicer = Part<Juicer>("Juicer", kitchen);
         juicer.gameManager = gm;
         juicer.originalJuicer = Kit.Img("Jug", juicer.transform).gameObject;
-        juicer.poringImages = Kit.Img("Pouring", juicer.transform, false);
+        juicer.pouringImages = Kit.Img("Pouring", juicer.transform, false);
         juicer.timer = Kit.Img("Timer", juicer.transform, false).gameObject;
         Kit.Img("Fill", juicer.timer.transform).fillAmount = 0f;
         juicer.positions = new[] { Kit.Obj("JugAway", juicer.transform).transform, Kit.Obj("JugHome", juicer.transform).transform };
