@@ -53,11 +53,11 @@ public class FishStove : Stove
                   });
                   itemOnStove.GetComponent<Image>().DOFade(0, timeOfStoveForCook);
                   itemOnStove.transform.GetChild(0).GetComponent<Image>().DOFade(1, timeOfStoveForCook - 1f);
-                  if (cookCorutine != null)
+                  if (cookCoroutine != null)
                   {
-                      StopCoroutine(cookCorutine);
+                      StopCoroutine(cookCoroutine);
                   }
-                  cookCorutine = StartCoroutine(waitTillItemCooked());
+                  cookCoroutine = StartCoroutine(waitTillItemCooked());
               });
         });
     }
@@ -100,18 +100,18 @@ public class FishStove : Stove
         }
         if (!isTutorialLevel && !isAutoOn)
         {
-            if (burnCorutine != null)
+            if (burnCoroutine != null)
             {
-                StopCoroutine(burnCorutine);
+                StopCoroutine(burnCoroutine);
             }
-            burnCorutine = StartCoroutine(waitTillItemBurnt());
+            burnCoroutine = StartCoroutine(waitTillItemBurnt());
         }
     }
     public override void stopBurnCoroutine()
     {
-        if (burnCorutine != null)
+        if (burnCoroutine != null)
         {
-            StopCoroutine(burnCorutine);
+            StopCoroutine(burnCoroutine);
         }
     }
     IEnumerator waitTillItemBurnt()
@@ -161,9 +161,9 @@ public class FishStove : Stove
 
     public override void stopCookCoroutine()
     {
-        if (cookCorutine != null)
+        if (cookCoroutine != null)
         {
-            StopCoroutine(cookCorutine);
+            StopCoroutine(cookCoroutine);
         }
         base.stopCookCoroutine();
     }

@@ -103,11 +103,11 @@ public class PrathaStove : Stove
 
         if (!isTutorialLevel && !isAutoOn)
         {
-            if (burnCorutine != null)
+            if (burnCoroutine != null)
             {
-                StopCoroutine(burnCorutine);
+                StopCoroutine(burnCoroutine);
             }
-            burnCorutine = StartCoroutine(waitTillItemBurnt());
+            burnCoroutine = StartCoroutine(waitTillItemBurnt());
         }
 
         
@@ -116,9 +116,9 @@ public class PrathaStove : Stove
 
     public override void stopBurnCoroutine()
     {
-        if (burnCorutine != null)
+        if (burnCoroutine != null)
         {
-            StopCoroutine(burnCorutine);
+            StopCoroutine(burnCoroutine);
         }
     }
 

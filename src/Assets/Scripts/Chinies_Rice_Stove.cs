@@ -115,20 +115,20 @@ public class Chinies_Rice_Stove : Stove
 
         if (!isTutorialLevel && !isAutoOn)
         {
-            if (burnCorutine != null)
+            if (burnCoroutine != null)
             {
-                StopCoroutine(burnCorutine);
+                StopCoroutine(burnCoroutine);
             }
-            burnCorutine = StartCoroutine(waitTillItemBurnt());
+            burnCoroutine = StartCoroutine(waitTillItemBurnt());
         }
 
     }
 
     public override void stopBurnCoroutine()
     {
-        if (burnCorutine != null)
+        if (burnCoroutine != null)
         {
-            StopCoroutine(burnCorutine);
+            StopCoroutine(burnCoroutine);
         }
     }
     IEnumerator waitTillItemBurnt()

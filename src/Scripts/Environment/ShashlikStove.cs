@@ -89,17 +89,17 @@ public class ShashlikStove : Stove
         SoundManager._instance.itemCookSound();
         itemOnStove.GetComponent<CookingItem>().isCooked = true;
          if(!isTutorialLevel && !isAutoOn){  
-         if(burnCorutine != null){
-            StopCoroutine(burnCorutine);
+         if(burnCoroutine != null){
+            StopCoroutine(burnCoroutine);
         }
-        burnCorutine = StartCoroutine(waitTillItemBurnt());
+        burnCoroutine = StartCoroutine(waitTillItemBurnt());
         }
     }
 
     public override void stopBurnCoroutine()
     {
-        if(burnCorutine != null){
-            StopCoroutine(burnCorutine);
+        if(burnCoroutine != null){
+            StopCoroutine(burnCoroutine);
         }
     }
     IEnumerator waitTillItemBurnt()

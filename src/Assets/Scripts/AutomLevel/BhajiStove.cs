@@ -97,18 +97,18 @@ public class BhajiStove : Stove
         itemOnStove.GetComponent<CookingItem>().isCooked = true;
         if (!isAutoOn)
         {
-            if (burnCorutine != null)
+            if (burnCoroutine != null)
             {
-                StopCoroutine(burnCorutine);
+                StopCoroutine(burnCoroutine);
             }
-            burnCorutine = StartCoroutine(waitTillItemBurnt());
+            burnCoroutine = StartCoroutine(waitTillItemBurnt());
         }
     }
     public override void stopBurnCoroutine()
     {
-        if (burnCorutine != null)
+        if (burnCoroutine != null)
         {
-            StopCoroutine(burnCorutine);
+            StopCoroutine(burnCoroutine);
         }
     }
     IEnumerator waitTillItemBurnt()

@@ -111,19 +111,19 @@ public class DosaStove : Stove
         itemOnStove.GetComponent<CookingItem>().isCooked = true;
         if (!isAutoOn)
         {
-            if (burnCorutine != null)
+            if (burnCoroutine != null)
             {
-                StopCoroutine(burnCorutine);
+                StopCoroutine(burnCoroutine);
             }
-            burnCorutine = StartCoroutine(waitTillItemBurnt());
+            burnCoroutine = StartCoroutine(waitTillItemBurnt());
         }
     }
 
     public override void stopBurnCoroutine()
     {
-        if(burnCorutine != null)
+        if(burnCoroutine != null)
         {
-            StopCoroutine(burnCorutine);
+            StopCoroutine(burnCoroutine);
         }
     }
 

@@ -121,19 +121,19 @@ public class JalaibiStove : Stove
         
         if (!isTutorialLevel && !isAutoOn)
         {
-			if (burnCorutine != null)
+			if (burnCoroutine != null)
 			{
-				StopCoroutine (burnCorutine);
+				StopCoroutine (burnCoroutine);
 			}
-			burnCorutine = StartCoroutine (waitTillItemBurnt ());
+			burnCoroutine = StartCoroutine (waitTillItemBurnt ());
         }
     }
 
 	public override void stopBurnCoroutine()
 	{
-		if (burnCorutine != null)
+		if (burnCoroutine != null)
 		{
-			StopCoroutine (burnCorutine);
+			StopCoroutine (burnCoroutine);
 		}
 	}
     /// <summary>

@@ -171,19 +171,19 @@ public class KababStove : Stove
         itemOnStove.GetComponent<CookingItem>().isCooked = true;
 		if (!isTutorialLevel && !isAutoOn)
 		{
-			if (burnCorutine != null)
+			if (burnCoroutine != null)
 			{
-				StopCoroutine (burnCorutine);
+				StopCoroutine (burnCoroutine);
 			}
-			burnCorutine = StartCoroutine (waitTillItemBurnt ());
+			burnCoroutine = StartCoroutine (waitTillItemBurnt ());
 		}
     }
 
 	public override void stopBurnCoroutine()
 	{
-		if (burnCorutine != null)
+		if (burnCoroutine != null)
 		{
-			StopCoroutine (burnCorutine);
+			StopCoroutine (burnCoroutine);
 		}
 	}
     /// <summary>

@@ -53,11 +53,11 @@ public class PattyStove : Stove
                 });
                 itemOnStove.GetComponent<Image>().DOFade(0, timeOfStoveForCook);
                 itemOnStove.transform.GetChild(0).GetComponent<Image>().DOFade(1, timeOfStoveForCook - 1);
-                if (cookCorutine != null)
+                if (cookCoroutine != null)
                 {
-                    StopCoroutine(cookCorutine);
+                    StopCoroutine(cookCoroutine);
                 }
-                cookCorutine = StartCoroutine(waitTillItemCooked());
+                cookCoroutine = StartCoroutine(waitTillItemCooked());
             });
       
         });
@@ -109,20 +109,20 @@ public class PattyStove : Stove
         }
         if(!isTutorialLevel && !isAutoOn)
         {
-            if (burnCorutine != null)
+            if (burnCoroutine != null)
             {
-                StopCoroutine(burnCorutine);
+                StopCoroutine(burnCoroutine);
             }
-            burnCorutine = StartCoroutine(waitTillItemBurnt());
+            burnCoroutine = StartCoroutine(waitTillItemBurnt());
         }
 
     }
 
     public override void stopBurnCoroutine()
     {
-        if (burnCorutine != null)
+        if (burnCoroutine != null)
         {
-            StopCoroutine(burnCorutine);
+            StopCoroutine(burnCoroutine);
         }
     }
 
@@ -173,9 +173,9 @@ public class PattyStove : Stove
     }
     public override void stopCookCoroutine()
     {
-        if (cookCorutine != null)
+        if (cookCoroutine != null)
         {
-            StopCoroutine(cookCorutine);
+            StopCoroutine(cookCoroutine);
         }
         base.stopCookCoroutine();
     }

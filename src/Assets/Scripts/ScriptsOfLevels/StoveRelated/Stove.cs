@@ -26,8 +26,8 @@ public class Stove : MonoBehaviour
     public int unlockedNumber;
     public float timeOfStoveForCook;
     public float scaleOfItem;
-    public Coroutine burnCorutine;
-    public Coroutine cookCorutine;
+    public Coroutine burnCoroutine;
+    public Coroutine cookCoroutine;
 
     #region UnityMethod
     private void Start()
