@@ -17,8 +17,8 @@ public class CookingItem : TappingItems
     public GameObject trashObject;
 
     [Header("UI Stuff")]
-    public Sprite[] imagesTransforamtion;
-    public Sprite[] Upgraded0mages;
+    public Sprite[] imagesTransformation;
+    public Sprite[] Upgraded0Images;
     public Sprite[] Upgraded1Images;
     public Sprite[] upgraded2Images;
     public Sprite plateCookingItemImage;
@@ -28,7 +28,7 @@ public class CookingItem : TappingItems
     [Header("Other Variables")]
     public bool isCooked;
     public bool isBurnt;
-    public bool HastutorialRun;
+    public bool hasTutorialRun;
     public int unlockedNumber;
 
     public static CookingItem instance_CookingItem;
@@ -46,19 +46,19 @@ public class CookingItem : TappingItems
 
         if (isClickable && !isBurnt && !isCooked)
         {
-            if (!HastutorialRun)
+            if (!hasTutorialRun)
             {
-                HastutorialRun = true;
+                hasTutorialRun = true;
                 Tutorial.instance.offTutorial();
             }
 
             itemClone = Instantiate(gameObject, transform.position, Quaternion.identity);
             itemClone.GetComponent<CookingItem>().isClickable = false;
-            itemClone.GetComponent<CookingItem>().HastutorialRun = false;
+            itemClone.GetComponent<CookingItem>().hasTutorialRun = false;
             itemClone.transform.SetParent(transform.parent);
-            itemClone.transform.GetChild(0).GetComponent<Image>().sprite = imagesTransforamtion[1];
+            itemClone.transform.GetChild(0).GetComponent<Image>().sprite = imagesTransformation[1];
             itemClone.transform.GetChild(0).GetComponent<Image>().SetNativeSize();
-            itemClone.GetComponent<Image>().sprite = imagesTransforamtion[0];
+            itemClone.GetComponent<Image>().sprite = imagesTransformation[0];
             itemClone.GetComponent<Image>().SetNativeSize();
             itemClone.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
             setPriceOfItem(itemClone);
@@ -66,7 +66,7 @@ public class CookingItem : TappingItems
         }
         else if (isCooked)
         {
-            if (!HastutorialRun)
+            if (!hasTutorialRun)
             {
                 Tutorial.instance.offTutorial();
             }
@@ -97,7 +97,7 @@ public class CookingItem : TappingItems
         isClickable = false;
     }
 
-    public virtual void enaableTouch()
+    public virtual void enableTouch()
     {
         isClickable = true;
     }

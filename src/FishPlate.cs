@@ -95,7 +95,7 @@ public class FishPlate : Plate
         priceOfItems += itemForName.GetComponent<TappingItems>().priceOfItem;
         PRICE_OF_SERVING_ITEM = priceOfItems;
         idOfProduct = ProductsGame.instance.fishComboId(orderNames);
-        serveAutoITem();
+        serveAutoItem();
     }
 
 
@@ -166,7 +166,7 @@ public class FishPlate : Plate
         stopDoubleTapCoroutine();
         if (gameObject.activeSelf)
         {
-            doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+            doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
         }
 
 
@@ -174,9 +174,9 @@ public class FishPlate : Plate
 
     public override void stopDoubleTapCoroutine()
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
-            StopCoroutine(doubleTapCorouitne);
+            StopCoroutine(doubleTapCoroutine);
         }
     }
 
@@ -189,7 +189,7 @@ public class FishPlate : Plate
 
     public override void onServingAction()
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
             stopDoubleTapCoroutine();
         }
@@ -217,8 +217,8 @@ public class FishPlate : Plate
         base.doFreePlates();
     }
 
-    public override void serveAutoITem()
+    public override void serveAutoItem()
     {
-        base.serveAutoITem();
+        base.serveAutoItem();
     }
 }

@@ -108,7 +108,7 @@ public class PooriPlate : Plate
         idOfProduct = ProductsGame.instance.pooriComboId(orderNames);
         this.priceOfItems += itemForName.GetComponent<TappingItems>().priceOfItem;
         PRICE_OF_SERVING_ITEM = priceOfItems;
-        serveAutoITem();
+        serveAutoItem();
     }
 
     public bool canAdOnAdded()
@@ -161,14 +161,14 @@ public class PooriPlate : Plate
         stopDoubleTapCoroutine();
         if (gameObject.activeSelf)
         {
-            doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+            doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
         }
     }
     public override void stopDoubleTapCoroutine()
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
-            StopCoroutine(doubleTapCorouitne);
+            StopCoroutine(doubleTapCoroutine);
         }
     }
     IEnumerator startDoubleTapCoroutine()
@@ -179,7 +179,7 @@ public class PooriPlate : Plate
 
     public override void onServingAction()
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
             stopDoubleTapCoroutine();
         }
@@ -204,9 +204,9 @@ public class PooriPlate : Plate
         });
     }
 
-    public override void serveAutoITem()
+    public override void serveAutoItem()
     {
-        base.serveAutoITem();
+        base.serveAutoItem();
     }
 
     IEnumerator WentToTrash()

@@ -39,7 +39,7 @@ partial class GamePlayScene
         for (int i = 0; i < 3; i++)
         {
             FishStove stove = Stove<FishStove>("FishStove" + (i + 1), kitchen, i);
-            stove.byDelfaultStove = Kit.Img("Pan", stove.transform, i == 0).gameObject;
+            stove.byDefaultStove = Kit.Img("Pan", stove.transform, i == 0).gameObject;
             stoves.fishStove[i] = stove;
         }
         plates.fishPlates = new FishPlate[3];
@@ -103,8 +103,8 @@ partial class GamePlayScene
         food.nameOfItem = itemName;
         food.isClickable = true;
         food.byDefaultUnlock = true;
-        food.imagesTransforamtion = Looks(name);
-        food.Upgraded0mages = Looks(name);
+        food.imagesTransformation = Looks(name);
+        food.Upgraded0Images = Looks(name);
         food.Upgraded1Images = Looks(name + "Upgrade1");
         food.upgraded2Images = Looks(name + "Upgrade2");
         food.cookingItemRawImages = new[] { Kit.Art(name), Kit.Art(name + "Upgrade1"), Kit.Art(name + "Upgrade2") };
@@ -256,7 +256,7 @@ partial class GamePlayScene
         Juicer juicer = Part<Juicer>("Juicer", kitchen);
         juicer.gameManager = gm;
         juicer.originalJuicer = Kit.Img("Jug", juicer.transform).gameObject;
-        juicer.poringImages = Kit.Img("Pouring", juicer.transform, false);
+        juicer.pouringImages = Kit.Img("Pouring", juicer.transform, false);
         juicer.timer = Kit.Img("Timer", juicer.transform, false).gameObject;
         Kit.Img("Fill", juicer.timer.transform).fillAmount = 0f;
         juicer.positions = new[] { Kit.Obj("JugAway", juicer.transform).transform, Kit.Obj("JugHome", juicer.transform).transform };

@@ -6,7 +6,7 @@ using DG.Tweening;
 
 public class FishStove : Stove
 {
-    public GameObject byDelfaultStove;
+    public GameObject byDefaultStove;
     // Start is called before the first frame update
     void Start()
     {
@@ -16,7 +16,7 @@ public class FishStove : Stove
         if (PlayerPrefs.GetInt(GameConstants.unlockFishStoves + unlockedNumber, 0) == 1)
         {
             isLocked = false;
-            byDelfaultStove.SetActive(true);
+            byDefaultStove.SetActive(true);
             isFree = true;
             lockOfStove.SetActive(false);
         }
@@ -53,11 +53,11 @@ public class FishStove : Stove
                   });
                   itemOnStove.GetComponent<Image>().DOFade(0, timeOfStoveForCook);
                   itemOnStove.transform.GetChild(0).GetComponent<Image>().DOFade(1, timeOfStoveForCook - 1f);
-                  if (cookCorutine != null)
+                  if (cookCoroutine != null)
                   {
-                      StopCoroutine(cookCorutine);
+                      StopCoroutine(cookCoroutine);
                   }
-                  cookCorutine = StartCoroutine(waitTillItemCooked());
+                  cookCoroutine = StartCoroutine(waitTillItemCooked());
               });
         });
     }
@@ -100,18 +100,18 @@ public class FishStove : Stove
         }
         if (!isTutorialLevel && !isAutoOn)
         {
-            if (burnCorutine != null)
+            if (burnCoroutine != null)
             {
-                StopCoroutine(burnCorutine);
+                StopCoroutine(burnCoroutine);
             }
-            burnCorutine = StartCoroutine(waitTillItemBurnt());
+            burnCoroutine = StartCoroutine(waitTillItemBurnt());
         }
     }
     public override void stopBurnCoroutine()
     {
-        if (burnCorutine != null)
+        if (burnCoroutine != null)
         {
-            StopCoroutine(burnCorutine);
+            StopCoroutine(burnCoroutine);
         }
     }
     IEnumerator waitTillItemBurnt()
@@ -144,7 +144,7 @@ public class FishStove : Stove
         itemOnStove.GetComponent<CookingItem>().isBurnt = true;
         Tutorial.instance.BurnTutorial();//tutorial
         stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);
-        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
+        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransformation[2];
     }
     public override void disableSmoke()
     {
@@ -161,9 +161,9 @@ public class FishStove : Stove
 
     public override void stopCookCoroutine()
     {
-        if (cookCorutine != null)
+        if (cookCoroutine != null)
         {
-            StopCoroutine(cookCorutine);
+            StopCoroutine(cookCoroutine);
         }
         base.stopCookCoroutine();
     }

@@ -73,7 +73,7 @@ public class PattyPlate : Plate
 		priceOfItems += itemForName.GetComponent<TappingItems>().priceOfItem;
 		PRICE_OF_SERVING_ITEM = priceOfItems;
 		idOfProduct = ProductsGame.instance.steakComboId(orderNames);
-		serveAutoITem();
+		serveAutoItem();
 	}
 	IEnumerator serveAutoPowerUpWait()
 	{
@@ -130,14 +130,14 @@ public class PattyPlate : Plate
 		stopDoubleTapCoroutine();
 		if (transform.gameObject.activeSelf)
 		{
-			doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+			doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
 		}
 	}
 	public override void stopDoubleTapCoroutine()
 	{
-		if (doubleTapCorouitne != null)
+		if (doubleTapCoroutine != null)
 		{
-			StopCoroutine(doubleTapCorouitne);
+			StopCoroutine(doubleTapCoroutine);
 		}
 	}
 	IEnumerator startDoubleTapCoroutine()
@@ -147,7 +147,7 @@ public class PattyPlate : Plate
 	}
 	public override void onServingAction()
 	{
-		if (doubleTapCorouitne != null)
+		if (doubleTapCoroutine != null)
 		{
 			stopDoubleTapCoroutine();
 		}
@@ -176,8 +176,8 @@ public class PattyPlate : Plate
 		onServingAction();
 		base.doFreePlates();
 	}
-	public override void serveAutoITem()
+	public override void serveAutoItem()
 	{
-		base.serveAutoITem();
+		base.serveAutoItem();
 	}
 }

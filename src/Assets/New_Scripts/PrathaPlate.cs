@@ -121,7 +121,7 @@ public class PrathaPlate : Plate
         idOfProduct = ProductsGame.instance.prathaComboId(orderNames);
         priceOfItems = priceOfItems + itemForName.GetComponent<TappingItems>().priceOfItem;
         PRICE_OF_SERVING_ITEM = priceOfItems;
-        serveAutoITem();
+        serveAutoItem();
     }
 
     public bool canAdOnAdded()                              // Adding adOn1(namely: Khofta,Aloo_Bonda,Raj_Kachori)
@@ -183,15 +183,15 @@ public class PrathaPlate : Plate
         stopDoubleTapCoroutine();
         if (gameObject.activeSelf)
         {
-            doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+            doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
         }
     }
 
     public override void stopDoubleTapCoroutine()                                 // if plate has been served,stop co-routine.
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
-            StopCoroutine(doubleTapCorouitne);
+            StopCoroutine(doubleTapCoroutine);
         }
     }
 
@@ -203,7 +203,7 @@ public class PrathaPlate : Plate
 
     public override void onServingAction()                                        //set all bool to false,remove all child gameobject from parent,position is set to original 
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
             stopDoubleTapCoroutine();
         }
@@ -228,9 +228,9 @@ public class PrathaPlate : Plate
         });
     }
 
-    public override void serveAutoITem()                                      // If it is ordering item after certain time.
+    public override void serveAutoItem()                                      // If it is ordering item after certain time.
     {
-        base.serveAutoITem();
+        base.serveAutoItem();
     }
 
     public override void autoServePowerUpisActive()                          //if in power up of waiting time,adon of 2 and 3 are in wait,so activating the co-routine of making order.

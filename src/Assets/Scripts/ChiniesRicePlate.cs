@@ -85,7 +85,7 @@ public class ChiniesRicePlate : Plate
         idOfProduct = ProductsGame.instance.chiniesRiceComboId(orderNames);
         priceOfItems = priceOfItems + itemForName.GetComponent<TappingItems>().priceOfItem;
         PRICE_OF_SERVING_ITEM = priceOfItems;
-        serveAutoITem();
+        serveAutoItem();
     }
 
 
@@ -173,15 +173,15 @@ public class ChiniesRicePlate : Plate
 
         if (gameObject.activeSelf)
         {
-            doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+            doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
         }
 
     }
     public override void stopDoubleTapCoroutine()
     {
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
-            StopCoroutine(doubleTapCorouitne);
+            StopCoroutine(doubleTapCoroutine);
         }
     }
 
@@ -194,7 +194,7 @@ public class ChiniesRicePlate : Plate
     public override void onServingAction()
     {
 
-        if (doubleTapCorouitne != null)
+        if (doubleTapCoroutine != null)
         {
             stopDoubleTapCoroutine();
         }
@@ -222,9 +222,9 @@ public class ChiniesRicePlate : Plate
 
     }
 
-    public override void serveAutoITem()
+    public override void serveAutoItem()
     {
-        base.serveAutoITem();
+        base.serveAutoItem();
     }
 
 }

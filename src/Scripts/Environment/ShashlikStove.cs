@@ -89,17 +89,17 @@ public class ShashlikStove : Stove
         SoundManager._instance.itemCookSound();
         itemOnStove.GetComponent<CookingItem>().isCooked = true;
          if(!isTutorialLevel && !isAutoOn){  
-         if(burnCorutine != null){
-            StopCoroutine(burnCorutine);
+         if(burnCoroutine != null){
+            StopCoroutine(burnCoroutine);
         }
-        burnCorutine = StartCoroutine(waitTillItemBurnt());
+        burnCoroutine = StartCoroutine(waitTillItemBurnt());
         }
     }
 
     public override void stopBurnCoroutine()
     {
-        if(burnCorutine != null){
-            StopCoroutine(burnCorutine);
+        if(burnCoroutine != null){
+            StopCoroutine(burnCoroutine);
         }
     }
     IEnumerator waitTillItemBurnt()
@@ -130,7 +130,7 @@ public class ShashlikStove : Stove
         itemOnStove.GetComponent<CookingItem>().isBurnt = true;
         Tutorial.instance.BurnTutorial();
         stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);
-        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
+        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransformation[2];
     }
 
     public override void disableSmoke(){

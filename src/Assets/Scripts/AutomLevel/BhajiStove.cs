@@ -97,18 +97,18 @@ public class BhajiStove : Stove
         itemOnStove.GetComponent<CookingItem>().isCooked = true;
         if (!isAutoOn)
         {
-            if (burnCorutine != null)
+            if (burnCoroutine != null)
             {
-                StopCoroutine(burnCorutine);
+                StopCoroutine(burnCoroutine);
             }
-            burnCorutine = StartCoroutine(waitTillItemBurnt());
+            burnCoroutine = StartCoroutine(waitTillItemBurnt());
         }
     }
     public override void stopBurnCoroutine()
     {
-        if (burnCorutine != null)
+        if (burnCoroutine != null)
         {
-            StopCoroutine(burnCorutine);
+            StopCoroutine(burnCoroutine);
         }
     }
     IEnumerator waitTillItemBurnt()
@@ -141,7 +141,7 @@ public class BhajiStove : Stove
         itemOnStove.GetComponent<CookingItem>().isBurnt = true;
         Tutorial.instance.BurnTutorial();
         stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);
-        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
+        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransformation[2];
     }
 
     public override void disableSmoke()

@@ -81,7 +81,7 @@ public class DosaPlate : Plate
 		idOfProduct = ProductsGame.instance.dosaComboId(orderNames);
 		priceOfItems += itemForName.GetComponent<TappingItems>().priceOfItem;
 		PRICE_OF_SERVING_ITEM = priceOfItems;
-		serveAutoITem();
+		serveAutoItem();
 	}
 
 	public bool canAdOnAdded()
@@ -141,15 +141,15 @@ public class DosaPlate : Plate
 		stopDoubleTapCoroutine();
 		if (transform.gameObject.activeSelf)
 		{
-			doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+			doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
 		}
 	}
 
 	public override void stopDoubleTapCoroutine()
 	{
-		if (doubleTapCorouitne != null)
+		if (doubleTapCoroutine != null)
 		{
-			StopCoroutine(doubleTapCorouitne);
+			StopCoroutine(doubleTapCoroutine);
 		}
 	}
 	IEnumerator startDoubleTapCoroutine()
@@ -160,7 +160,7 @@ public class DosaPlate : Plate
 
 	public override void onServingAction()
 	{
-		if (doubleTapCorouitne != null)
+		if (doubleTapCoroutine != null)
 		{
 			stopDoubleTapCoroutine();
 		}
@@ -184,9 +184,9 @@ public class DosaPlate : Plate
 		});
 	}
 
-	public override void serveAutoITem()
+	public override void serveAutoItem()
 	{
-		base.serveAutoITem();
+		base.serveAutoItem();
 	}
 
 	IEnumerator WentToTrash()

@@ -71,7 +71,7 @@ public class ShashlikPlate : Plate
         idOfProduct = ProductsGame.instance.shashlikComboId(orderNames);
         priceOfItems += itemForName.GetComponent<TappingItems>().priceOfItem;
         PRICE_OF_SERVING_ITEM = priceOfItems;
-        serveAutoITem();
+        serveAutoItem();
     }  
 
     public bool canAdOnAdded()
@@ -126,14 +126,14 @@ public class ShashlikPlate : Plate
         stopDoubleTapCoroutine();
         if(gameObject.activeSelf)
         {
-        doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+        doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
         }
     }
 
     public override void stopDoubleTapCoroutine()
     {
-        if(doubleTapCorouitne != null){
-            StopCoroutine(doubleTapCorouitne);
+        if(doubleTapCoroutine != null){
+            StopCoroutine(doubleTapCoroutine);
         }
     }
     IEnumerator startDoubleTapCoroutine()
@@ -145,7 +145,7 @@ public class ShashlikPlate : Plate
 
     public override void onServingAction()
     {
-        if(doubleTapCorouitne != null){
+        if(doubleTapCoroutine != null){
             stopDoubleTapCoroutine();
         }
         priceOfItems = 0;
@@ -166,8 +166,8 @@ public class ShashlikPlate : Plate
         });
     }
 
-    public override void serveAutoITem(){
-        base.serveAutoITem();
+    public override void serveAutoItem(){
+        base.serveAutoItem();
     }
 
 }

@@ -121,19 +121,19 @@ public class JalaibiStove : Stove
         
         if (!isTutorialLevel && !isAutoOn)
         {
-			if (burnCorutine != null)
+			if (burnCoroutine != null)
 			{
-				StopCoroutine (burnCorutine);
+				StopCoroutine (burnCoroutine);
 			}
-			burnCorutine = StartCoroutine (waitTillItemBurnt ());
+			burnCoroutine = StartCoroutine (waitTillItemBurnt ());
         }
     }
 
 	public override void stopBurnCoroutine()
 	{
-		if (burnCorutine != null)
+		if (burnCoroutine != null)
 		{
-			StopCoroutine (burnCorutine);
+			StopCoroutine (burnCoroutine);
 		}
 	}
     /// <summary>
@@ -180,7 +180,7 @@ public class JalaibiStove : Stove
 
         Tutorial.instance.BurnTutorial();
         stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);
-        itemOnStove.GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
+        itemOnStove.GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransformation[2];
 
     }
 

@@ -171,19 +171,19 @@ public class KababStove : Stove
         itemOnStove.GetComponent<CookingItem>().isCooked = true;
 		if (!isTutorialLevel && !isAutoOn)
 		{
-			if (burnCorutine != null)
+			if (burnCoroutine != null)
 			{
-				StopCoroutine (burnCorutine);
+				StopCoroutine (burnCoroutine);
 			}
-			burnCorutine = StartCoroutine (waitTillItemBurnt ());
+			burnCoroutine = StartCoroutine (waitTillItemBurnt ());
 		}
     }
 
 	public override void stopBurnCoroutine()
 	{
-		if (burnCorutine != null)
+		if (burnCoroutine != null)
 		{
-			StopCoroutine (burnCorutine);
+			StopCoroutine (burnCoroutine);
 		}
 	}
     /// <summary>
@@ -231,7 +231,7 @@ public class KababStove : Stove
 
         Tutorial.instance.BurnTutorial();
         stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);
-        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
+        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransformation[2];
 
     }
 

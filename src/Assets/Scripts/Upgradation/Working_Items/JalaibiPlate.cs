@@ -150,7 +150,7 @@ public class JalaibiPlate : Plate
 
 		idOfProduct = ProductsGame.instance.jalaibiComboId(orderNames);
 
-		serveAutoITem();
+		serveAutoItem();
 
 	}
 
@@ -272,7 +272,7 @@ public class JalaibiPlate : Plate
 
 		{
 
-			doubleTapCorouitne = StartCoroutine(startDoubleTapCoroutine());
+			doubleTapCoroutine = StartCoroutine(startDoubleTapCoroutine());
 
 		}
 
@@ -282,11 +282,11 @@ public class JalaibiPlate : Plate
 
 	{
 
-		if (doubleTapCorouitne != null)
+		if (doubleTapCoroutine != null)
 
 		{
 
-			StopCoroutine(doubleTapCorouitne);
+			StopCoroutine(doubleTapCoroutine);
 
 		}
 
@@ -306,7 +306,7 @@ public class JalaibiPlate : Plate
 
 	{
 
-		if (doubleTapCorouitne != null)
+		if (doubleTapCoroutine != null)
 
 		{
 
@@ -360,11 +360,11 @@ public class JalaibiPlate : Plate
 
 	}
 
-	public override void serveAutoITem()
+	public override void serveAutoItem()
 
 	{
 
-		base.serveAutoITem();
+		base.serveAutoItem();
 
 	}
 
