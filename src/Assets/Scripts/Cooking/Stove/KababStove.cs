@@ -14,16 +14,16 @@ public class KababStove : Stove
     public Sprite[] floatingAnimation;
 
     [Header("Upgrade 1")]
-    public Sprite[] upgade1rawToCookAnimation;
-    public Sprite[] upgade1cookToBurnAnimation;
-    public Sprite[] upgade1justCookAnimation;
-    public Sprite[] upgade1floatingAnimation;
+    public Sprite[] upgrade1rawToCookAnimation;
+    public Sprite[] upgrade1cookToBurnAnimation;
+    public Sprite[] upgrade1justCookAnimation;
+    public Sprite[] upgrade1floatingAnimation;
 
     [Header("Upgrade 2")]
-    public Sprite[] upgade2rawToCookAnimation;
-    public Sprite[] upgade2cookToBurnAnimation;
-    public Sprite[] upgade2justCookAnimation;
-    public Sprite[] upgade2floatingAnimation;
+    public Sprite[] upgrade2rawToCookAnimation;
+    public Sprite[] upgrade2cookToBurnAnimation;
+    public Sprite[] upgrade2justCookAnimation;
+    public Sprite[] upgrade2floatingAnimation;
 
     float timerRatioForAnimation;
 	Coroutine animationCoroutine, justCookAnimationCoroutine;
@@ -62,16 +62,16 @@ public class KababStove : Stove
             justCookAnimation = null;
             floatingAnimation = null;
 
-            rawToCookAnimation = new Sprite[upgade1rawToCookAnimation.Length];
-            cookToBurnAnimation = new Sprite[upgade1cookToBurnAnimation.Length];
-            justCookAnimation = new Sprite[upgade1justCookAnimation.Length];
-            floatingAnimation = new Sprite[upgade1floatingAnimation.Length];
+            rawToCookAnimation = new Sprite[upgrade1rawToCookAnimation.Length];
+            cookToBurnAnimation = new Sprite[upgrade1cookToBurnAnimation.Length];
+            justCookAnimation = new Sprite[upgrade1justCookAnimation.Length];
+            floatingAnimation = new Sprite[upgrade1floatingAnimation.Length];
             for (int i = 0; i < rawToCookAnimation.Length; i++)
             {
-                rawToCookAnimation[i] = upgade1rawToCookAnimation[i];
-                cookToBurnAnimation[i] = upgade1cookToBurnAnimation[i];
-                justCookAnimation[i] = upgade1justCookAnimation[i];
-                floatingAnimation[i] = upgade1floatingAnimation[i];
+                rawToCookAnimation[i] = upgrade1rawToCookAnimation[i];
+                cookToBurnAnimation[i] = upgrade1cookToBurnAnimation[i];
+                justCookAnimation[i] = upgrade1justCookAnimation[i];
+                floatingAnimation[i] = upgrade1floatingAnimation[i];
             }
         }
 
@@ -82,16 +82,16 @@ public class KababStove : Stove
             justCookAnimation = null;
             floatingAnimation = null;
 
-            rawToCookAnimation = new Sprite[upgade2rawToCookAnimation.Length];
-            cookToBurnAnimation = new Sprite[upgade2cookToBurnAnimation.Length];
-            justCookAnimation = new Sprite[upgade2justCookAnimation.Length];
-            floatingAnimation = new Sprite[upgade2floatingAnimation.Length];
+            rawToCookAnimation = new Sprite[upgrade2rawToCookAnimation.Length];
+            cookToBurnAnimation = new Sprite[upgrade2cookToBurnAnimation.Length];
+            justCookAnimation = new Sprite[upgrade2justCookAnimation.Length];
+            floatingAnimation = new Sprite[upgrade2floatingAnimation.Length];
             for (int i = 0; i < rawToCookAnimation.Length; i++)
             {
-                rawToCookAnimation[i] = upgade2rawToCookAnimation[i];
-                cookToBurnAnimation[i] = upgade2cookToBurnAnimation[i];
-                justCookAnimation[i] = upgade2justCookAnimation[i];
-                floatingAnimation[i] = upgade2floatingAnimation[i];
+                rawToCookAnimation[i] = upgrade2rawToCookAnimation[i];
+                cookToBurnAnimation[i] = upgrade2cookToBurnAnimation[i];
+                justCookAnimation[i] = upgrade2justCookAnimation[i];
+                floatingAnimation[i] = upgrade2floatingAnimation[i];
             }
         }
     }
