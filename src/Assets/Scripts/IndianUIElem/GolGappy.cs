@@ -63,7 +63,7 @@ public class GolGappy : OrderServingScript
 
     public override void onServingAction()
     {
-        golGappyHolder.gollGappyOnPlace = null;
+        golGappyHolder.golGappyOnPlace = null;
         golGappyHolder.isFree = true;
         if(!isAutoServeOn)
         {

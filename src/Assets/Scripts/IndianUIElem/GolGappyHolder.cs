@@ -15,7 +15,7 @@ public class GolGappyHolder : MonoBehaviour
     //positions
     [Header("Posiitons")]
     public Transform movePosition;
-    public GameObject gollGappyOnPlace;
+    public GameObject golGappyOnPlace;
     #endregion
 
     [Header("Other Variables")]
@@ -41,25 +41,25 @@ public class GolGappyHolder : MonoBehaviour
         }
     }
 
-    public void placeGolGappyOnPosition(GameObject galGappy)
+    public void placeGolGappyOnPosition(GameObject golGappy)
     {
         Tutorial.instance.sendIDForTutorial("D1_1_Click");
         isFree = false;
-        gollGappyOnPlace = galGappy;
-        gollGappyOnPlace.GetComponent<GolGappy>().golGappyHolder = this;
-        gollGappyOnPlace.GetComponent<Image>().color = new Color(1f,1f,1f,1f);
-        gollGappyOnPlace.transform.DOScale(new Vector3(scaleOfItem, scaleOfItem, scaleOfItem), 0.4f);
+        golGappyOnPlace = golGappy;
+        golGappyOnPlace.GetComponent<GolGappy>().golGappyHolder = this;
+        golGappyOnPlace.GetComponent<Image>().color = new Color(1f,1f,1f,1f);
+        golGappyOnPlace.transform.DOScale(new Vector3(scaleOfItem, scaleOfItem, scaleOfItem), 0.4f);
         SoundManager._instance.cakeOrPiePlaceSound(0.3f);
-        if (gollGappyOnPlace.transform != null)
+        if (golGappyOnPlace.transform != null)
         {
-            gollGappyOnPlace.transform.DOMove(movePosition.position, 0.2f).OnComplete(() =>
+            golGappyOnPlace.transform.DOMove(movePosition.position, 0.2f).OnComplete(() =>
             {
 
-                gollGappyOnPlace.transform.DOMove(transform.position, timeToReach).OnComplete(() => {
-                    if(gollGappyOnPlace.transform != null) { 
-                    gollGappyOnPlace.GetComponent<Image>().raycastTarget = true;
-                    gollGappyOnPlace.transform.SetParent(transform);
-                    gollGappyOnPlace.transform.localScale = Vector3.one;
+                golGappyOnPlace.transform.DOMove(transform.position, timeToReach).OnComplete(() => {
+                    if(golGappyOnPlace.transform != null) { 
+                    golGappyOnPlace.GetComponent<Image>().raycastTarget = true;
+                    golGappyOnPlace.transform.SetParent(transform);
+                    golGappyOnPlace.transform.localScale = Vector3.one;
                         serveItemAuto();
                     }
                 });
@@ -70,17 +70,17 @@ public class GolGappyHolder : MonoBehaviour
 
     public void serveItemAuto()
     {
-        if(gollGappyOnPlace != null)
+        if(golGappyOnPlace != null)
         {
-            gollGappyOnPlace.GetComponent<GolGappy>().serveGolGappyAuto();
+            golGappyOnPlace.GetComponent<GolGappy>().serveGolGappyAuto();
         }
     }
 
     public void autoServePowerUpisActive()
     {
-        if (gollGappyOnPlace != null)
+        if (golGappyOnPlace != null)
         {
-            gollGappyOnPlace.GetComponent<GolGappy>().autoServePowerUpisActive();
+            golGappyOnPlace.GetComponent<GolGappy>().autoServePowerUpisActive();
         }
     }
 }
