@@ -168,7 +168,7 @@ public class IndianDishesHolderManager : MonoBehaviour
         {
             if (holder_SugerCanes[i].isFree)
             {
-                holder_SugerCanes[i].placeGlassiOnPosition(juiceGlass);
+                holder_SugerCanes[i].placeGlassOnPosition(juiceGlass);
                 return;
 
             }

@@ -54,7 +54,7 @@ public class GlassHolder_SugerCane : MonoBehaviour
 
 	}
 
-	public void placeGlassiOnPosition(GameObject glass)
+	public void placeGlassOnPosition(GameObject glass)
 
 	{
 
