@@ -138,7 +138,7 @@ partial class GamePlayScene
         // The glass the machine copies: it goes to a free holder and can be tapped there.
         SugerCan_JuiceGlass glass = ImgPart<SugerCan_JuiceGlass>("SugerCaneGlass", machine.transform, false);
         glass.indianDishesHolderManager = indianDishes;
-        glass.sugerCanMachine = machine;
+        glass.sugerCaneMachine = machine;
         glass.isClickable = true;
         glass.isDrink = true;
         glass.upgradeImage = Upgraded("SugerCaneGlass", "");

@@ -9,7 +9,7 @@ public class SugerCan_JuiceGlass : OrderServingScript           // script for ju
     public IndianDishesHolderManager indianDishesHolderManager;
     [Header("Scripts")]
     public GlassHolder_SugerCane glassHolder;                   // Script of glass nest where juice glass is placed.
-    public SugerCaneMachine sugerCanMachine;                    // Script of juice machine(namely : Mango Juice Machine,Suger Cane Machine) for restarting.
+    public SugerCaneMachine sugerCaneMachine;                    // Script of juice machine(namely : Mango Juice Machine,Suger Cane Machine) for restarting.
     public Sprite[] upgradeImage;                               // Images for each upgrade to increase the number of count of this glass making.
     [Header("Other Variables")]
     public int unlockNumber;                                    // unlocking number.
@@ -72,7 +72,7 @@ public class SugerCan_JuiceGlass : OrderServingScript           // script for ju
     {
         glassHolder.isFree = true;
         glassHolder.glassOnPosition = null;              // for empty it from spot of glassholder.
-        sugerCanMachine.startJuicer();                  // For re-starting of making the glass.
+        sugerCaneMachine.startJuicer();                  // For re-starting of making the glass.
         if (!isAutoServeOn)
         {
             Destroy(gameObject);
