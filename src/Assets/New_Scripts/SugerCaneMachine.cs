@@ -24,7 +24,7 @@ public class SugerCaneMachine : MonoBehaviour
     public bool isInstantCook;                                      // For making quickly.
     public int timerOfMachine;                                       // Timer.
 
-    public Coroutine fillCoutine;
+    public Coroutine fillCoroutine;
     // Start is called before the first frame update
     void Start()
     {
@@ -56,7 +56,7 @@ public class SugerCaneMachine : MonoBehaviour
             gameObject.SetActive(true);
             SoundManager._instance.grinderSound(0.3f);
             isWorking = true;                                                   // For checking if the machine is already working
-            fillCoutine = StartCoroutine(startPouring());
+            fillCoroutine = StartCoroutine(startPouring());
             timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0;
             timer.SetActive(true);
             timer.transform.DOScale(new Vector3(2.5f, 2.5f, 2.5f), 0.2f).OnComplete(() =>
@@ -68,9 +68,9 @@ public class SugerCaneMachine : MonoBehaviour
                 timer.transform.DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(() =>
                 {
                     timer.SetActive(false);
-                    if (fillCoutine != null)
+                    if (fillCoroutine != null)
                     {
-                        StopCoroutine(fillCoutine);
+                        StopCoroutine(fillCoroutine);
                     }
                     SoundManager._instance.fryingCompleteSound(0.3f);
                     for (int i = 0; i < glassToMake; i++)

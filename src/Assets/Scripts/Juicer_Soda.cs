@@ -27,7 +27,7 @@ public class Juicer_Soda : MonoBehaviour
     [Header("Other Variables")]
     public bool isWorking;
     public bool isLocked;
-    public Coroutine fillCoutine;
+    public Coroutine fillCoroutine;
 
     // Start is called before the first frame update
     void Start()
@@ -43,7 +43,7 @@ public class Juicer_Soda : MonoBehaviour
             gameObject.SetActive(true);
             SoundManager._instance.pouringSound(0.3f);
             isWorking = true;
-            fillCoutine = StartCoroutine(startPouring());
+            fillCoroutine = StartCoroutine(startPouring());
             poringImages.gameObject.SetActive(true);
             timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0f;
             timer.SetActive(true);
@@ -62,9 +62,9 @@ public class Juicer_Soda : MonoBehaviour
 
             glass.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1f, ItemsEconomy.instance.TIMER_OF_SODA_MACHINE).OnComplete(() =>
             {
-                if (fillCoutine != null)
+                if (fillCoroutine != null)
                 {
-                    StopCoroutine(fillCoutine);
+                    StopCoroutine(fillCoroutine);
                 }
                 poringImages.gameObject.SetActive(false);
                 SoundManager._instance.fryingCompleteSound(0.3f);

@@ -23,7 +23,7 @@ public class Chatti_Lassi : MonoBehaviour
     public int glassToMake;
     public bool isInstantCook;
     public int timerOfChatti;
-    public Coroutine fillCoutine;
+    public Coroutine fillCoroutine;
 
 
 
@@ -55,7 +55,7 @@ public class Chatti_Lassi : MonoBehaviour
             gameObject.SetActive(true);
             SoundManager._instance.grinderSound(0.3f);
             isWorking = true;
-            fillCoutine = StartCoroutine(startPouring());
+            fillCoroutine = StartCoroutine(startPouring());
             timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0;
             timer.SetActive(true);
             timer.transform.DOScale(new Vector3(2.5f, 2.5f, 2.5f), 0.2f).OnComplete(() =>
@@ -68,9 +68,9 @@ public class Chatti_Lassi : MonoBehaviour
                 timer.transform.DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(() =>
                 {
                     timer.SetActive(false);
-                    if (fillCoutine != null)
+                    if (fillCoroutine != null)
                     {
-                        StopCoroutine(fillCoutine);
+                        StopCoroutine(fillCoroutine);
                     }
                     SoundManager._instance.fryingCompleteSound(0.3f);
                     for (int i = 0; i < glassToMake; i++)
