@@ -93,7 +93,7 @@ partial class GamePlayScene
             Juicer_Soda tap = Part<Juicer_Soda>("SodaTap" + (i + 1), machine.transform, i == 0);
             tap.juicer_Soda_Manager = machine;
             tap.isLocked = i > 0;
-            tap.poringImages = Kit.Img("Pouring", tap.transform, false);
+            tap.pouringImage = Kit.Img("Pouring", tap.transform, false);
             tap.timer = Kit.Img("Timer", tap.transform, false).gameObject;
             Kit.Img("Fill", tap.timer.transform).fillAmount = 0f;
             tap.spriteOfPouring = new Sprite[2];

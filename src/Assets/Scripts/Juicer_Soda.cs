@@ -16,7 +16,7 @@ public class Juicer_Soda : MonoBehaviour
     public GameObject timer;
 
     [Header("Ui Stuff")]
-    public Image poringImages;
+    public Image pouringImage;
     public Sprite[] spriteOfPouring;
 
     public Sprite[] spriteOf0Pouring;
@@ -44,7 +44,7 @@ public class Juicer_Soda : MonoBehaviour
             SoundManager._instance.pouringSound(0.3f);
             isWorking = true;
             fillCoroutine = StartCoroutine(startPouring());
-            poringImages.gameObject.SetActive(true);
+            pouringImage.gameObject.SetActive(true);
             timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0f;
             timer.SetActive(true);
             timer.transform.DOScale(new Vector3(1.7f, 1.7f, 1.7f), 0.2f).OnComplete(() =>
@@ -66,7 +66,7 @@ public class Juicer_Soda : MonoBehaviour
                 {
                     StopCoroutine(fillCoroutine);
                 }
-                poringImages.gameObject.SetActive(false);
+                pouringImage.gameObject.SetActive(false);
                 SoundManager._instance.fryingCompleteSound(0.3f);
                 glassClone = Instantiate(glass, glass.transform.position, Quaternion.identity);
                 glassClone.GetComponent<Image>().sprite = glassClone.GetComponent<Glass_Soda>().tableImage;
@@ -114,13 +114,13 @@ public class Juicer_Soda : MonoBehaviour
 
     IEnumerator startPouring()
     {
-        poringImages.gameObject.SetActive(true);
+        pouringImage.gameObject.SetActive(true);
         while (true)
         {
-            poringImages.sprite = spriteOfPouring[0];
+            pouringImage.sprite = spriteOfPouring[0];
 
             yield return new WaitForSeconds(0.1f);
-            poringImages.sprite = spriteOfPouring[1];
+            pouringImage.sprite = spriteOfPouring[1];
 
             yield return new WaitForSeconds(0.1f);
         }
