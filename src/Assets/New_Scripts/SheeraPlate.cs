@@ -28,8 +28,7 @@ public class SheeraPlate : Plate
                 Tutorial.instance.offTutorial();
             }
 
-            bool dat = plateManager.placeJalaibiInPlate(jalaibiInPlate);
-            if (dat)
+            if (plateManager.placeJalaibiInPlate(jalaibiInPlate))
             {
                 isMainItemPlaced = false;
                 isClickable = false;
