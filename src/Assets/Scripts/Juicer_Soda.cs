@@ -16,7 +16,7 @@ public class Juicer_Soda : MonoBehaviour
     public GameObject timer;
 
     [Header("Ui Stuff")]
-    public Image poringImages;
+    public Image pouringImage;
     public Sprite[] spriteOfPouring;
 
     public Sprite[] spriteOf0Pouring;
@@ -27,7 +27,7 @@ public class Juicer_Soda : MonoBehaviour
     [Header("Other Variables")]
     public bool isWorking;
     public bool isLocked;
-    public Coroutine fillCoutine;
+    public Coroutine fillCoroutine;
 
     // Start is called before the first frame update
     void Start()
@@ -43,8 +43,8 @@ public class Juicer_Soda : MonoBehaviour
             gameObject.SetActive(true);
             SoundManager._instance.pouringSound(0.3f);
             isWorking = true;
-            fillCoutine = StartCoroutine(startPouring());
-            poringImages.gameObject.SetActive(true);
+            fillCoroutine = StartCoroutine(startPouring());
+            pouringImage.gameObject.SetActive(true);
             timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0f;
             timer.SetActive(true);
             timer.transform.DOScale(new Vector3(1.7f, 1.7f, 1.7f), 0.2f).OnComplete(() =>
@@ -62,11 +62,11 @@ public class Juicer_Soda : MonoBehaviour
 
             glass.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1f, ItemsEconomy.instance.TIMER_OF_SODA_MACHINE).OnComplete(() =>
             {
-                if (fillCoutine != null)
+                if (fillCoroutine != null)
                 {
-                    StopCoroutine(fillCoutine);
+                    StopCoroutine(fillCoroutine);
                 }
-                poringImages.gameObject.SetActive(false);
+                pouringImage.gameObject.SetActive(false);
                 SoundManager._instance.fryingCompleteSound(0.3f);
                 glassClone = Instantiate(glass, glass.transform.position, Quaternion.identity);
                 glassClone.GetComponent<Image>().sprite = glassClone.GetComponent<Glass_Soda>().tableImage;
@@ -114,13 +114,13 @@ public class Juicer_Soda : MonoBehaviour
 
     IEnumerator startPouring()
     {
-        poringImages.gameObject.SetActive(true);
+        pouringImage.gameObject.SetActive(true);
         while (true)
         {
-            poringImages.sprite = spriteOfPouring[0];
+            pouringImage.sprite = spriteOfPouring[0];
 
             yield return new WaitForSeconds(0.1f);
-            poringImages.sprite = spriteOfPouring[1];
+            pouringImage.sprite = spriteOfPouring[1];
 
             yield return new WaitForSeconds(0.1f);
         }
