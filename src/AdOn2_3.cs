@@ -7,12 +7,12 @@ public class AdOn2_3 : Vegitables
     public override void upgradeItem()
     {
         DoActiveItems();
-        if (PlayerPrefs.GetInt(GameConstants.upgradePrathaSald + "2") == 1)
+        if (PlayerPrefs.GetInt(GameConstants.upgradePrathaSalad + "2") == 1)
         {
             vegiPlateImage = vegiUpgrade2PlateImage[2];
             GetComponent<Image>().sprite = vegiRawImage[2];
         }
-        else if (PlayerPrefs.GetInt(GameConstants.upgradePrathaSald + "1") == 1)
+        else if (PlayerPrefs.GetInt(GameConstants.upgradePrathaSalad + "1") == 1)
         {
             vegiPlateImage = vegiUpgrade2PlateImage[1];
             GetComponent<Image>().sprite = vegiRawImage[1];

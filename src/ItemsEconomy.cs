@@ -147,7 +147,7 @@ public class ItemsEconomy : MonoBehaviour
     public int TIMER_OF_COOKING_POORI_STOVE { get { return PlayerPrefs.GetInt(GameConstants.timerOfCookingPooriStove, 4); } set { PlayerPrefs.SetInt(GameConstants.timerOfCookingPooriStove, value); } }
     public int TIMER_OF_BURNING_POORI_STOVE { get { return PlayerPrefs.GetInt(GameConstants.timerOfBurningPooriStove, 6); } set { PlayerPrefs.SetInt(GameConstants.timerOfBurningPooriStove, value); } }
     public int TIMER_OF_COOKING_BHAJI_STOVE { get { return PlayerPrefs.GetInt(GameConstants.timerOfCookingBhajiStove, 4); } set { PlayerPrefs.SetInt(GameConstants.timerOfCookingBhajiStove, value); } }
-    public int TIMER_OF_BURNING_BHAJI_STOVE { get { return PlayerPrefs.GetInt(GameConstants.timerOfBurningbhajiStove, 6); } set { PlayerPrefs.SetInt(GameConstants.timerOfBurningbhajiStove, value); } }
+    public int TIMER_OF_BURNING_BHAJI_STOVE { get { return PlayerPrefs.GetInt(GameConstants.timerOfBurningBhajiStove, 6); } set { PlayerPrefs.SetInt(GameConstants.timerOfBurningBhajiStove, value); } }
     public int TIMER_OF_COOKING_JALAIBI_STOVE { get { return PlayerPrefs.GetInt(GameConstants.timerOfCookingJalaibiStove, 4); } set { PlayerPrefs.SetInt(GameConstants.timerOfCookingJalaibiStove, value); } }
     public int TIMER_OF_BURNING_JALAIBI_STOVE { get { return PlayerPrefs.GetInt(GameConstants.timerOfBurningJalaibiStove, 6); } set { PlayerPrefs.SetInt(GameConstants.timerOfBurningJalaibiStove, value); } }
     public int TIMER_OF_COOKING_PRATHA_STOVE { get { return PlayerPrefs.GetInt(GameConstants.timerOfCookingPrathaStove, 4); } set { PlayerPrefs.SetInt(GameConstants.timerOfCookingPrathaStove, value); } }
@@ -160,7 +160,7 @@ public class ItemsEconomy : MonoBehaviour
     public int TIMER_OF_FRYER { get { return PlayerPrefs.GetInt(GameConstants.timerOfFryer, 4); } set { PlayerPrefs.SetInt(GameConstants.timerOfFryer, value); } }
     public int TIMER_OF_CAKE_MAKING { get { return PlayerPrefs.GetInt(GameConstants.timerOfCakeMaking, 4); } set { PlayerPrefs.SetInt(GameConstants.timerOfCakeMaking, value); } }
     public int TIMER_OF_PIE_MAKING { get { return PlayerPrefs.GetInt(GameConstants.timerOfPieMaking, 4); } set { PlayerPrefs.SetInt(GameConstants.timerOfPieMaking, value); } }
-    public int TIMER_OF_GOL_GAPPY_MAKING { get { return PlayerPrefs.GetInt(GameConstants.timerOfgolGappyMaking, 4); } set { PlayerPrefs.SetInt(GameConstants.timerOfgolGappyMaking, value); } }
+    public int TIMER_OF_GOL_GAPPY_MAKING { get { return PlayerPrefs.GetInt(GameConstants.timerOfGolGappyMaking, 4); } set { PlayerPrefs.SetInt(GameConstants.timerOfGolGappyMaking, value); } }
     public int TIMER_OF_CHATTI_LASSI { get { return PlayerPrefs.GetInt(GameConstants.timerOfChattiLasi, 4); } set { PlayerPrefs.SetInt(GameConstants.timerOfChattiLasi, value); } }
     public int TIMER_OF_TANDOOR { get { return PlayerPrefs.GetInt(GameConstants.timerOfTandoor, 4); } set { PlayerPrefs.SetInt(GameConstants.timerOfTandoor, value); } }
     public int TIMER_OF_SHEERA { get { return PlayerPrefs.GetInt(GameConstants.timerOfSheera, 3); } set { PlayerPrefs.SetInt(GameConstants.timerOfSheera, value); } }

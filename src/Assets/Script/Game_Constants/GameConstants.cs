@@ -321,14 +321,14 @@ public class GameConstants
 	public static readonly string timerOfCakeMaking = "timerOfCakeMaking";
 	 
 	public static readonly string timerOfPieMaking = "timerOfPieMaking";
-	public static readonly string timerOfgolGappyMaking = "timerOfGolGappyMaking";
+	public static readonly string timerOfGolGappyMaking = "timerOfGolGappyMaking";
 
 	public static readonly string priceOfGolGappy = "priceOfGolGappy_";
 	public static readonly string priceOfLassiGlass = "priceOfLassiGlass_";
 
 	public static readonly string timerOfChattiLasi = "timerOfChattiLasi_";
 	public static readonly string timerOfCookingBhajiStove ="timerOfCookingBhajiStove_";
-	public static readonly string timerOfBurningbhajiStove = "timerOfBurningBhajiStove_";
+	public static readonly string timerOfBurningBhajiStove = "timerOfBurningBhajiStove_";
 	public static readonly string priceOfBhaji = "priceOfBhaji_";
 	public static readonly string priceOfPoori = "priceOfPoori_";
 	public static readonly string timerOfCookingPooriStove ="timerOfCookingPooriStove_";
@@ -417,7 +417,7 @@ public class GameConstants
 	public static readonly string upgradeDosaSalad = "UPGRADE_DOSA_SALAD_";
 	public static readonly string unlockDosaSauce = "UNLOCK_DOSA_SAUCE_";
 	public static readonly string upgradePooriSauce = "UNLOCK_PORI_SAUCE_";
-	public static readonly string upgradePooriSald = "UNLOCK_POORI_SALAD_";
+	public static readonly string upgradePooriSalad = "UNLOCK_POORI_SALAD_";
 	public static readonly string unlockOnionPlate = "UNLOCK_PLATE_ONION_";
 
 	public static readonly string unlockKababStoves = "UNLOCK_KABAB_STOVE_";
@@ -432,7 +432,7 @@ public class GameConstants
 	public static readonly string unlockJuice_Suger_Cane_Glasses = "UNLOCK_JUICE_SUGER_CANE_GLASSES_";
 	public static readonly string unlockSheeraPlate = "UNLOCK_PLATE_SHEERA_";
 	public static readonly string unlockPrathaPlate = "UNLOCK_PLATE_PRATHA_";
-	public static readonly string upgradePrathaSald = "UNLOCK_PRATHA_SALAD_";
+	public static readonly string upgradePrathaSalad = "UNLOCK_PRATHA_SALAD_";
 	public static readonly string upgradePrathaSauce = "UNLOCK_PRATHA_SAUCE_";
 	public static readonly string unlockJalaibiStove  = "UNLOCK_JALAIBI_STOVE_";
 	public static readonly string prathaUpgraded = "UPGRADED_PRATHA_";

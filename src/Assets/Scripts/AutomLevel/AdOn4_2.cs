@@ -22,7 +22,7 @@ public class AdOn4_2 : Vegitables
     public override void upgradeItem()
     {
         DoActiveItems();
-        if (PlayerPrefs.GetInt(GameConstants.upgradePooriSald + "2", 0) == 1)
+        if (PlayerPrefs.GetInt(GameConstants.upgradePooriSalad + "2", 0) == 1)
         {
             vegiPlateImage = vegiUpgrade2PlateImage[2];
             onionInPlate = onionCutInPlate[2];
@@ -33,7 +33,7 @@ public class AdOn4_2 : Vegitables
                 cutAnimation[i] = cutAnimation3[i];
             }
         }
-        else if (PlayerPrefs.GetInt(GameConstants.upgradePooriSald + "1", 0) == 1)
+        else if (PlayerPrefs.GetInt(GameConstants.upgradePooriSalad + "1", 0) == 1)
         {
             vegiPlateImage = vegiUpgrade2PlateImage[1];
             onionInPlate = onionCutInPlate[1];

@@ -22,7 +22,7 @@ public class PrathaSaladUpgrade : UpgradeItems
         else
         {
             isUnlocked = true;
-            if (PlayerPrefs.GetInt(GameConstants.upgradePrathaSald + "0", 0) == 0)
+            if (PlayerPrefs.GetInt(GameConstants.upgradePrathaSalad + "0", 0) == 0)
             {
                 unlockedNumber = 1;
                 priceOfUpgrade = 3200;
@@ -33,7 +33,7 @@ public class PrathaSaladUpgrade : UpgradeItems
                 effectFactor = 2;
                 changeStatusOfUpgradeItem(false);
             }
-            if (PlayerPrefs.GetInt(GameConstants.upgradePrathaSald + "1", 0) == 1)
+            if (PlayerPrefs.GetInt(GameConstants.upgradePrathaSalad + "1", 0) == 1)
             {
                 unlockedNumber = 2;
                 priceOfUpgrade = 10800;
@@ -44,7 +44,7 @@ public class PrathaSaladUpgrade : UpgradeItems
                 effectFactor = 4;
                 changeStatusOfUpgradeItem(false);
             }
-            if (PlayerPrefs.GetInt(GameConstants.upgradePrathaSald + "2", 0) == 1)
+            if (PlayerPrefs.GetInt(GameConstants.upgradePrathaSalad + "2", 0) == 1)
             {
                 unlockedNumber = 3;
                 priceOfUpgrade = 1100;
@@ -84,7 +84,7 @@ public class PrathaSaladUpgrade : UpgradeItems
 
     public override void upgradeClickedItem()
     {
-        PlayerPrefs.SetInt(GameConstants.upgradePrathaSald + unlockedNumber, 1);
+        PlayerPrefs.SetInt(GameConstants.upgradePrathaSalad + unlockedNumber, 1);
         ItemsEconomy.instance.PRICE_OF_PRATHA_SALAD += effectFactor;
         updateStatusOfUpgrade();
     }

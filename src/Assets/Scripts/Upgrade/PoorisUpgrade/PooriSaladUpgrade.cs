@@ -26,7 +26,7 @@ public class PooriSaladUpgrade : UpgradeItems
         else
         {
             isUnlocked = true;
-            if (PlayerPrefs.GetInt(GameConstants.upgradePooriSald + "0", 0) == 0)
+            if (PlayerPrefs.GetInt(GameConstants.upgradePooriSalad + "0", 0) == 0)
             {
 
                 unlockedNumber = 1;
@@ -39,7 +39,7 @@ public class PooriSaladUpgrade : UpgradeItems
                 changeStatusOfUpgradeItem(false);
 
             }
-            if (PlayerPrefs.GetInt(GameConstants.upgradePooriSald + "1", 0) == 1)
+            if (PlayerPrefs.GetInt(GameConstants.upgradePooriSalad + "1", 0) == 1)
             {
 
                 unlockedNumber = 2;
@@ -51,7 +51,7 @@ public class PooriSaladUpgrade : UpgradeItems
                 effectFactor = 4;
                 changeStatusOfUpgradeItem(false);
             }
-            if (PlayerPrefs.GetInt(GameConstants.upgradePooriSald + "2", 0) == 1)
+            if (PlayerPrefs.GetInt(GameConstants.upgradePooriSalad + "2", 0) == 1)
             {
 
                 unlockedNumber = 3;
@@ -95,7 +95,7 @@ public class PooriSaladUpgrade : UpgradeItems
 
     public override void upgradeClickedItem()
     {
-        PlayerPrefs.SetInt(GameConstants.upgradePooriSald + unlockedNumber, 1);
+        PlayerPrefs.SetInt(GameConstants.upgradePooriSalad + unlockedNumber, 1);
         ItemsEconomy.instance.PRICE_OF_POORI_SALAD += effectFactor;
         updateStatusOfUpgrade();
 
