@@ -22,7 +22,7 @@ public class AnalyticsConstants
     public static readonly string energyLost = "Energy lost";
     public static readonly string powerUp = "Power up active";
 
-    public static readonly int cutomer_boost_id = 1;
+    public static readonly int customer_boost_id = 1;
     public static readonly int doublecoin_boost_id = 2;
     public static readonly int noburn_boost_id = 3;
     public static readonly int instantcook_boost_id = 4;

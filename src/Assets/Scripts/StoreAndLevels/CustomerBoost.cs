@@ -60,7 +60,7 @@ public class CustomerBoost : Boosts
                     boostItem();
                     CustomAnalytics.log_select_content(
                         "cutomer_boost_enable",
-                        AnalyticsConstants.cutomer_boost_id
+                        AnalyticsConstants.customer_boost_id
                     );
                 }
                 else
@@ -79,7 +79,7 @@ public class CustomerBoost : Boosts
             unBoostItem();
             CustomAnalytics.log_select_content(
                 "cutomer_boost_disable",
-                AnalyticsConstants.cutomer_boost_id
+                AnalyticsConstants.customer_boost_id
             );
         }
     }
@@ -91,7 +91,7 @@ public class CustomerBoost : Boosts
         boostItemCommon();
         CustomAnalytics.log_select_content(
             "cutomer_boost_purchased",
-            AnalyticsConstants.cutomer_boost_id
+            AnalyticsConstants.customer_boost_id
         );
     }
 
