@@ -29,12 +29,12 @@ public static partial class Scenes
         manager.moreGemsRequiredObject = Kit.Img("MoreGemsRequired", manager.dialogueInformationPart.transform, false).gameObject;
         manager.buyBoostButton = Kit.Btn("BuyBoostButton", buy, manager.clickOnOkButton, false).gameObject;
         manager.buyGemsButton = Kit.Btn("BuyGemsButton", buy, manager.clickOnOkButton, false).gameObject;
-        Kit.Btn("CloseButton", buy, () => manager.clickOnCrossButtn(buy.gameObject));
+        Kit.Btn("CloseButton", buy, () => manager.clickOnCrossButton(buy.gameObject));
 
         GameObject info = Kit.Img("BoostInfoDialogue", popups, false).gameObject;
         manager.infoDialogue = info;
         manager.infoText = Kit.Label("InfoText", info.transform);
-        Kit.Btn("CloseButton", info.transform, () => manager.clickOnCrossButtn(info));
+        Kit.Btn("CloseButton", info.transform, () => manager.clickOnCrossButton(info));
     }
 
     // Grey until its level; child 0 marks it in use, child 1 is the count badge (shown once unlocked).

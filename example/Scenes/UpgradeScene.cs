@@ -69,7 +69,7 @@ public static partial class Scenes
         upgrades.textOfInformation = Kit.Label("NeedText", upgrades.dialogueInformationPart.transform);
         upgrades.coinImageForShop = Kit.Img("ShopCoins", dialogue, false);
         Kit.Btn("OkButton", dialogue, upgrades.clickOnOkButton);
-        Kit.Btn("CloseButton", dialogue, upgrades.clickOnCrossButtn);
+        Kit.Btn("CloseButton", dialogue, upgrades.clickOnCrossButton);
         Transform infoPopup = Kit.Img("LockedItemPopup", upgrades.transform, false).transform;
         upgrades.infoDialogue = Kit.Img("LockedItemDialogue", infoPopup, false).gameObject;
         upgrades.infoDialogueText = Kit.Label("UnlockText", upgrades.infoDialogue.transform);

@@ -134,7 +134,7 @@ public class AutoServeCustomerBoost : MonoBehaviour
     {
         Tutorial.instance.offTutorial();
 
-        clickOnCrossButtn(buyDialogue);
+        clickOnCrossButton(buyDialogue);
         if (buyStatus == 0)
         {
             ItemsEconomy.instance.SUBTRACT_TOTAL_GEMS_OF_GAME(priceOfPowerUp);
@@ -156,7 +156,7 @@ public class AutoServeCustomerBoost : MonoBehaviour
         }
 
     }
-    public void clickOnCrossButtn(GameObject dialogue)
+    public void clickOnCrossButton(GameObject dialogue)
     {
         SoundManager._instance.buttonSound(0.3f);
         SoundManager._instance.popDownSound(0.3f);

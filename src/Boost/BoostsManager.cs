@@ -90,7 +90,7 @@ public class BoostsManager : MonoBehaviour
         }
     }
 
-    public void clickOnCrossButtn(GameObject dialogue)
+    public void clickOnCrossButton(GameObject dialogue)
     {
         Tutorial.instance.offTutorial();
         popDown(dialogue, true);

@@ -160,7 +160,7 @@ public class UpgradeItemsManager : MonoBehaviour
         }
     }
 
-    public void clickOnCrossButtn()
+    public void clickOnCrossButton()
     {
         SoundManager._instance.buttonSound(0.3f);
         SoundManager._instance.popDownSound(0.3f);
@@ -178,7 +178,7 @@ public class UpgradeItemsManager : MonoBehaviour
     }
     public void clickOnOkButton()
     {
-        clickOnCrossButtn();
+        clickOnCrossButton();
 
         if (okStatus == 1)
         {
