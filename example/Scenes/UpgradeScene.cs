@@ -63,8 +63,8 @@ public static partial class Scenes
         Transform popup = Kit.Img("UpgradePopup", upgrades.transform, false).transform;
         upgrades.unlockItemDialogue = Kit.Img("UpgradeItemDialogue", popup, false).gameObject;
         Transform dialogue = upgrades.unlockItemDialogue.transform;
-        upgrades.quatityInformationPart = FromTo("Quantity", dialogue, out upgrades.quantityImageOfDialogue, out upgrades.textQuantityOfDialogue);
-        upgrades.advantageInformationPart = FromTo("Advantage", dialogue, out upgrades.advatageImageOfDialogue, out upgrades.textAdvantageOfDialogue);
+        upgrades.quantityInformationPart = FromTo("Quantity", dialogue, out upgrades.quantityImageOfDialogue, out upgrades.textQuantityOfDialogue);
+        upgrades.advantageInformationPart = FromTo("Advantage", dialogue, out upgrades.advantageImageOfDialogue, out upgrades.textAdvantageOfDialogue);
         upgrades.dialogueInformationPart = Kit.Obj("NeedCoins", dialogue, false);
         upgrades.textOfInformation = Kit.Label("NeedText", upgrades.dialogueInformationPart.transform);
         upgrades.coinImageForShop = Kit.Img("ShopCoins", dialogue, false);
@@ -74,7 +74,7 @@ public static partial class Scenes
         upgrades.infoDialogue = Kit.Img("LockedItemDialogue", infoPopup, false).gameObject;
         upgrades.infoDialogueText = Kit.Label("UnlockText", upgrades.infoDialogue.transform);
         CloseButton(upgrades.infoDialogue, ui);
-        Kit.Btn("ContinueButton", upgrades.transform, upgrades.clickOnContineuButton);
+        Kit.Btn("ContinueButton", upgrades.transform, upgrades.clickOnContinueButton);
     }
 
     static GameObject FromTo(string name, Transform dialogue, out Image[] images, out Text[] texts)

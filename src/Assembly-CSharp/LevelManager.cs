@@ -184,7 +184,7 @@ public class LevelManager : MonoBehaviour
 	public void clickOnPlayButtonOfTargetScreen()
 	{
 		ConsoliGSSUtills.hideBanner();
-		this.upgradeItemManager.upgradeAllITemStatus();
+		this.upgradeItemManager.updateAllItemStatus();
 		SoundManager._instance.buttonSound(0.3f);
 		if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
 		{

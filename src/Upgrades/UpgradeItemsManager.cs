@@ -18,7 +18,7 @@ public class UpgradeItemsManager : MonoBehaviour
     public GameObject unlockItemDialogue;
     public GameObject infoDialogue;
     public GameObject dialogueInformationPart;
-    public GameObject quatityInformationPart;
+    public GameObject quantityInformationPart;
     public GameObject advantageInformationPart;
     public GameObject upgradeItemForRequest;
     public GameObject[] upgradeWindows;
@@ -29,7 +29,7 @@ public class UpgradeItemsManager : MonoBehaviour
     [Header("UI Stuff")]
     public Text textOfInformation;
     public Image[] quantityImageOfDialogue;
-    public Image[] advatageImageOfDialogue;
+    public Image[] advantageImageOfDialogue;
     public Image coinImageForShop;
     public Text[] textQuantityOfDialogue;
     public Text[] textAdvantageOfDialogue;
@@ -74,7 +74,7 @@ public class UpgradeItemsManager : MonoBehaviour
         return false;
 
     }
-    public void upgradeAllITemStatus()
+    public void updateAllItemStatus()
     {
         for (int i = 0; i < upgradeItems.Length; i++)
         {
@@ -170,7 +170,7 @@ public class UpgradeItemsManager : MonoBehaviour
              {
                  unlockItemDialogue.transform.parent.gameObject.SetActive(false);
                  advantageInformationPart.SetActive(false);
-                 quatityInformationPart.SetActive(false);
+                 quantityInformationPart.SetActive(false);
                  dialogueInformationPart.SetActive(false);
                  coinImageForShop.gameObject.SetActive(false);
              });
@@ -211,7 +211,7 @@ public class UpgradeItemsManager : MonoBehaviour
         if (upgradeItemForRequest.GetComponent<UpgradeItems>().quantityImage.Length > 0)
         {
 
-            quatityInformationPart.SetActive(true);
+            quantityInformationPart.SetActive(true);
             quantityImageOfDialogue[0].sprite = upgradeItemForRequest.GetComponent<UpgradeItems>().quantityImage[0];
             quantityImageOfDialogue[1].sprite = upgradeItemForRequest.GetComponent<UpgradeItems>().quantityImage[1];
             textQuantityOfDialogue[0].text = upgradeItemForRequest.GetComponent<UpgradeItems>().quantityFrom.ToString();
@@ -221,15 +221,15 @@ public class UpgradeItemsManager : MonoBehaviour
         {
 
             advantageInformationPart.SetActive(true);
-            advatageImageOfDialogue[0].sprite = upgradeItemForRequest.GetComponent<UpgradeItems>().advantageImage[0];
-            advatageImageOfDialogue[1].sprite = upgradeItemForRequest.GetComponent<UpgradeItems>().advantageImage[1];
+            advantageImageOfDialogue[0].sprite = upgradeItemForRequest.GetComponent<UpgradeItems>().advantageImage[0];
+            advantageImageOfDialogue[1].sprite = upgradeItemForRequest.GetComponent<UpgradeItems>().advantageImage[1];
             textAdvantageOfDialogue[0].text = upgradeItemForRequest.GetComponent<UpgradeItems>().advantageFrom.ToString();
             textAdvantageOfDialogue[1].text = upgradeItemForRequest.GetComponent<UpgradeItems>().advantageTo.ToString();
         }
 
 
     }
-    public void clickOnContineuButton()
+    public void clickOnContinueButton()
     {
         SoundManager._instance.buttonSound(0.3f);
         SoundManager._instance.popDownSound(0.3f);
