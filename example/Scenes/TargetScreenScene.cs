@@ -66,9 +66,9 @@ public static partial class Scenes
         levels.informationDialogue = Kit.Img("InformationDialogue", popups, false).gameObject;
         levels.informationDialogueText = Kit.Label("InformationText", levels.informationDialogue.transform);
         CloseButton(levels.informationDialogue, ui);
-        levels.noJobAvaiableDialogue = Kit.Img("NoJobDialogue", popups, false).gameObject;
-        Kit.Label("NoJobText", levels.noJobAvaiableDialogue.transform, "No job available: you cooked all three shifts of this level");
-        Kit.Btn("OkButton", levels.noJobAvaiableDialogue.transform, levels.clickOnOkbuttonOfFindJob);
+        levels.noJobAvailableDialogue = Kit.Img("NoJobDialogue", popups, false).gameObject;
+        Kit.Label("NoJobText", levels.noJobAvailableDialogue.transform, "No job available: you cooked all three shifts of this level");
+        Kit.Btn("OkButton", levels.noJobAvailableDialogue.transform, levels.clickOnOkbuttonOfFindJob);
     }
 
     static void CloseButton(GameObject dialogue, MainMenuUI ui)

@@ -214,11 +214,11 @@ public class LevelManager : MonoBehaviour
 	{
 		SoundManager._instance.buttonSound(0.3f);
 		SoundManager._instance.popUpSound(0.3f);
-		this.noJobAvaiableDialogue.transform.parent.gameObject.SetActive(true);
-		this.noJobAvaiableDialogue.SetActive(true);
-		ShortcutExtensions.DOScale(this.noJobAvaiableDialogue.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
+		this.noJobAvailableDialogue.transform.parent.gameObject.SetActive(true);
+		this.noJobAvailableDialogue.SetActive(true);
+		ShortcutExtensions.DOScale(this.noJobAvailableDialogue.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
 		{
-			ShortcutExtensions.DOScale(this.noJobAvaiableDialogue.transform, new Vector3(1f, 1f, 1f), 0.2f);
+			ShortcutExtensions.DOScale(this.noJobAvailableDialogue.transform, new Vector3(1f, 1f, 1f), 0.2f);
 		}
 		);
 	}
@@ -245,12 +245,12 @@ public class LevelManager : MonoBehaviour
 	{
 		SoundManager._instance.buttonSound(0.3f);
 		SoundManager._instance.popUpSound(0.3f);
-		ShortcutExtensions.DOScale(this.noJobAvaiableDialogue.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
+		ShortcutExtensions.DOScale(this.noJobAvailableDialogue.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
 		{
-			ShortcutExtensions.DOScale(this.noJobAvaiableDialogue.transform, new Vector3(1f, 1f, 1f), 0.2f).OnComplete(delegate
+			ShortcutExtensions.DOScale(this.noJobAvailableDialogue.transform, new Vector3(1f, 1f, 1f), 0.2f).OnComplete(delegate
 			{
-				this.noJobAvaiableDialogue.transform.parent.gameObject.SetActive(false);
-				this.noJobAvaiableDialogue.SetActive(false);
+				this.noJobAvailableDialogue.transform.parent.gameObject.SetActive(false);
+				this.noJobAvailableDialogue.SetActive(false);
 			}
 			);
 		}
@@ -310,7 +310,7 @@ public class LevelManager : MonoBehaviour
 		this.showInformationDialogue();
 	}
 
-	public void showObjectiveScreen(int num)
+	public void showObjectiveScreen(int bonusLevelNumber)
 	{
 		this.bonusLevelDialog.SetActive(false);
 		if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1 && PlayerPrefs.GetInt(GameConstants.gemsForBunusLevelPlay, 0) == 1)
@@ -322,7 +322,7 @@ public class LevelManager : MonoBehaviour
 			PlayerPrefs.SetInt(GameConstants.BunusPlayObjective, 1);
 			this.playButton_ObjectiveScreen.GetComponent<Image>().sprite = this.playButtonEnergy;
 		}
-		if (num == 1)
+		if (bonusLevelNumber == 1)
 		{
 			this.ObjectiveScreen.transform.GetChild(1).GetComponent<Image>().sprite = this.bonusLevel1;
 		}
@@ -474,7 +474,7 @@ public class LevelManager : MonoBehaviour
 
 	public GameObject targetScreen;
 
-	public GameObject noJobAvaiableDialogue;
+	public GameObject noJobAvailableDialogue;
 
 	public GameObject informationDialogue;
 
