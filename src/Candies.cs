@@ -61,8 +61,7 @@ public class Candies : TappingItems
                 long storedMiliSecondsForDifference = Convert.ToInt64(timeInMilliSecondsForDifference);
 
                 diffMiliSecondsForAddingcandies = currentMiliSeconds - storedMiliSecondsForDifference;
-                long mil = diffMiliSecondsForAddingcandies;
-                int sec = (int)(mil / 1000);
+                int sec = (int)(diffMiliSecondsForAddingcandies / 1000);
                 minDiffForAddingcandiestime = sec / 60;
             }
             else
@@ -71,8 +70,7 @@ public class Candies : TappingItems
             }
 
             currentMiliSeconds = currentMiliSeconds - storedMiliSeconds;
-            long milli = currentMiliSeconds;
-            int times = (int)(milli / 1000);
+            int times = (int)(currentMiliSeconds / 1000);
 
             int finalRemainingTime = timeToStore - times;
             if (finalRemainingTime > 0)

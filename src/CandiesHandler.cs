@@ -70,8 +70,7 @@ public class CandiesHandler : MonoBehaviour
                 long storedMiliSecondsForDifference = Convert.ToInt64(timeInMilliSecondsForDifference);
 
                 diffMiliSecondsForAddingcandies = currentMiliSeconds - storedMiliSecondsForDifference;
-                long mil = diffMiliSecondsForAddingcandies;
-                int sec = (int)(mil / 1000);
+                int sec = (int)(diffMiliSecondsForAddingcandies / 1000);
                 minDiffForAddingcandiestime = sec / 60;
             }
             else
@@ -80,8 +79,7 @@ public class CandiesHandler : MonoBehaviour
             }
 
             currentMiliSeconds = currentMiliSeconds - storedMiliSeconds;
-            long milli = currentMiliSeconds;
-            int times = (int)(milli / 1000);
+            int times = (int)(currentMiliSeconds / 1000);
 
             int finalRemainingTime = timeToStore - times;
             if (finalRemainingTime > 0)

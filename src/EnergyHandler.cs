@@ -62,15 +62,13 @@ public class EnergyHandler : MonoBehaviour {
 				string energyDiff                   = PlayerPrefs.GetString (GameConstants.energyTimeInMiliSecondsForDifference, "120");
 				long saveDiff                    = Convert.ToInt64 (energyDiff);
 				diffMiliSecondsForAddingEnergy   = currentMiliSeconds - saveDiff;
-				long saveDiffToInt		         = diffMiliSecondsForAddingEnergy;
-				int diffInSeconds             = (int)(saveDiffToInt / 1000);
+				int diffInSeconds             = (int)(diffMiliSecondsForAddingEnergy / 1000);
 				minDiffForAddingEnergytime		= diffInSeconds / 60;
 			} else {
 				minDiffForAddingEnergytime		= 0;
 			}
 			currentMiliSeconds						-= storedMiliSeconds;
-			long miliSecondInToInt				= currentMiliSeconds;
-			int secondsInDouble					= (int)(miliSecondInToInt / 1000);
+			int secondsInDouble					= (int)(currentMiliSeconds / 1000);
 			int totalTimeForDown					= timeToStore - secondsInDouble;
 			if (totalTimeForDown > 0) {
 				int minutes							= totalTimeForDown / 60;

@@ -35,7 +35,7 @@ public class LevelManager : MonoBehaviour
 
 	public void changeScrollValue(Level level)
 	{
-		this.scrollValueBar[this.worldNumber].value = (float)level.valueOfScroll;
+		this.scrollValueBar[this.worldNumber].value = level.valueOfScroll;
 	}
 
 	private IEnumerator changeValueOfScroll(Level value)
@@ -47,7 +47,7 @@ public class LevelManager : MonoBehaviour
 			value.valueOfScroll
 		}));
 		yield return new WaitForSeconds(2f);
-		this.scrollValueBar[this.worldNumber].value = (float)value.valueOfScroll;
+		this.scrollValueBar[this.worldNumber].value = value.valueOfScroll;
 		Debug.Log(string.Concat(new object[]
 		{
 			this.scrollValueBar[this.worldNumber].value,
