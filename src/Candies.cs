@@ -48,8 +48,8 @@ public class Candies : TappingItems
     {
         if (PlayerPrefs.GetInt(GameConstants.isTimerRunningForCandies, 0) == 1)
         {
-            String candiesHoursMilli = PlayerPrefs.GetString(GameConstants.candiesTimeInMiliSecondsToStore, (System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond).ToString());
-            storedMiliSeconds = Convert.ToInt64(candiesHoursMilli);
+            String storedStringMiliSeconds = PlayerPrefs.GetString(GameConstants.candiesTimeInMiliSecondsToStore, (System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond).ToString());
+            storedMiliSeconds = Convert.ToInt64(storedStringMiliSeconds);
 
             currentMiliSeconds = System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond;
 
@@ -70,9 +70,9 @@ public class Candies : TappingItems
             }
 
             currentMiliSeconds = currentMiliSeconds - storedMiliSeconds;
-            int times = (int)(currentMiliSeconds / 1000);
+            int elapsedSeconds = (int)(currentMiliSeconds / 1000);
 
-            int finalRemainingTime = timeToStore - times;
+            int finalRemainingTime = timeToStore - elapsedSeconds;
             if (finalRemainingTime > 0)
             {
                 int mins = finalRemainingTime / 60;

@@ -57,8 +57,8 @@ public class CandiesHandler : MonoBehaviour
         }
         if (PlayerPrefs.GetInt(GameConstants.isTimerRunningForCandies, 0) == 1)
         {
-            String candiesHoursMilli = PlayerPrefs.GetString(GameConstants.candiesTimeInMiliSecondsToStore, (System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond).ToString());
-            storedMiliSeconds = Convert.ToInt64(candiesHoursMilli);
+            String storedStringMiliSeconds = PlayerPrefs.GetString(GameConstants.candiesTimeInMiliSecondsToStore, (System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond).ToString());
+            storedMiliSeconds = Convert.ToInt64(storedStringMiliSeconds);
 
             currentMiliSeconds = System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond;
 
@@ -79,9 +79,9 @@ public class CandiesHandler : MonoBehaviour
             }
 
             currentMiliSeconds = currentMiliSeconds - storedMiliSeconds;
-            int times = (int)(currentMiliSeconds / 1000);
+            int elapsedSeconds = (int)(currentMiliSeconds / 1000);
 
-            int finalRemainingTime = timeToStore - times;
+            int finalRemainingTime = timeToStore - elapsedSeconds;
             if (finalRemainingTime > 0)
             {
                 int mins = finalRemainingTime / 60;
@@ -113,10 +113,10 @@ public class CandiesHandler : MonoBehaviour
 
     private void OnDestroy()
     {
-        savecandiesValuesOnApllicationQuit();
+        savecandiesValuesOnApplicationQuit();
     }
 
-    public void savecandiesValuesOnApllicationQuit()
+    public void savecandiesValuesOnApplicationQuit()
     {
         if (PlayerPrefs.GetInt(GameConstants.isTimerRunningForCandies, 0) == 1)
         {
@@ -232,7 +232,7 @@ public class CandiesHandler : MonoBehaviour
         if (buyStatus == 0)
         {
             ItemsEconomy.instance.SUBTRACT_TOTAL_GEMS_OF_GAME((candiesBuyAndAdd - ItemsEconomy.instance.SET_GET_TOTAL_CANDIES_OF_GAME) * gemsPercandies);
-            coomonthingsOncandiesTimerUp();
+            commonThingsOncandiesTimerUp();
             mainMenuUI.showGems();
         }
         else
@@ -305,10 +305,10 @@ public class CandiesHandler : MonoBehaviour
         }
 
         textForcandiesRefillTimer.text = "Your candies storage is full.";
-        coomonthingsOncandiesTimerUp();
+        commonThingsOncandiesTimerUp();
     }
 
-    private void coomonthingsOncandiesTimerUp()
+    private void commonThingsOncandiesTimerUp()
     {
         PlayerPrefs.SetInt(GameConstants.isCandiesTimeInMiliSecondsStoreForDifference, 0);
         PlayerPrefs.SetInt(GameConstants.isTimerRunningForCandies, 0);

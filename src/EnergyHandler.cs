@@ -68,8 +68,8 @@ public class EnergyHandler : MonoBehaviour {
 				minDiffForAddingEnergytime		= 0;
 			}
 			currentMiliSeconds						-= storedMiliSeconds;
-			int secondsInDouble					= (int)(currentMiliSeconds / 1000);
-			int totalTimeForDown					= timeToStore - secondsInDouble;
+			int elapsedSeconds					= (int)(currentMiliSeconds / 1000);
+			int totalTimeForDown					= timeToStore - elapsedSeconds;
 			if (totalTimeForDown > 0) {
 				int minutes							= totalTimeForDown / 60;
 				int minutesToSeconds				= minutes * 60;
@@ -87,10 +87,10 @@ public class EnergyHandler : MonoBehaviour {
 	}
 
 	void OnDestroy(){
-		saveEnergyValuesOnApllicationQuit ();
+		saveEnergyValuesOnApplicationQuit ();
 	}
 
-	public void saveEnergyValuesOnApllicationQuit()
+	public void saveEnergyValuesOnApplicationQuit()
 	{
 		if (PlayerPrefs.GetInt (GameConstants.isTimerRunningForEnergy, 0) == 1) {
 			currentMiliSeconds						= DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
@@ -182,7 +182,7 @@ public class EnergyHandler : MonoBehaviour {
 	{
 		if (buyStatus == 0) {
 			ItemsEconomy.instance.SUBTRACT_TOTAL_GEMS_OF_GAME ((energyBuyAndAdd - ItemsEconomy.instance.SET_GET_TOTAL_ENERGY_OF_GAME) * gemsPerEnergy);
-			coomonthingsOnEnergyTimerUp ();
+			commonThingsOnEnergyTimerUp ();
 		} else {
 			shopDialogue.SetActive (true);
 			shopDialogue.transform.DOScale (new Vector3 (1.1f, 1.1f, 1.1f), 0.3f).OnComplete (delegate {
@@ -236,7 +236,7 @@ public class EnergyHandler : MonoBehaviour {
 		}
 		textForEnergyRefillTimer.text = "Time to Refill Energy : ---";
 		textForEnergyTimer.text = "0:0";
-		coomonthingsOnEnergyTimerUp ();
+		commonThingsOnEnergyTimerUp ();
 	}
 
 	void Update()
@@ -260,10 +260,10 @@ public class EnergyHandler : MonoBehaviour {
 			}
 		}
 		textForEnergyRefillTimer.text = "Time to Refill Energy : ---";
-		coomonthingsOnEnergyTimerUp ();
+		commonThingsOnEnergyTimerUp ();
 	}
 
-	void coomonthingsOnEnergyTimerUp()
+	void commonThingsOnEnergyTimerUp()
 	{
 		PlayerPrefs.SetInt (GameConstants.isEnergyTimeInMiliSecondsStoreForDifference, 0);
 		PlayerPrefs.SetInt (GameConstants.isTimerRunningForEnergy, 0);

@@ -102,12 +102,12 @@ public class MainMenuUI : MonoBehaviour
 
     void saveEnergyValues()
     {
-        energyHandler.saveEnergyValuesOnApllicationQuit();
+        energyHandler.saveEnergyValuesOnApplicationQuit();
     }
 
     void saveCandiesValue()
     {
-        candiesHandler.savecandiesValuesOnApllicationQuit();
+        candiesHandler.savecandiesValuesOnApplicationQuit();
     }
 
     
