@@ -15,7 +15,7 @@ public static partial class Scenes
         EnergyHandler energy = ui.gameObject.AddComponent<EnergyHandler>();
         CandiesHandler candies = ui.gameObject.AddComponent<CandiesHandler>();
         OfferPackManager offers = ui.gameObject.AddComponent<OfferPackManager>();
-        mainMenu.maineMenuUI = ui;
+        mainMenu.mainMenuUI = ui;
         ui.mainMenu = mainMenu;
         ui.mainMenuScreen = mainMenu.gameObject;
         ui.energyHandler = energy;
@@ -59,7 +59,7 @@ public static partial class Scenes
         Kit.Btn("AboutButton", fan, () => ui.clickOnAboutUsOrShop(about), false);
         Kit.Btn("FacebookButton", fan, () => ui.clickOnLinkButtons("https://www.example.com/kitchengame/facebook"), false);
         Kit.Btn("MoreAppsButton", fan, ui.clickOnMoreApp, false);
-        Kit.Btn("GameCenterButton", fan, ui.clinkOnGameCenter, false);
+        Kit.Btn("GameCenterButton", fan, ui.clickOnGameCenter, false);
 
         Transform places = Kit.Obj("SettingsFanPlaces", screen).transform;
         ui.buttonsPosition = new GameObject[fan.childCount];

@@ -6,7 +6,7 @@ using UnityEngine;
 public class MainMenu : MonoBehaviour
 {
     [Header("GameObjects")]
-    public MainMenuUI maineMenuUI;
+    public MainMenuUI mainMenuUI;
     public GameObject levelSelection;
     
     [Header("Other Variables")]
@@ -23,7 +23,7 @@ public class MainMenu : MonoBehaviour
         if(PlayerPrefs.GetInt("TrophyCounterForOldUsers",0) == 0)
         {
             PlayerPrefs.SetInt("TrophyCounterForOldUsers",1);
-            int Trophycounter = 0;
+            int trophyCounter = 0;
             for (int k = 0; k < levelSelection.GetComponent<LevelManager>().level.Length; k++)
             {
 
@@ -31,18 +31,18 @@ public class MainMenu : MonoBehaviour
                 {
                     if (PlayerPrefs.GetInt(GameConstants.levelNumber + GameConstants.subLevels + k, 1) == 1)
                     {
-                        Trophycounter += 5;
+                        trophyCounter += 5;
                     }
                     else if (PlayerPrefs.GetInt(GameConstants.levelNumber + GameConstants.subLevels + k, 1) == 2)
                     {
-                        Trophycounter += 10;
+                        trophyCounter += 10;
                     }
                     else if (PlayerPrefs.GetInt(GameConstants.levelNumber + GameConstants.subLevels + k, 1) == 3)
                     {
-                        Trophycounter += 15;
+                        trophyCounter += 15;
                     }
-                    ItemsEconomy.instance.TROPHIES_OWN = Trophycounter;
-                    maineMenuUI.GetComponent<MainMenuUI>().showTrophies();
+                    ItemsEconomy.instance.TROPHIES_OWN = trophyCounter;
+                    mainMenuUI.GetComponent<MainMenuUI>().showTrophies();
                 }
             }
         }
@@ -50,7 +50,7 @@ public class MainMenu : MonoBehaviour
         if (PlayerPrefs.GetInt(GameConstants.isFirstTime, 0) == 0)
         {
             PlayerPrefs.SetInt(GameConstants.isFirstTime, 1);
-            maineMenuUI.firstTimeReward.SetActive(true);
+            mainMenuUI.firstTimeReward.SetActive(true);
             PlayerPrefs.SetInt(GameConstants.totalCoins, 5000);
 
         }
@@ -82,7 +82,7 @@ public class MainMenu : MonoBehaviour
 
     public void clickOnPlayButton()
     {
-        maineMenuUI.isOnLevelScreen = true;
+        mainMenuUI.isOnLevelScreen = true;
         ConsoliGSSUtills.hideBanner();
         CustomAnalytics.logDesignEvent("play_button_pressed");
 
@@ -94,16 +94,16 @@ public class MainMenu : MonoBehaviour
 
     public void showCoins()
     {
-        maineMenuUI.showCoins();
+        mainMenuUI.showCoins();
     }
 
     public void showGems()
     {
-        maineMenuUI.showGems();
+        mainMenuUI.showGems();
     }
 
     public void showEnergy()
     {
-        maineMenuUI.showEnergy();
+        mainMenuUI.showEnergy();
     }
 }

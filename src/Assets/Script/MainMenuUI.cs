@@ -49,7 +49,7 @@ public class MainMenuUI : MonoBehaviour
     public bool isOnLevelScreen;
     
   
-    bool isEscapPressed;
+    bool isEscapePressed;
 
     void OnEnable()
     {
@@ -225,7 +225,7 @@ public class MainMenuUI : MonoBehaviour
         CustomAnalytics.logDesignEvent("more_apps");
     }
 
-    public void clinkOnGameCenter()
+    public void clickOnGameCenter()
     {
         SoundManager._instance.buttonSound(1);
         SoundManager._instance.popUpSound(1);
@@ -280,7 +280,7 @@ public class MainMenuUI : MonoBehaviour
 
     public void clickOnPlayOn()
     {
-        isEscapPressed = false;
+        isEscapePressed = false;
         clickOnCrossOfDialogues(exitDialogue);
         CustomAnalytics.logDesignEvent("back_button_clicked");
     }
@@ -445,9 +445,9 @@ public class MainMenuUI : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape) && !isEscapPressed && !isOnLevelScreen)
+        if (Input.GetKey(KeyCode.Escape) && !isEscapePressed && !isOnLevelScreen)
         {
-            isEscapPressed = true;
+            isEscapePressed = true;
             ConsoliGSSUtills.showAd(0);
             CustomAnalytics.logDesignEvent("Exit_Ad_Shown");
             CustomAnalytics.logDesignEvent("Banner_hide_exit_dialogue_shown");
