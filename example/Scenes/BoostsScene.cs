@@ -48,7 +48,7 @@ public static partial class Scenes
         boost.boostsManager = manager;
         boost.changeImage = Kit.Art(name);
         boost.priceOfBoost = 10;
-        boost.textForStatemt = statement;
+        boost.textForStatement = statement;
         boost.unlockReqString = "Unlocks at Level " + level;
         Kit.Img("ActiveMark", button.transform, false);
         boost.textForNumberOfBoosts = Kit.Label("BoostCountText", Kit.Img("BoostCount", button.transform, false).transform);

@@ -238,7 +238,7 @@ partial class GamePlayScene
         boost.buyInfoText = Kit.Label("BuyInfoText", buy.transform);
         boost.dialogueInformationPart = Kit.Obj("InformationPart", buy.transform, false);
         boost.textOfInformation = Kit.Label("InformationText", boost.dialogueInformationPart.transform);
-        boost.moreCoinsRequiredObject = Kit.Img("MoreGemsRequired", boost.dialogueInformationPart.transform, false).gameObject;
+        boost.moreGemsRequiredObject = Kit.Img("MoreGemsRequired", boost.dialogueInformationPart.transform, false).gameObject;
         boost.priceText = Kit.Label("PriceText", buy.transform);
         boost.priceText.gameObject.SetActive(false);
         boost.buyBoostButton = Kit.Btn("BuyBoostButton", buy.transform, boost.clickOnOkButton, false).gameObject;

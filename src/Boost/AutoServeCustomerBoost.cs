@@ -12,7 +12,7 @@ public class AutoServeCustomerBoost : MonoBehaviour
 
     public GameObject buyGemsButton;
     public GameObject buyBoostButton;
-    public GameObject moreCoinsRequiredObject;
+    public GameObject moreGemsRequiredObject;
     public GameObject dialogueInformationPart;
     public int priceOfPowerUp;
     public Text infoText;
@@ -75,7 +75,7 @@ public class AutoServeCustomerBoost : MonoBehaviour
 						textOfInformation.text = string.Empty;
 						priceText.text = priceOfPowerUp.ToString();
 						priceText.gameObject.SetActive(true);
-						moreCoinsRequiredObject.SetActive(false);
+						moreGemsRequiredObject.SetActive(false);
 						buyGemsButton.SetActive(false);
 						buyBoostButton.SetActive(true);
 						buyStatus = 0;
@@ -83,9 +83,9 @@ public class AutoServeCustomerBoost : MonoBehaviour
 					}
 					else
 					{
-						int temp = priceOfPowerUp - ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME;
-						textOfInformation.text = "Need " + temp.ToString();
-						moreCoinsRequiredObject.SetActive(true);
+						int gemsNeeded = priceOfPowerUp - ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME;
+						textOfInformation.text = "Need " + gemsNeeded.ToString();
+						moreGemsRequiredObject.SetActive(true);
 						buyGemsButton.SetActive(true);
 						buyBoostButton.SetActive(false);
 						buyStatus = 1;

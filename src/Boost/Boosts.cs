@@ -17,7 +17,7 @@ public class Boosts : MonoBehaviour
     public bool unlocked, isBuy;
     public bool isFirstTry;
   
-    public string textForStatemt;
+    public string textForStatement;
     public string unlockReqString;
     public bool once;
 

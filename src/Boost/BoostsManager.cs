@@ -42,17 +42,17 @@ public class BoostsManager : MonoBehaviour
             buyGemsButton.SetActive(false);
             buyBoostButton.SetActive(true);
             buyStatus = 0;
-            buyInfoText.text = selectedBoost.textForStatemt;
+            buyInfoText.text = selectedBoost.textForStatement;
         }
         else
         {
-            int temp = selectedBoost.priceOfBoost - ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME;
-            textOfInformation.text = "Need " + temp.ToString();
+            int gemsNeeded = selectedBoost.priceOfBoost - ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME;
+            textOfInformation.text = "Need " + gemsNeeded.ToString();
             moreGemsRequiredObject.SetActive(true);
             buyGemsButton.SetActive(true);
             buyBoostButton.SetActive(false);
             buyStatus = 1;
-            buyInfoText.text = selectedBoost.textForStatemt + " \n Out of Gems!";
+            buyInfoText.text = selectedBoost.textForStatement + " \n Out of Gems!";
         }
         dialogueInformationPart.SetActive(true);
         popUp(buyDialogue);

@@ -229,7 +229,7 @@ public class PowerUp : MonoBehaviour
 
 
 
-    public void diableAutoServe() {
+    public void disableAutoServe() {
 
 
 
