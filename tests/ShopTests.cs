@@ -163,7 +163,7 @@ public class ShopTests : IDisposable
         if (number > 0)
         {
             Assert.Null(Host.Find("OfferPacks"));
-            Assert.DoesNotContain(number - 1, offers.offerPackLength);
+            Assert.DoesNotContain(number - 1, offers.availableOfferPacks);
         }
     }
 

@@ -159,7 +159,7 @@ public static partial class Scenes
             "6 of each boost: no burn, happy customers, double coins, instant cook", "8 of each boost: no burn, happy customers, double coins, instant cook" };
         string[] prices = { "$0.99", "$2.99", "$1.99", "$2.99", "$3.99" };
         offers.offerPacks = new OfferPack[ids.Length];
-        offers.offerPackLength = new List<int>();
+        offers.availableOfferPacks = new List<int>();
         for (int i = 0; i < ids.Length; i++)
         {
             OfferPack pack = Kit.Img("OfferPack" + (i + 1), packs, false).gameObject.AddComponent<OfferPack>();
@@ -172,7 +172,7 @@ public static partial class Scenes
             Kit.Label("PriceText", Kit.Btn("BuyButton", pack.transform, () => shop.clickOnPacks(number)).transform, prices[i]);
             Kit.Btn("CloseButton", pack.transform, pack.clickOnCrossButton);
             offers.offerPacks[i] = pack;
-            offers.offerPackLength.Add(i);
+            offers.availableOfferPacks.Add(i);
         }
         // Before the manager has picked (during a level), the button asks it for one.
         offers.offerButton.onClick.AddListener(() => offers.showAvailabeOfferPack(true));

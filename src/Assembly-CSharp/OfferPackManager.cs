@@ -14,17 +14,17 @@ public class OfferPackManager : MonoBehaviour
 		for (int i = 0; i < this.offerPacks.Length; i++)
 		{
 			this.offerPacks[i].makeAvailableIfConditionMeet();
-			if (!this.offerPacks[i].isAvailabe) this.offerPackLength.Remove(i);
+			if (!this.offerPacks[i].isAvailabe) this.availableOfferPacks.Remove(i);
 		}
-		this.offerButton.gameObject.SetActive(this.offerPackLength.Count > 0);
-		if (this.offerPackLength.Count == 0) return;
-		int index = UnityEngine.Random.Range(0, this.offerPackLength.Count);
+		this.offerButton.gameObject.SetActive(this.availableOfferPacks.Count > 0);
+		if (this.availableOfferPacks.Count == 0) return;
+		int index = UnityEngine.Random.Range(0, this.availableOfferPacks.Count);
 		this.offerButton.onClick.RemoveAllListeners();
 		if (isComingFromGamePlay)
 		{
-			this.offerPacks[this.offerPackLength[index]].showOfferPack();
+			this.offerPacks[this.availableOfferPacks[index]].showOfferPack();
 		}
-		this.offerButton.onClick.AddListener(new UnityEngine.Events.UnityAction(this.offerPacks[this.offerPackLength[index]].showOfferPack));
+		this.offerButton.onClick.AddListener(new UnityEngine.Events.UnityAction(this.offerPacks[this.availableOfferPacks[index]].showOfferPack));
 	}
 
 	public void closeOfferPack()
@@ -43,7 +43,7 @@ public class OfferPackManager : MonoBehaviour
 	public OfferPack[] offerPacks;
 
 	[Header("Other Variables")]
-	public List<int> offerPackLength;
+	public List<int> availableOfferPacks;
 
 	public Button offerButton;
 }
