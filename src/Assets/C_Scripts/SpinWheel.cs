@@ -48,10 +48,10 @@ public class SpinWheel : MonoBehaviour
             schedualSpin();
         }
 
-        long l = DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond;
+        long currentMiliSeconds = DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond;
         string stringMiliSeconds = PlayerPrefs.GetString(GameConstants.dailySpinInMiliSecondsToStore);
-        long l2 = Convert.ToInt64(stringMiliSeconds);
-        long difference = l - l2;
+        long storedMiliSeconds = Convert.ToInt64(stringMiliSeconds);
+        long difference = currentMiliSeconds - storedMiliSeconds;
         Debug.Log(difference + "is Difference in MiliSeconds");
 
         if (difference >= 86400000L)
@@ -65,8 +65,8 @@ public class SpinWheel : MonoBehaviour
     void schedualSpin()
     {//To be scheduled once in the day
         clickOnDailySpinButton();
-        long l = DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond;
-        string stringMiliSeconds = l.ToString();
+        long currentMiliSeconds = DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond;
+        string stringMiliSeconds = currentMiliSeconds.ToString();
         PlayerPrefs.SetString(GameConstants.dailySpinInMiliSecondsToStore, stringMiliSeconds);
         //Schedual the Local Notifications
         LocalNotifications.SchedulewithCallBack(24, Application.productName, "Daily Spin wheel is ready. Tap to find your reward", false);

@@ -76,9 +76,9 @@ public class Level : MonoBehaviour
             if (PlayerPrefs.GetInt(GameConstants.keyGot + levelNumber, 0) == 1 && PlayerPrefs.GetInt(GameConstants.keyGot + "isAdded of" + levelNumber,0) == 0) 
             {
                 PlayerPrefs.SetInt(GameConstants.keyGot + "isAdded of" + levelNumber, 1);
-                int i = PlayerPrefs.GetInt(GameConstants.keyValue, 0);
-                i++;
-                PlayerPrefs.SetInt(GameConstants.keyValue, i);
+                int keys = PlayerPrefs.GetInt(GameConstants.keyValue, 0);
+                keys++;
+                PlayerPrefs.SetInt(GameConstants.keyValue, keys);
                 StartCoroutine(keyAddAnimation());
             }
 
@@ -188,17 +188,17 @@ public class Level : MonoBehaviour
 
                 if (subLevelNumbers <= 3)
                 {                  
-                    int i = PlayerPrefs.GetInt("Selection Ad", 0);
-                    if (i == 2)
+                    int selectionAdCounter = PlayerPrefs.GetInt("Selection Ad", 0);
+                    if (selectionAdCounter == 2)
                     {
                         CustomAnalytics.logDesignEvent("Selection_Ad_Show");
 
                         ConsoliGSSUtills.showAd(5);
 
-                        i = 0;
+                        selectionAdCounter = 0;
                     }
-                    i++;
-                    PlayerPrefs.SetInt("Selection Ad", i);
+                    selectionAdCounter++;
+                    PlayerPrefs.SetInt("Selection Ad", selectionAdCounter);
 
                     ItemsEconomy.instance.initializeData(levelNumber, subLevelNumbers);
                     PlayerPrefs.SetInt(GameConstants.levelNumber, levelNumber);
