@@ -231,7 +231,7 @@ public class Level : MonoBehaviour
                         else
                         {
                             
-                            AssetsLoadingScript.instance.counter = sceneNumber - 1;                                                         
+                            AssetsLoadingScript.instance.bundleToDownload = sceneNumber - 1;                                                         
                             AssetsLoadingScript.instance.LoadDLCButton();
                             
                         }

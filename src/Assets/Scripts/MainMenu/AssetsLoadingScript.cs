@@ -18,7 +18,7 @@ public class AssetsLoadingScript : MonoBehaviour
 
     [Header("Other Variables")]
     public bool[] isDownloaded;
-    public int counter;
+    public int bundleToDownload;
     public float downloadTime = 2f;
     public bool isDownloading;
 
@@ -41,7 +41,7 @@ public class AssetsLoadingScript : MonoBehaviour
     {
         if (!isDownloading)
         {
-            StartCoroutine(download(counter));
+            StartCoroutine(download(bundleToDownload));
         }
     }
 
