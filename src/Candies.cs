@@ -48,8 +48,8 @@ public class Candies : TappingItems
     {
         if (PlayerPrefs.GetInt(GameConstants.isTimerRunningForCandies, 0) == 1)
         {
-            String candiesHoursMilli = PlayerPrefs.GetString(GameConstants.candiesTimeInMiliSecondsToStore, (System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond).ToString());
-            storedMiliSeconds = Convert.ToInt64(candiesHoursMilli);
+            String storedStringMiliSeconds = PlayerPrefs.GetString(GameConstants.candiesTimeInMiliSecondsToStore, (System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond).ToString());
+            storedMiliSeconds = Convert.ToInt64(storedStringMiliSeconds);
 
             currentMiliSeconds = System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond;
 
@@ -61,8 +61,7 @@ public class Candies : TappingItems
                 long storedMiliSecondsForDifference = Convert.ToInt64(timeInMilliSecondsForDifference);
 
                 diffMiliSecondsForAddingcandies = currentMiliSeconds - storedMiliSecondsForDifference;
-                long mil = diffMiliSecondsForAddingcandies;
-                int sec = (int)(mil / 1000);
+                int sec = (int)(diffMiliSecondsForAddingcandies / 1000);
                 minDiffForAddingcandiestime = sec / 60;
             }
             else
@@ -71,10 +70,9 @@ public class Candies : TappingItems
             }
 
             currentMiliSeconds = currentMiliSeconds - storedMiliSeconds;
-            long milli = currentMiliSeconds;
-            int times = (int)(milli / 1000);
+            int elapsedSeconds = (int)(currentMiliSeconds / 1000);
 
-            int finalRemainingTime = timeToStore - times;
+            int finalRemainingTime = timeToStore - elapsedSeconds;
             if (finalRemainingTime > 0)
             {
                 int mins = finalRemainingTime / 60;

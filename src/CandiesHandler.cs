@@ -57,8 +57,8 @@ public class CandiesHandler : MonoBehaviour
         }
         if (PlayerPrefs.GetInt(GameConstants.isTimerRunningForCandies, 0) == 1)
         {
-            String candiesHoursMilli = PlayerPrefs.GetString(GameConstants.candiesTimeInMiliSecondsToStore, (System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond).ToString());
-            storedMiliSeconds = Convert.ToInt64(candiesHoursMilli);
+            String storedStringMiliSeconds = PlayerPrefs.GetString(GameConstants.candiesTimeInMiliSecondsToStore, (System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond).ToString());
+            storedMiliSeconds = Convert.ToInt64(storedStringMiliSeconds);
 
             currentMiliSeconds = System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond;
 
@@ -70,8 +70,7 @@ public class CandiesHandler : MonoBehaviour
                 long storedMiliSecondsForDifference = Convert.ToInt64(timeInMilliSecondsForDifference);
 
                 diffMiliSecondsForAddingcandies = currentMiliSeconds - storedMiliSecondsForDifference;
-                long mil = diffMiliSecondsForAddingcandies;
-                int sec = (int)(mil / 1000);
+                int sec = (int)(diffMiliSecondsForAddingcandies / 1000);
                 minDiffForAddingcandiestime = sec / 60;
             }
             else
@@ -80,10 +79,9 @@ public class CandiesHandler : MonoBehaviour
             }
 
             currentMiliSeconds = currentMiliSeconds - storedMiliSeconds;
-            long milli = currentMiliSeconds;
-            int times = (int)(milli / 1000);
+            int elapsedSeconds = (int)(currentMiliSeconds / 1000);
 
-            int finalRemainingTime = timeToStore - times;
+            int finalRemainingTime = timeToStore - elapsedSeconds;
             if (finalRemainingTime > 0)
             {
                 int mins = finalRemainingTime / 60;
@@ -115,10 +113,10 @@ public class CandiesHandler : MonoBehaviour
 
     private void OnDestroy()
     {
-        savecandiesValuesOnApllicationQuit();
+        savecandiesValuesOnApplicationQuit();
     }
 
-    public void savecandiesValuesOnApllicationQuit()
+    public void savecandiesValuesOnApplicationQuit()
     {
         if (PlayerPrefs.GetInt(GameConstants.isTimerRunningForCandies, 0) == 1)
         {
@@ -234,7 +232,7 @@ public class CandiesHandler : MonoBehaviour
         if (buyStatus == 0)
         {
             ItemsEconomy.instance.SUBTRACT_TOTAL_GEMS_OF_GAME((candiesBuyAndAdd - ItemsEconomy.instance.SET_GET_TOTAL_CANDIES_OF_GAME) * gemsPercandies);
-            coomonthingsOncandiesTimerUp();
+            commonThingsOncandiesTimerUp();
             mainMenuUI.showGems();
         }
         else
@@ -307,10 +305,10 @@ public class CandiesHandler : MonoBehaviour
         }
 
         textForcandiesRefillTimer.text = "Your candies storage is full.";
-        coomonthingsOncandiesTimerUp();
+        commonThingsOncandiesTimerUp();
     }
 
-    private void coomonthingsOncandiesTimerUp()
+    private void commonThingsOncandiesTimerUp()
     {
         PlayerPrefs.SetInt(GameConstants.isCandiesTimeInMiliSecondsStoreForDifference, 0);
         PlayerPrefs.SetInt(GameConstants.isTimerRunningForCandies, 0);

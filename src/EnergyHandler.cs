@@ -62,16 +62,14 @@ public class EnergyHandler : MonoBehaviour {
 				string energyDiff                   = PlayerPrefs.GetString (GameConstants.energyTimeInMiliSecondsForDifference, "120");
 				long saveDiff                    = Convert.ToInt64 (energyDiff);
 				diffMiliSecondsForAddingEnergy   = currentMiliSeconds - saveDiff;
-				long saveDiffToInt		         = diffMiliSecondsForAddingEnergy;
-				int diffInSeconds             = (int)(saveDiffToInt / 1000);
+				int diffInSeconds             = (int)(diffMiliSecondsForAddingEnergy / 1000);
 				minDiffForAddingEnergytime		= diffInSeconds / 60;
 			} else {
 				minDiffForAddingEnergytime		= 0;
 			}
 			currentMiliSeconds						-= storedMiliSeconds;
-			long miliSecondInToInt				= currentMiliSeconds;
-			int secondsInDouble					= (int)(miliSecondInToInt / 1000);
-			int totalTimeForDown					= timeToStore - secondsInDouble;
+			int elapsedSeconds					= (int)(currentMiliSeconds / 1000);
+			int totalTimeForDown					= timeToStore - elapsedSeconds;
 			if (totalTimeForDown > 0) {
 				int minutes							= totalTimeForDown / 60;
 				int minutesToSeconds				= minutes * 60;
@@ -89,10 +87,10 @@ public class EnergyHandler : MonoBehaviour {
 	}
 
 	void OnDestroy(){
-		saveEnergyValuesOnApllicationQuit ();
+		saveEnergyValuesOnApplicationQuit ();
 	}
 
-	public void saveEnergyValuesOnApllicationQuit()
+	public void saveEnergyValuesOnApplicationQuit()
 	{
 		if (PlayerPrefs.GetInt (GameConstants.isTimerRunningForEnergy, 0) == 1) {
 			currentMiliSeconds						= DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
@@ -184,7 +182,7 @@ public class EnergyHandler : MonoBehaviour {
 	{
 		if (buyStatus == 0) {
 			ItemsEconomy.instance.SUBTRACT_TOTAL_GEMS_OF_GAME ((energyBuyAndAdd - ItemsEconomy.instance.SET_GET_TOTAL_ENERGY_OF_GAME) * gemsPerEnergy);
-			coomonthingsOnEnergyTimerUp ();
+			commonThingsOnEnergyTimerUp ();
 		} else {
 			shopDialogue.SetActive (true);
 			shopDialogue.transform.DOScale (new Vector3 (1.1f, 1.1f, 1.1f), 0.3f).OnComplete (delegate {
@@ -238,7 +236,7 @@ public class EnergyHandler : MonoBehaviour {
 		}
 		textForEnergyRefillTimer.text = "Time to Refill Energy : ---";
 		textForEnergyTimer.text = "0:0";
-		coomonthingsOnEnergyTimerUp ();
+		commonThingsOnEnergyTimerUp ();
 	}
 
 	void Update()
@@ -262,10 +260,10 @@ public class EnergyHandler : MonoBehaviour {
 			}
 		}
 		textForEnergyRefillTimer.text = "Time to Refill Energy : ---";
-		coomonthingsOnEnergyTimerUp ();
+		commonThingsOnEnergyTimerUp ();
 	}
 
-	void coomonthingsOnEnergyTimerUp()
+	void commonThingsOnEnergyTimerUp()
 	{
 		PlayerPrefs.SetInt (GameConstants.isEnergyTimeInMiliSecondsStoreForDifference, 0);
 		PlayerPrefs.SetInt (GameConstants.isTimerRunningForEnergy, 0);

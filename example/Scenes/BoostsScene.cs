@@ -29,12 +29,12 @@ public static partial class Scenes
         manager.moreGemsRequiredObject = Kit.Img("MoreGemsRequired", manager.dialogueInformationPart.transform, false).gameObject;
         manager.buyBoostButton = Kit.Btn("BuyBoostButton", buy, manager.clickOnOkButton, false).gameObject;
         manager.buyGemsButton = Kit.Btn("BuyGemsButton", buy, manager.clickOnOkButton, false).gameObject;
-        Kit.Btn("CloseButton", buy, () => manager.clickOnCrossButtn(buy.gameObject));
+        Kit.Btn("CloseButton", buy, () => manager.clickOnCrossButton(buy.gameObject));
 
         GameObject info = Kit.Img("BoostInfoDialogue", popups, false).gameObject;
         manager.infoDialogue = info;
         manager.infoText = Kit.Label("InfoText", info.transform);
-        Kit.Btn("CloseButton", info.transform, () => manager.clickOnCrossButtn(info));
+        Kit.Btn("CloseButton", info.transform, () => manager.clickOnCrossButton(info));
     }
 
     // Grey until its level; child 0 marks it in use, child 1 is the count badge (shown once unlocked).
@@ -48,7 +48,7 @@ public static partial class Scenes
         boost.boostsManager = manager;
         boost.changeImage = Kit.Art(name);
         boost.priceOfBoost = 10;
-        boost.textForStatemt = statement;
+        boost.textForStatement = statement;
         boost.unlockReqString = "Unlocks at Level " + level;
         Kit.Img("ActiveMark", button.transform, false);
         boost.textForNumberOfBoosts = Kit.Label("BoostCountText", Kit.Img("BoostCount", button.transform, false).transform);

@@ -63,18 +63,18 @@ public static partial class Scenes
         Transform popup = Kit.Img("UpgradePopup", upgrades.transform, false).transform;
         upgrades.unlockItemDialogue = Kit.Img("UpgradeItemDialogue", popup, false).gameObject;
         Transform dialogue = upgrades.unlockItemDialogue.transform;
-        upgrades.quatityInformationPart = FromTo("Quantity", dialogue, out upgrades.quantityImageOfDialogue, out upgrades.textQuantityOfDialogue);
-        upgrades.advantageInformationPart = FromTo("Advantage", dialogue, out upgrades.advatageImageOfDialogue, out upgrades.textAdvantageOfDialogue);
+        upgrades.quantityInformationPart = FromTo("Quantity", dialogue, out upgrades.quantityImageOfDialogue, out upgrades.textQuantityOfDialogue);
+        upgrades.advantageInformationPart = FromTo("Advantage", dialogue, out upgrades.advantageImageOfDialogue, out upgrades.textAdvantageOfDialogue);
         upgrades.dialogueInformationPart = Kit.Obj("NeedCoins", dialogue, false);
         upgrades.textOfInformation = Kit.Label("NeedText", upgrades.dialogueInformationPart.transform);
         upgrades.coinImageForShop = Kit.Img("ShopCoins", dialogue, false);
         Kit.Btn("OkButton", dialogue, upgrades.clickOnOkButton);
-        Kit.Btn("CloseButton", dialogue, upgrades.clickOnCrossButtn);
+        Kit.Btn("CloseButton", dialogue, upgrades.clickOnCrossButton);
         Transform infoPopup = Kit.Img("LockedItemPopup", upgrades.transform, false).transform;
         upgrades.infoDialogue = Kit.Img("LockedItemDialogue", infoPopup, false).gameObject;
         upgrades.infoDialogueText = Kit.Label("UnlockText", upgrades.infoDialogue.transform);
         CloseButton(upgrades.infoDialogue, ui);
-        Kit.Btn("ContinueButton", upgrades.transform, upgrades.clickOnContineuButton);
+        Kit.Btn("ContinueButton", upgrades.transform, upgrades.clickOnContinueButton);
     }
 
     static GameObject FromTo(string name, Transform dialogue, out Image[] images, out Text[] texts)

@@ -12,7 +12,7 @@ public class AutoServeCustomerBoost : MonoBehaviour
 
     public GameObject buyGemsButton;
     public GameObject buyBoostButton;
-    public GameObject moreCoinsRequiredObject;
+    public GameObject moreGemsRequiredObject;
     public GameObject dialogueInformationPart;
     public int priceOfPowerUp;
     public Text infoText;
@@ -75,7 +75,7 @@ public class AutoServeCustomerBoost : MonoBehaviour
 						textOfInformation.text = string.Empty;
 						priceText.text = priceOfPowerUp.ToString();
 						priceText.gameObject.SetActive(true);
-						moreCoinsRequiredObject.SetActive(false);
+						moreGemsRequiredObject.SetActive(false);
 						buyGemsButton.SetActive(false);
 						buyBoostButton.SetActive(true);
 						buyStatus = 0;
@@ -83,9 +83,9 @@ public class AutoServeCustomerBoost : MonoBehaviour
 					}
 					else
 					{
-						int temp = priceOfPowerUp - ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME;
-						textOfInformation.text = "Need " + temp.ToString();
-						moreCoinsRequiredObject.SetActive(true);
+						int gemsNeeded = priceOfPowerUp - ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME;
+						textOfInformation.text = "Need " + gemsNeeded.ToString();
+						moreGemsRequiredObject.SetActive(true);
 						buyGemsButton.SetActive(true);
 						buyBoostButton.SetActive(false);
 						buyStatus = 1;
@@ -134,7 +134,7 @@ public class AutoServeCustomerBoost : MonoBehaviour
     {
         Tutorial.instance.offTutorial();
 
-        clickOnCrossButtn(buyDialogue);
+        clickOnCrossButton(buyDialogue);
         if (buyStatus == 0)
         {
             ItemsEconomy.instance.SUBTRACT_TOTAL_GEMS_OF_GAME(priceOfPowerUp);
@@ -156,7 +156,7 @@ public class AutoServeCustomerBoost : MonoBehaviour
         }
 
     }
-    public void clickOnCrossButtn(GameObject dialogue)
+    public void clickOnCrossButton(GameObject dialogue)
     {
         SoundManager._instance.buttonSound(0.3f);
         SoundManager._instance.popDownSound(0.3f);
