@@ -130,7 +130,6 @@ public class EnergyHandler : MonoBehaviour {
 	void calculateTimerForRefillEnergy()
 	{
 		minForCountDown						= (energyRefillTimer * (energyBuyAndAdd - ItemsEconomy.instance.SET_GET_TOTAL_ENERGY_OF_GAME)) - minDiffForAddingEnergytime;
-		secForCountDown						= secForCountDown;
 		if (secForCountDown > 59) {
 			int minToBeAdded					= Mathf.FloorToInt ((secForCountDown / 60));
 			int minInSec						= minToBeAdded * 60;
