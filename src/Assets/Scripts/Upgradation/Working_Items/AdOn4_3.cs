@@ -145,13 +145,13 @@ public class AdOn4_3 : Sauce
 
 				PlayerPrefs.SetInt(GameConstants.unlockItemsStatus + base.name + "Particles", 1);
 
-				unlockParticles.SetActive(value: true);
+				unlockParticles.SetActive(true);
 
 				SoundManager._instance.upgradeItemSound(0.3f);
 
 			}
 
-			base.gameObject.SetActive(value: true);
+			gameObject.SetActive(true);
 
 		}
 
@@ -159,7 +159,7 @@ public class AdOn4_3 : Sauce
 
 		{
 
-			base.gameObject.SetActive(value: false);
+			gameObject.SetActive(false);
 
 		}
 
@@ -185,11 +185,11 @@ public class AdOn4_3 : Sauce
 
 			Tutorial.instance.offTutorial();
 
-			cloneObject = Object.Instantiate(base.transform.gameObject, base.transform.position, Quaternion.identity);
+			cloneObject = Object.Instantiate(transform.gameObject, transform.position, Quaternion.identity);
 
 			cloneObject.GetComponent<Image>().sprite = saucePlateImage;
 
-			cloneObject.transform.SetParent(base.transform);
+			cloneObject.transform.SetParent(transform);
 
 			cloneObject.transform.localScale = Vector3.one;
 
@@ -235,7 +235,7 @@ public class AdOn4_3 : Sauce
 
 		}
 
-		mixer.SetActive(value: true);
+		mixer.SetActive(true);
 
 		mixSauce.DOFade(1f, time);
 
@@ -251,13 +251,13 @@ public class AdOn4_3 : Sauce
 
 			mixSauce.DOFade(0f, 0f);
 
-			mixer.SetActive(value: false);
+			mixer.SetActive(false);
 
 			GetComponent<Image>().DOFade(1f, 0f).OnComplete(delegate
 
 			{
 
-				cloneObject = Object.Instantiate(base.transform.gameObject, base.transform.position, Quaternion.identity);
+				cloneObject = Object.Instantiate(transform.gameObject, transform.position, Quaternion.identity);
 
 				for (int i = 0; i < cloneObject.transform.childCount; i++)
 
@@ -269,7 +269,7 @@ public class AdOn4_3 : Sauce
 
 				cloneObject.GetComponent<Image>().sprite = saucePlateImage;
 
-				cloneObject.transform.SetParent(base.transform);
+				cloneObject.transform.SetParent(transform);
 
 				cloneObject.transform.localScale = Vector3.one;
 

@@ -121,7 +121,7 @@ public class FruitHolder : MonoBehaviour
 
 			{
 
-				nanOnPlace.transform.DOMove(base.transform.position, timeToReach).OnComplete(delegate
+				nanOnPlace.transform.DOMove(transform.position, timeToReach).OnComplete(delegate
 
 				{
 
@@ -131,7 +131,7 @@ public class FruitHolder : MonoBehaviour
 
 						nanOnPlace.GetComponent<Image>().raycastTarget = true;
 
-						nanOnPlace.transform.SetParent(base.transform);
+						nanOnPlace.transform.SetParent(transform);
 
 						nanOnPlace.transform.localScale = Vector3.one;
 

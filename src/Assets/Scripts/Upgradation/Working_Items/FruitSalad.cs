@@ -102,7 +102,7 @@ public class FruitSalad : OrderServingScript
 
 			PRICE_OF_SERVING_ITEM = ItemsEconomy.instance.PRICE_OF_NAN;
 
-			gameManager.clickedOnItemForServing(base.gameObject);
+			gameManager.clickedOnItemForServing(gameObject);
 
 		}
 
@@ -122,7 +122,7 @@ public class FruitSalad : OrderServingScript
 
 			PRICE_OF_SERVING_ITEM = ItemsEconomy.instance.PRICE_OF_NAN;
 
-			gameManager.clickedOnItemForServing(base.gameObject);
+			gameManager.clickedOnItemForServing(gameObject);
 
 		}
 
@@ -152,7 +152,7 @@ public class FruitSalad : OrderServingScript
 
 		{
 
-			Object.Destroy(base.gameObject);
+			Object.Destroy(gameObject);
 
 		}
 
@@ -160,7 +160,7 @@ public class FruitSalad : OrderServingScript
 
 		{
 
-			base.gameObject.SetActive(value: false);
+			gameObject.SetActive(false);
 
 		}
 
@@ -172,7 +172,7 @@ public class FruitSalad : OrderServingScript
 
 	{
 
-		Object.Destroy(base.gameObject);
+		Object.Destroy(gameObject);
 
 	}
 

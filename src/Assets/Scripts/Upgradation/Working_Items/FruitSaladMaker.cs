@@ -121,11 +121,11 @@ public class FruitSaladMaker : TappingItems
 		if (!isWorking)
 		{
 			setTime();
-			fruitMaking.SetActive(value: true);
+			fruitMaking.SetActive(true);
 			isWorking = true;
 			Tutorial.instance.offTutorial();
 			timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0f;
-			timer.SetActive(value: true);
+			timer.SetActive(true);
 			timer.transform.DOScale(new Vector3(2.5f, 2.5f, 2.5f), 0.2f).OnComplete(delegate
 			{
 				timer.transform.DOScale(new Vector3(2f, 2f, 2f), 0.2f);
@@ -134,14 +134,14 @@ public class FruitSaladMaker : TappingItems
 			{
 				timer.transform.DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(delegate
 				{
-					timer.SetActive(value: false);
+					timer.SetActive(false);
 				});
 			});
 			if (isInstantCook)
 			{
 				SoundManager._instance.sparckleSound(0.3f);
 			}
-			base.transform.DOScale(Vector3.one, timerOfMaker).OnComplete(delegate
+			transform.DOScale(Vector3.one, timerOfMaker).OnComplete(delegate
 			{
 				isWorking = false;
 				if (nanMakingCoroutine != null)
@@ -152,13 +152,13 @@ public class FruitSaladMaker : TappingItems
 				for (int i = 0; i < fruitToMake; i++)
 				{
 					fruitSaladClone = Object.Instantiate(fruit, fruit.transform.position, Quaternion.identity);
-					fruitSaladClone.transform.SetParent(base.transform);
+					fruitSaladClone.transform.SetParent(transform);
 					fruitSaladClone.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
 					fruitSaladClone.GetComponent<Image>().SetNativeSize();
-					fruitSaladClone.SetActive(value: true);
+					fruitSaladClone.SetActive(true);
 					indianDishesHolderManager.placeNanOnPlace(fruitSaladClone);
 				}
-				fruitMaking.SetActive(value: false);
+				fruitMaking.SetActive(false);
 			});
 		}
 	}
@@ -204,14 +204,14 @@ public class FruitSaladMaker : TappingItems
 			if (PlayerPrefs.GetInt(GameConstants.unlockItemsStatus + base.name + "Particles") == 0)
 			{
 				PlayerPrefs.SetInt(GameConstants.unlockItemsStatus + base.name + "Particles", 1);
-				unlockParticles.SetActive(value: true);
+				unlockParticles.SetActive(true);
 				SoundManager._instance.upgradeItemSound(0.3f);
 			}
-			base.gameObject.SetActive(value: true);
+			gameObject.SetActive(true);
 		}
 		else
 		{
-			base.gameObject.SetActive(value: false);
+			gameObject.SetActive(false);
 		}
 	}
 

@@ -66,7 +66,7 @@ public class GlassHolder_SugerCane : MonoBehaviour
 
 		glassOnPosition.transform.DOScale(Vector3.one, 0.5f);
 
-		glassOnPosition.transform.SetParent(base.transform);
+		glassOnPosition.transform.SetParent(transform);
 
 		if (glassOnPosition.transform != null)
 
@@ -76,7 +76,7 @@ public class GlassHolder_SugerCane : MonoBehaviour
 
 			{
 
-				glassOnPosition.transform.DOMove(base.transform.position, timeToReach);
+				glassOnPosition.transform.DOMove(transform.position, timeToReach);
 
 				serveItemAuto();
 

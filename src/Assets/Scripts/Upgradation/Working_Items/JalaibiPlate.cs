@@ -38,9 +38,9 @@ public class JalaibiPlate : Plate
 
 			isLocked = false;
 
-			base.transform.parent.gameObject.SetActive(value: true);
+			transform.parent.gameObject.SetActive(true);
 
-			lockOfPlate.SetActive(value: false);
+			lockOfPlate.SetActive(false);
 
 		}
 
@@ -62,7 +62,7 @@ public class JalaibiPlate : Plate
 
 			}
 
-			plateManager.clickedOnPlate(base.gameObject);
+			plateManager.clickedOnPlate(gameObject);
 
 			isServed = true;
 
@@ -160,7 +160,7 @@ public class JalaibiPlate : Plate
 
 		yield return new WaitForSeconds(1f);
 
-		plateManager.clickedOnPlate(base.gameObject);
+		plateManager.clickedOnPlate(gameObject);
 
 	}
 
@@ -250,9 +250,9 @@ public class JalaibiPlate : Plate
 
 			SoundManager._instance.trashSound(0.3f);
 
-			base.transform.GetComponent<Image>().raycastTarget = false;
+			transform.GetComponent<Image>().raycastTarget = false;
 
-			base.transform.DOMove(trash.position, 0.3f).OnComplete(delegate
+			transform.DOMove(trash.position, 0.3f).OnComplete(delegate
 
 			{
 
@@ -268,7 +268,7 @@ public class JalaibiPlate : Plate
 
 		stopDoubleTapCoroutine();
 
-		if (base.transform.gameObject.activeSelf)
+		if (transform.gameObject.activeSelf)
 
 		{
 
@@ -316,9 +316,9 @@ public class JalaibiPlate : Plate
 
 		priceOfItems = 0;
 
-		base.transform.gameObject.SetActive(value: false);
+		transform.gameObject.SetActive(false);
 
-		base.transform.position = originalPosition.position;
+		transform.position = originalPosition.position;
 
 		isAdOn1Added = false;
 
@@ -338,13 +338,13 @@ public class JalaibiPlate : Plate
 
 		}
 
-		base.transform.DOScale(Vector3.one, 0.3f).OnComplete(delegate
+		transform.DOScale(Vector3.one, 0.3f).OnComplete(delegate
 
 		{
 
-			base.transform.gameObject.SetActive(value: true);
+			transform.gameObject.SetActive(true);
 
-			base.transform.GetComponent<Image>().raycastTarget = true;
+			transform.GetComponent<Image>().raycastTarget = true;
 
 		});
 
@@ -380,9 +380,9 @@ public class JalaibiPlate : Plate
 
 			SoundManager._instance.trashSound(0.3f);
 
-			base.transform.GetComponent<Image>().raycastTarget = false;
+			transform.GetComponent<Image>().raycastTarget = false;
 
-			base.transform.DOMove(trash.position, 0.3f).OnComplete(delegate
+			transform.DOMove(trash.position, 0.3f).OnComplete(delegate
 
 			{
 
