@@ -15,13 +15,13 @@ public class LevelManager : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt(GameConstants.levelNumber + 35, 0) == 1)
 		{
-			this.levelBonus.SetActive(true);
-			this.newWorldButton.SetActive(true);
+			levelBonus.SetActive(true);
+			newWorldButton.SetActive(true);
 			if (PlayerPrefs.GetInt(GameConstants.levelNumber + 41, 0) == 1)
 			{
-				this.newWorldButton.GetComponent<Button>().enabled = true;
-				this.levelBonus.transform.GetChild(2).GetComponent<Animator>().enabled = true;
-				this.newWorldButton.transform.GetChild(2).GetChild(0).GetComponent<Animator>().enabled = true;
+				newWorldButton.GetComponent<Button>().enabled = true;
+				levelBonus.transform.GetChild(2).GetComponent<Animator>().enabled = true;
+				newWorldButton.transform.GetChild(2).GetChild(0).GetComponent<Animator>().enabled = true;
 			}
 		}
 	}
@@ -35,22 +35,22 @@ public class LevelManager : MonoBehaviour
 
 	public void changeScrollValue(Level level)
 	{
-		this.scrollValueBar[this.worldNumber].value = level.valueOfScroll;
+		scrollValueBar[worldNumber].value = level.valueOfScroll;
 	}
 
 	private IEnumerator changeValueOfScroll(Level value)
 	{
 		Debug.Log(string.Concat(new object[]
 		{
-			this.scrollValueBar[this.worldNumber].value,
+			scrollValueBar[worldNumber].value,
 			"     ",
 			value.valueOfScroll
 		}));
 		yield return new WaitForSeconds(2f);
-		this.scrollValueBar[this.worldNumber].value = value.valueOfScroll;
+		scrollValueBar[worldNumber].value = value.valueOfScroll;
 		Debug.Log(string.Concat(new object[]
 		{
-			this.scrollValueBar[this.worldNumber].value,
+			scrollValueBar[worldNumber].value,
 			"     ",
 			value.valueOfScroll
 		}));
@@ -59,14 +59,14 @@ public class LevelManager : MonoBehaviour
 
 	public void closeOfferPack()
 	{
-		this.mainMenuUi.closeOfferPack();
+		mainMenuUi.closeOfferPack();
 	}
 
 	public void ShowWhyLevelCantOpen(int requiredKeys, bool isLevel)
 	{
 		if (isLevel)
 		{
-			this.informationDialogueText.text = string.Concat(new string[]
+			informationDialogueText.text = string.Concat(new string[]
 			{
 				"You need ",
 				requiredKeys.ToString(),
@@ -77,7 +77,7 @@ public class LevelManager : MonoBehaviour
 		}
 		else
 		{
-			this.informationDialogueText.text = string.Concat(new string[]
+			informationDialogueText.text = string.Concat(new string[]
 			{
 				"You need ",
 				requiredKeys.ToString(),
@@ -86,57 +86,57 @@ public class LevelManager : MonoBehaviour
 				" keys, Play the previous levels to find the remaining keys!!!"
 			});
 		}
-		this.showInformationDialogue();
+		showInformationDialogue();
 		return;
 	}
 
 	public void ShowWhyLevelCantOpenAssetBundle()
 	{
-		this.informationDialogueText.text = "Asset Downloading Required";
-		this.showInformationDialogue();
+		informationDialogueText.text = "Asset Downloading Required";
+		showInformationDialogue();
 	}
 
 	private void showInformationDialogue()
 	{
 		SoundManager._instance.popUpSound(0.3f);
-		this.informationDialogue.transform.parent.gameObject.SetActive(true);
-		this.informationDialogue.SetActive(true);
-		ShortcutExtensions.DOScale(this.informationDialogue.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
+		informationDialogue.transform.parent.gameObject.SetActive(true);
+		informationDialogue.SetActive(true);
+		ShortcutExtensions.DOScale(informationDialogue.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
 		{
-			ShortcutExtensions.DOScale(this.informationDialogue.transform, new Vector3(1f, 1f, 1f), 0.2f);
+			ShortcutExtensions.DOScale(informationDialogue.transform, new Vector3(1f, 1f, 1f), 0.2f);
 		}
 		);
 	}
 
 	public void activeScrolView(int scrolViewNumber)
 	{
-		for (int i = 0; i < this.scrolViews.Length; i++)
+		for (int i = 0; i < scrolViews.Length; i++)
 		{
 			if (scrolViewNumber == i)
 			{
-				this.worldNumber = i;
-				this.scrolViews[i].SetActive(true);
+				worldNumber = i;
+				scrolViews[i].SetActive(true);
 			}
 			else
 			{
-				this.scrolViews[i].SetActive(false);
+				scrolViews[i].SetActive(false);
 			}
 		}
 	}
 
 	public void playAnimationsOfLevel()
 	{
-		for (int i = 0; i < this.level.Length; i++)
+		for (int i = 0; i < level.Length; i++)
 		{
-			this.level[i].GetComponent<Level>().levelNumber = i + 1;
-			this.level[i].playAnimations();
+			level[i].GetComponent<Level>().levelNumber = i + 1;
+			level[i].playAnimations();
 		}
 		if (PlayerPrefs.GetInt(GameConstants.shouldTargetScreenOn, 0) == 1)
 		{
 			if (ItemsEconomy.instance.SET_GET_TOTAL_ENERGY_OF_GAME > 0)
 			{
 				PlayerPrefs.SetInt(GameConstants.shouldTargetScreenOn, 0);
-				this.showTargetScreen();
+				showTargetScreen();
 			}
 		}
 	}
@@ -144,9 +144,9 @@ public class LevelManager : MonoBehaviour
 	public void updateKeys()
 	{
 		int i = 0;
-		while (i < this.newEateryText.Length)
+		while (i < newEateryText.Length)
 		{
-			this.newEateryText[i].text = PlayerPrefs.GetInt(GameConstants.keyValue, 0).ToString();
+			newEateryText[i].text = PlayerPrefs.GetInt(GameConstants.keyValue, 0).ToString();
 			i++;
 		}
 	}
@@ -155,28 +155,28 @@ public class LevelManager : MonoBehaviour
 	{
 		SoundManager._instance.coinsSubtractSound(0.1f);
 		ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = coins;
-		this.showCoins();
+		showCoins();
 	}
 
 	public void showTargetScreen()
 	{
-		this.commonDataOfTargetScreen();
-		this.targetScreen.transform.parent.gameObject.SetActive(true);
-		this.targetScreen.SetActive(true);
-		ShortcutExtensions.DOScale(this.targetScreen.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
+		commonDataOfTargetScreen();
+		targetScreen.transform.parent.gameObject.SetActive(true);
+		targetScreen.SetActive(true);
+		ShortcutExtensions.DOScale(targetScreen.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
 		{
-			ShortcutExtensions.DOScale(this.targetScreen.transform, new Vector3(1f, 1f, 1f), 0.2f);
-			base.StartCoroutine(this.ButtonDabaoSound());
+			ShortcutExtensions.DOScale(targetScreen.transform, new Vector3(1f, 1f, 1f), 0.2f);
+			StartCoroutine(ButtonDabaoSound());
 		}
 		);
 	}
 
 	public void hideTargetScreen()
 	{
-		ShortcutExtensions.DOScale(this.targetScreen.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
+		ShortcutExtensions.DOScale(targetScreen.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
 		{
-			ShortcutExtensions.DOScale(this.targetScreen.transform, new Vector3(1f, 1f, 1f), 0.2f);
-			this.targetScreen.SetActive(false);
+			ShortcutExtensions.DOScale(targetScreen.transform, new Vector3(1f, 1f, 1f), 0.2f);
+			targetScreen.SetActive(false);
 		}
 		);
 	}
@@ -184,29 +184,29 @@ public class LevelManager : MonoBehaviour
 	public void clickOnPlayButtonOfTargetScreen()
 	{
 		ConsoliGSSUtills.hideBanner();
-		this.upgradeItemManager.updateAllItemStatus();
+		upgradeItemManager.updateAllItemStatus();
 		SoundManager._instance.buttonSound(0.3f);
 		if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1)
 		{
 			if (ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME < 5 && PlayerPrefs.GetInt(GameConstants.gemsForBunusLevelPlay, 0) == 1)
 			{
-				this.shopDialog.transform.parent.gameObject.SetActive(true);
-				this.shopDialog.SetActive(true);
-				ShortcutExtensions.DOScale(this.shopDialog.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
+				shopDialog.transform.parent.gameObject.SetActive(true);
+				shopDialog.SetActive(true);
+				ShortcutExtensions.DOScale(shopDialog.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
 				{
-					ShortcutExtensions.DOScale(this.shopDialog.transform, new Vector3(1f, 1f, 1f), 0.2f);
+					ShortcutExtensions.DOScale(shopDialog.transform, new Vector3(1f, 1f, 1f), 0.2f);
 				}
 				);
-				this.ObjectiveScreen.SetActive(false);
+				ObjectiveScreen.SetActive(false);
 			}
 			else
 			{
-				base.StartCoroutine(this.Load());
+				StartCoroutine(Load());
 			}
 		}
 		else
 		{
-			base.StartCoroutine(this.Load());
+			StartCoroutine(Load());
 		}
 	}
 
@@ -214,11 +214,11 @@ public class LevelManager : MonoBehaviour
 	{
 		SoundManager._instance.buttonSound(0.3f);
 		SoundManager._instance.popUpSound(0.3f);
-		this.noJobAvailableDialogue.transform.parent.gameObject.SetActive(true);
-		this.noJobAvailableDialogue.SetActive(true);
-		ShortcutExtensions.DOScale(this.noJobAvailableDialogue.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
+		noJobAvailableDialogue.transform.parent.gameObject.SetActive(true);
+		noJobAvailableDialogue.SetActive(true);
+		ShortcutExtensions.DOScale(noJobAvailableDialogue.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
 		{
-			ShortcutExtensions.DOScale(this.noJobAvailableDialogue.transform, new Vector3(1f, 1f, 1f), 0.2f);
+			ShortcutExtensions.DOScale(noJobAvailableDialogue.transform, new Vector3(1f, 1f, 1f), 0.2f);
 		}
 		);
 	}
@@ -232,7 +232,7 @@ public class LevelManager : MonoBehaviour
 		{
 			ShortcutExtensions.DOScale(dialogue.transform, new Vector3(1f, 1f, 1f), 0.2f).OnComplete(delegate
 			{
-				this.targetContent.SetActive(false);
+				targetContent.SetActive(false);
 				dialogue.transform.parent.gameObject.SetActive(false);
 				dialogue.SetActive(false);
 			}
@@ -245,12 +245,12 @@ public class LevelManager : MonoBehaviour
 	{
 		SoundManager._instance.buttonSound(0.3f);
 		SoundManager._instance.popUpSound(0.3f);
-		ShortcutExtensions.DOScale(this.noJobAvailableDialogue.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
+		ShortcutExtensions.DOScale(noJobAvailableDialogue.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
 		{
-			ShortcutExtensions.DOScale(this.noJobAvailableDialogue.transform, new Vector3(1f, 1f, 1f), 0.2f).OnComplete(delegate
+			ShortcutExtensions.DOScale(noJobAvailableDialogue.transform, new Vector3(1f, 1f, 1f), 0.2f).OnComplete(delegate
 			{
-				this.noJobAvailableDialogue.transform.parent.gameObject.SetActive(false);
-				this.noJobAvailableDialogue.SetActive(false);
+				noJobAvailableDialogue.transform.parent.gameObject.SetActive(false);
+				noJobAvailableDialogue.SetActive(false);
 			}
 			);
 		}
@@ -261,81 +261,81 @@ public class LevelManager : MonoBehaviour
 	{
 		PlayerPrefs.SetInt(GameConstants.upgradeClickedToturial, 1);
 		Tutorial.instance.offTutorial();
-		this.targetScreen.transform.parent.gameObject.SetActive(false);
-		this.targetScreen.SetActive(false);
+		targetScreen.transform.parent.gameObject.SetActive(false);
+		targetScreen.SetActive(false);
 		SoundManager._instance.buttonSound(0.3f);
 		SoundManager._instance.popUpSound(0.3f);
-		this.upgradeItemManager.upgradeWindows[ItemsEconomy.instance.gpNumber].transform.parent.gameObject.SetActive(true);
-		this.upgradeItemManager.upgradeWindows[ItemsEconomy.instance.gpNumber].SetActive(true);
-		this.upgradeItemManager.upgradeWindows[ItemsEconomy.instance.gpNumber].transform.GetChild(0).gameObject.SetActive(true);
+		upgradeItemManager.upgradeWindows[ItemsEconomy.instance.gpNumber].transform.parent.gameObject.SetActive(true);
+		upgradeItemManager.upgradeWindows[ItemsEconomy.instance.gpNumber].SetActive(true);
+		upgradeItemManager.upgradeWindows[ItemsEconomy.instance.gpNumber].transform.GetChild(0).gameObject.SetActive(true);
 	}
 
 	public void clickOnShowTargetContent()
 	{
 		SoundManager._instance.buttonSound(0.3f);
-		this.targetContent.SetActive(true);
+		targetContent.SetActive(true);
 	}
 
 	public void LoadingScreen(int levelNumber)
 	{
-		if (this.isPressed)
+		if (isPressed)
 		{
 			return;
 		}
 		PlayerPrefs.SetInt(GameConstants.levelNumber + (levelNumber + 1), 1);
-		this.isPressed = true;
-		this.playAnimationsOfLevel();
+		isPressed = true;
+		playAnimationsOfLevel();
 	}
 
 	private IEnumerator Load()
 	{
 		yield return new WaitForSeconds(0f);
-		this.mainMenuUi.loadScene();
+		mainMenuUi.loadScene();
 		yield break;
 	}
 
 	public void showCoins()
 	{
-		this.mainMenu.showCoins();
+		mainMenu.showCoins();
 	}
 
 	public void showGems()
 	{
-		this.mainMenu.showGems();
+		mainMenu.showGems();
 	}
 
 	public void showEnergyLowMsg()
 	{
-		this.informationDialogueText.text = "You don't have enough energy to play this level, Buy some energy";
-		this.showInformationDialogue();
+		informationDialogueText.text = "You don't have enough energy to play this level, Buy some energy";
+		showInformationDialogue();
 	}
 
 	public void showObjectiveScreen(int bonusLevelNumber)
 	{
-		this.bonusLevelDialog.SetActive(false);
+		bonusLevelDialog.SetActive(false);
 		if (PlayerPrefs.GetInt(GameConstants.bunusLevelCheck, 0) == 1 && PlayerPrefs.GetInt(GameConstants.gemsForBunusLevelPlay, 0) == 1)
 		{
-			this.playButton_ObjectiveScreen.GetComponent<Image>().sprite = this.playButtonGems;
+			playButton_ObjectiveScreen.GetComponent<Image>().sprite = playButtonGems;
 		}
 		else
 		{
 			PlayerPrefs.SetInt(GameConstants.BunusPlayObjective, 1);
-			this.playButton_ObjectiveScreen.GetComponent<Image>().sprite = this.playButtonEnergy;
+			playButton_ObjectiveScreen.GetComponent<Image>().sprite = playButtonEnergy;
 		}
 		if (bonusLevelNumber == 1)
 		{
-			this.ObjectiveScreen.transform.GetChild(1).GetComponent<Image>().sprite = this.bonusLevel1;
+			ObjectiveScreen.transform.GetChild(1).GetComponent<Image>().sprite = bonusLevel1;
 		}
 		else
 		{
-			this.ObjectiveScreen.transform.GetChild(1).GetComponent<Image>().sprite = this.bonusLevel2;
+			ObjectiveScreen.transform.GetChild(1).GetComponent<Image>().sprite = bonusLevel2;
 		}
-		this.commonDataOfTargetScreen();
-		this.ObjectiveScreen.transform.parent.gameObject.SetActive(true);
-		this.ObjectiveScreen.SetActive(true);
-		ShortcutExtensions.DOScale(this.ObjectiveScreen.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
+		commonDataOfTargetScreen();
+		ObjectiveScreen.transform.parent.gameObject.SetActive(true);
+		ObjectiveScreen.SetActive(true);
+		ShortcutExtensions.DOScale(ObjectiveScreen.transform, new Vector3(1.2f, 1.2f, 1.2f), 0.2f).OnComplete(delegate
 		{
-			ShortcutExtensions.DOScale(this.ObjectiveScreen.transform, new Vector3(1f, 1f, 1f), 0.2f);
+			ShortcutExtensions.DOScale(ObjectiveScreen.transform, new Vector3(1f, 1f, 1f), 0.2f);
 		}
 		);
 	}
@@ -346,22 +346,22 @@ public class LevelManager : MonoBehaviour
 		if (PlayerPrefs.GetInt(GameConstants.levelNumber + 41, 0) == 1)
 		{
 			SoundManager._instance.popUpSound(0.3f);
-			this.bonusLevelDialog.transform.parent.gameObject.SetActive(true);
-			this.bonusLevelDialog.SetActive(true);
-			ShortcutExtensions.DOScale(this.bonusLevelDialog.transform, new Vector3(1.1f, 1.1f, 1.1f), 0.2f).OnComplete(delegate
+			bonusLevelDialog.transform.parent.gameObject.SetActive(true);
+			bonusLevelDialog.SetActive(true);
+			ShortcutExtensions.DOScale(bonusLevelDialog.transform, new Vector3(1.1f, 1.1f, 1.1f), 0.2f).OnComplete(delegate
 			{
-				ShortcutExtensions.DOScale(this.bonusLevelDialog.transform, new Vector3(1f, 1f, 1f), 0.2f);
+				ShortcutExtensions.DOScale(bonusLevelDialog.transform, new Vector3(1f, 1f, 1f), 0.2f);
 			}
 			);
 		}
 		else
 		{
 			SoundManager._instance.popUpSound(0.3f);
-			this.unlockBonusLevelDialog.transform.parent.gameObject.SetActive(true);
-			this.unlockBonusLevelDialog.SetActive(true);
-			ShortcutExtensions.DOScale(this.unlockBonusLevelDialog.transform, new Vector3(1.1f, 1.1f, 1.1f), 0.2f).OnComplete(delegate
+			unlockBonusLevelDialog.transform.parent.gameObject.SetActive(true);
+			unlockBonusLevelDialog.SetActive(true);
+			ShortcutExtensions.DOScale(unlockBonusLevelDialog.transform, new Vector3(1.1f, 1.1f, 1.1f), 0.2f).OnComplete(delegate
 			{
-				ShortcutExtensions.DOScale(this.unlockBonusLevelDialog.transform, new Vector3(1f, 1f, 1f), 0.2f);
+				ShortcutExtensions.DOScale(unlockBonusLevelDialog.transform, new Vector3(1f, 1f, 1f), 0.2f);
 			}
 			);
 		}
@@ -369,91 +369,91 @@ public class LevelManager : MonoBehaviour
 
 	private void commonDataOfTargetScreen()
 	{
-		this.levelNumber = ItemsEconomy.instance.levelNumber;
-		this.subLevelNumber = ItemsEconomy.instance.subLevelNumber;
-		this.targetLTime = ItemsEconomy.instance.targetTime;
-		this.targetLDishes = ItemsEconomy.instance.targetDishes;
-		this.targetLThumbsUp = ItemsEconomy.instance.targetThumbsUp;
-		this.targetLCoins = ItemsEconomy.instance.targetCoins;
-		this.sideTargetNumber = ItemsEconomy.instance.sideTarget;
-		for (int i = 0; i < this.levelCounterStars.Length; i++)
+		levelNumber = ItemsEconomy.instance.levelNumber;
+		subLevelNumber = ItemsEconomy.instance.subLevelNumber;
+		targetLTime = ItemsEconomy.instance.targetTime;
+		targetLDishes = ItemsEconomy.instance.targetDishes;
+		targetLThumbsUp = ItemsEconomy.instance.targetThumbsUp;
+		targetLCoins = ItemsEconomy.instance.targetCoins;
+		sideTargetNumber = ItemsEconomy.instance.sideTarget;
+		for (int i = 0; i < levelCounterStars.Length; i++)
 		{
-			this.levelCounterStars[i].sprite = this.levelCounterStarSprite[0];
+			levelCounterStars[i].sprite = levelCounterStarSprite[0];
 		}
-		for (int j = 0; j < this.subLevelNumber; j++)
+		for (int j = 0; j < subLevelNumber; j++)
 		{
-			this.levelCounterStars[j].sprite = this.levelCounterStarSprite[1];
+			levelCounterStars[j].sprite = levelCounterStarSprite[1];
 		}
-		for (int k = 0; k < this.keysOnLevelTarget.Length; k++)
+		for (int k = 0; k < keysOnLevelTarget.Length; k++)
 		{
 			if (ItemsEconomy.instance.keyNumber == k)
 			{
-				this.keysOnLevelTarget[k].enabled = true;
+				keysOnLevelTarget[k].enabled = true;
 			}
 			else
 			{
-				this.keysOnLevelTarget[k].enabled = false;
+				keysOnLevelTarget[k].enabled = false;
 			}
 		}
-		this.fillerOfLevelCounter.fillAmount = (float)this.subLevelNumber / 2f;
-		this.textForLevelNumber.text = "Level " + this.levelNumber.ToString() + " - " + (this.subLevelNumber + 1).ToString();
-		if (this.sideTargetNumber > 0)
+		fillerOfLevelCounter.fillAmount = (float)subLevelNumber / 2f;
+		textForLevelNumber.text = "Level " + levelNumber.ToString() + " - " + (subLevelNumber + 1).ToString();
+		if (sideTargetNumber > 0)
 		{
-			this.sideTarget.sprite = this.sideTargetImages[this.sideTargetNumber];
-			this.sideTarget.enabled = true;
+			sideTarget.sprite = sideTargetImages[sideTargetNumber];
+			sideTarget.enabled = true;
 		}
 		else
 		{
-			this.sideTarget.enabled = false;
+			sideTarget.enabled = false;
 		}
-		if (this.targetLCoins > 0)
+		if (targetLCoins > 0)
 		{
-			this.targetTextForNotification = "Earn " + this.targetLCoins.ToString() + " coins";
-			this.targetImage.sprite = this.targetedIcons[0];
-			this.targetText.text = this.targetLCoins.ToString();
+			targetTextForNotification = "Earn " + targetLCoins.ToString() + " coins";
+			targetImage.sprite = targetedIcons[0];
+			targetText.text = targetLCoins.ToString();
 		}
-		else if (this.targetLDishes > 0)
+		else if (targetLDishes > 0)
 		{
-			this.targetTextForNotification = "Serve " + this.targetLDishes.ToString() + " dishes";
-			this.targetImage.sprite = this.targetedIcons[1];
-			this.targetText.text = this.targetLDishes.ToString();
+			targetTextForNotification = "Serve " + targetLDishes.ToString() + " dishes";
+			targetImage.sprite = targetedIcons[1];
+			targetText.text = targetLDishes.ToString();
 		}
-		else if (this.targetLThumbsUp > 0)
+		else if (targetLThumbsUp > 0)
 		{
-			this.targetTextForNotification = "Get " + this.targetLThumbsUp.ToString() + " thumbs up";
-			this.targetImage.sprite = this.targetedIcons[2];
-			this.targetText.text = this.targetLThumbsUp.ToString();
+			targetTextForNotification = "Get " + targetLThumbsUp.ToString() + " thumbs up";
+			targetImage.sprite = targetedIcons[2];
+			targetText.text = targetLThumbsUp.ToString();
 		}
-		if (this.targetLTime > 0)
+		if (targetLTime > 0)
 		{
-			this.timerTextForNotification = " in " + this.targetLTime.ToString() + " seconds, " + GameConstants.sideTargetText[this.sideTargetNumber];
-			this.timer.enabled = true;
+			timerTextForNotification = " in " + targetLTime.ToString() + " seconds, " + GameConstants.sideTargetText[sideTargetNumber];
+			timer.enabled = true;
 		}
 		else
 		{
-			this.timer.enabled = false;
-			this.timerTextForNotification = "." + GameConstants.sideTargetText[this.sideTargetNumber];
+			timer.enabled = false;
+			timerTextForNotification = "." + GameConstants.sideTargetText[sideTargetNumber];
 		}
-		if (this.levelNumber > 2 && !this.upgradeItemManager.checkIsAllItemsUpgraded())
+		if (levelNumber > 2 && !upgradeItemManager.checkIsAllItemsUpgraded())
 		{
-			if (PlayerPrefs.GetInt(GameConstants.upgradeClickedToturial, 0) == 0 || PlayerPrefs.GetInt("isThisLEvelUpgradeClicked" + this.levelNumber, 0) == 0)
+			if (PlayerPrefs.GetInt(GameConstants.upgradeClickedToturial, 0) == 0 || PlayerPrefs.GetInt("isThisLEvelUpgradeClicked" + levelNumber, 0) == 0)
 			{
-				if (this.levelNumber < 9)
+				if (levelNumber < 9)
 				{
-					PlayerPrefs.SetInt("isThisLEvelUpgradeClicked" + this.levelNumber, 1);
-					if (this.levelNumber == 6 || this.levelNumber == 7 || this.levelNumber == 8)
+					PlayerPrefs.SetInt("isThisLEvelUpgradeClicked" + levelNumber, 1);
+					if (levelNumber == 6 || levelNumber == 7 || levelNumber == 8)
 					{
-						this.upgradeItemManager.arrows[0].GetComponent<Animator>().enabled = true;
+						upgradeItemManager.arrows[0].GetComponent<Animator>().enabled = true;
 					}
-					Tutorial.instance.MoveHandOnPositionAndClick(this.upgradeButton);
+					Tutorial.instance.MoveHandOnPositionAndClick(upgradeButton);
 				}
 			}
-			this.playButton.transform.position = this.placeOfPlayButton.transform.position;
-			this.upgradeButton.transform.GetChild(0).gameObject.SetActive(true);
-			this.upgradeButton.SetActive(true);
-			this.upgradeButton.transform.GetChild(0).GetComponent<ExclaimationAnimationHandler>().shouldUpgradeButtonAnimate();
+			playButton.transform.position = placeOfPlayButton.transform.position;
+			upgradeButton.transform.GetChild(0).gameObject.SetActive(true);
+			upgradeButton.SetActive(true);
+			upgradeButton.transform.GetChild(0).GetComponent<ExclaimationAnimationHandler>().shouldUpgradeButtonAnimate();
 		}
-		this.notificationText.text = this.targetTextForNotification + this.timerTextForNotification;
+		notificationText.text = targetTextForNotification + timerTextForNotification;
 		SoundManager._instance.buttonSound(0.3f);
 		SoundManager._instance.popUpSound(0.3f);
 	}

@@ -11,28 +11,28 @@ public class OfferPackManager : MonoBehaviour
 
 	public void showAvailabeOfferPack(bool isComingFromGamePlay)
 	{
-		for (int i = 0; i < this.offerPacks.Length; i++)
+		for (int i = 0; i < offerPacks.Length; i++)
 		{
-			this.offerPacks[i].makeAvailableIfConditionMeet();
-			if (!this.offerPacks[i].isAvailabe) this.availableOfferPacks.Remove(i);
+			offerPacks[i].makeAvailableIfConditionMeet();
+			if (!offerPacks[i].isAvailabe) availableOfferPacks.Remove(i);
 		}
-		this.offerButton.gameObject.SetActive(this.availableOfferPacks.Count > 0);
-		if (this.availableOfferPacks.Count == 0) return;
-		int index = UnityEngine.Random.Range(0, this.availableOfferPacks.Count);
-		this.offerButton.onClick.RemoveAllListeners();
+		offerButton.gameObject.SetActive(availableOfferPacks.Count > 0);
+		if (availableOfferPacks.Count == 0) return;
+		int index = UnityEngine.Random.Range(0, availableOfferPacks.Count);
+		offerButton.onClick.RemoveAllListeners();
 		if (isComingFromGamePlay)
 		{
-			this.offerPacks[this.availableOfferPacks[index]].showOfferPack();
+			offerPacks[availableOfferPacks[index]].showOfferPack();
 		}
-		this.offerButton.onClick.AddListener(new UnityEngine.Events.UnityAction(this.offerPacks[this.availableOfferPacks[index]].showOfferPack));
+		offerButton.onClick.AddListener(new UnityEngine.Events.UnityAction(offerPacks[availableOfferPacks[index]].showOfferPack));
 	}
 
 	public void closeOfferPack()
 	{
-		this.showAvailabeOfferPack(false);
-		for (int i = 0; i < this.offerPacks.Length; i++)
+		showAvailabeOfferPack(false);
+		for (int i = 0; i < offerPacks.Length; i++)
 		{
-			this.offerPacks[i].closePack();
+			offerPacks[i].closePack();
 		}
 	}
 
