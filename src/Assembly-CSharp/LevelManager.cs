@@ -30,7 +30,6 @@ public class LevelManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.2f);
 		SoundManager._instance.ButtonDabao(1f);
-		yield break;
 	}
 
 	public void changeScrollValue(Level level)
@@ -40,21 +39,10 @@ public class LevelManager : MonoBehaviour
 
 	private IEnumerator changeValueOfScroll(Level value)
 	{
-		Debug.Log(string.Concat(new object[]
-		{
-			scrollValueBar[worldNumber].value,
-			"     ",
-			value.valueOfScroll
-		}));
+		Debug.Log(scrollValueBar[worldNumber].value + "     " + value.valueOfScroll);
 		yield return new WaitForSeconds(2f);
 		scrollValueBar[worldNumber].value = value.valueOfScroll;
-		Debug.Log(string.Concat(new object[]
-		{
-			scrollValueBar[worldNumber].value,
-			"     ",
-			value.valueOfScroll
-		}));
-		yield break;
+		Debug.Log(scrollValueBar[worldNumber].value + "     " + value.valueOfScroll);
 	}
 
 	public void closeOfferPack()
@@ -66,28 +54,13 @@ public class LevelManager : MonoBehaviour
 	{
 		if (isLevel)
 		{
-			informationDialogueText.text = string.Concat(new string[]
-			{
-				"You need ",
-				requiredKeys.ToString(),
-				" keys to play this level, You've ",
-				PlayerPrefs.GetInt(GameConstants.keyValue, 0).ToString(),
-				" keys, Play the previous levels to find the remaining keys!!!"
-			});
+			informationDialogueText.text = "You need " + requiredKeys.ToString() + " keys to play this level, You've " + PlayerPrefs.GetInt(GameConstants.keyValue, 0).ToString() + " keys, Play the previous levels to find the remaining keys!!!";
 		}
 		else
 		{
-			informationDialogueText.text = string.Concat(new string[]
-			{
-				"You need ",
-				requiredKeys.ToString(),
-				" keys to open new World, You've ",
-				PlayerPrefs.GetInt(GameConstants.keyValue, 0).ToString(),
-				" keys, Play the previous levels to find the remaining keys!!!"
-			});
+			informationDialogueText.text = "You need " + requiredKeys.ToString() + " keys to open new World, You've " + PlayerPrefs.GetInt(GameConstants.keyValue, 0).ToString() + " keys, Play the previous levels to find the remaining keys!!!";
 		}
 		showInformationDialogue();
-		return;
 	}
 
 	public void ShowWhyLevelCantOpenAssetBundle()
@@ -291,7 +264,6 @@ public class LevelManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0f);
 		mainMenuUi.loadScene();
-		yield break;
 	}
 
 	public void showCoins()
@@ -395,7 +367,7 @@ public class LevelManager : MonoBehaviour
 				keysOnLevelTarget[k].enabled = false;
 			}
 		}
-		fillerOfLevelCounter.fillAmount = (float)subLevelNumber / 2f;
+		fillerOfLevelCounter.fillAmount = subLevelNumber / 2f;
 		textForLevelNumber.text = "Level " + levelNumber.ToString() + " - " + (subLevelNumber + 1).ToString();
 		if (sideTargetNumber > 0)
 		{

@@ -24,7 +24,7 @@ public class OfferPackManager : MonoBehaviour
 		{
 			offerPacks[availableOfferPacks[index]].showOfferPack();
 		}
-		offerButton.onClick.AddListener(new UnityEngine.Events.UnityAction(offerPacks[availableOfferPacks[index]].showOfferPack));
+		offerButton.onClick.AddListener(offerPacks[availableOfferPacks[index]].showOfferPack);
 	}
 
 	public void closeOfferPack()
