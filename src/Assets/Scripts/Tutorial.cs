@@ -20,7 +20,7 @@ public class Tutorial : MonoBehaviour {
     public Transform dialogueBarPositionsBurn;
     public Text[] textOfCharacter;
     public GameObject[] bgsForTutorial;
-    public Coroutine textCorutine;
+    public Coroutine textCoroutine;
     void Start() {
 
     }
